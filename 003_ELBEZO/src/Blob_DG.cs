@@ -1,0 +1,104 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace ELBEZO
+{
+    /// <summary>
+    /// Wraps a native byte buffer that can be resized, loaded from and saved to a file, and read or
+    /// written one byte at a time.
+    /// </summary>
+    class Blob_DG : UnkPi, IBlob_DG
+    {
+        public Blob_DG(IntPtr iNative) : base(iNative) { }
+
+        #region IBlob_DG Members
+
+        public int Size
+        {
+            get
+            {
+                return (int)DgPi.DgPi_Int_Voi1_31("IBlob_DG", m_iNative, "GetSize");
+            }
+            set
+            {
+                DgPi.DgPi_Voi_Int1_14("IBlob_DG", m_iNative, "SetSize", value);
+            }
+        }
+        public bool Load(string filePath)
+        {
+            // Load and Save report success as true on a nonzero native result.
+            return DgPi.DgPi_Int_Str1_8("IBlob_DG", m_iNative, "Load", filePath) != 0;
+        }
+        public bool Save(string filePath)
+        {
+            return DgPi.DgPi_Int_Str1_8("IBlob_DG", m_iNative, "Save", filePath) != 0;
+        }
+        public void Copy(byte[] data)
+        {
+            // An empty array returns at once and leaves the blob as it was; a null array throws on
+            // reading Length.
+            int len = data.Length;
+            if (len < 1)
+                return;
+            IntPtr pData = Marshal.AllocCoTaskMem(sizeof(double) * len);
+            Marshal.Copy(data, 0, pData, len);
+            DgPi.DgPi_Voi_Int1Ptr1_35("IBlob_DG", m_iNative, "Copy", len, pData);
+            Marshal.FreeCoTaskMem(pData);
+        }
+        /// <summary>
+        /// p receives the byte count and p1 a handle to the native array; p2 points at the bytes
+        /// themselves.
+        /// </summary>
+        public byte[] GetData()
+        {
+            IntPtr p = Marshal.AllocCoTaskMem(4);
+            IntPtr p1 = Marshal.AllocCoTaskMem(8);
+            IntPtr p2 = DgPi.DgPi_Ptr_Ptr2_123("IBlob_DG", m_iNative, "GetData", p, p1);
+            if (p2 == IntPtr.Zero || p == IntPtr.Zero)
+                return null;
+            int[] len = new int[1];
+            Marshal.Copy(p, len, 0, 1);
+            Marshal.FreeCoTaskMem(p);
+            int i = len[0];
+            if (i < 1)
+                return null;
+            byte[] data = new byte[i];
+            Marshal.Copy(p2, data, 0, i);
+            // The data must be copied out before the native array is unlocked and destroyed, as p2
+            // points into it.
+            DgPi.DgPi_Voi_Ptr1_32("IBlob_DG", m_iNative, "SafeArrayUnaccessData", p1);
+            DgPi.DgPi_Voi_Ptr1_32("IBlob_DG", m_iNative, "SafeArrayDestroy", p1);
+            Marshal.FreeCoTaskMem(p1);
+            return data;
+        }
+        public void CopyBlob(IBlob_DG blob)
+        {
+            if (blob == null)
+                throw new ArgumentNullException("blob");
+            DgPi.DgPi_Voi_Ptr1_32("IBlob_DG", m_iNative, "CopyBlob", (blob as Blob_DG).A());
+        }
+        public IBlob_DG Clone()
+        {
+            IntPtr ptr=DgPi.DgPi_Ptr_Voi1_0("IBlob_DG", m_iNative, "Clone");
+            if (ptr == IntPtr.Zero)
+                return null;
+            return new Blob_DG(ptr);
+        }
+        public bool IsSame(IBlob_DG blob)
+        {
+            if (blob == null)
+                throw new ArgumentNullException("blob");
+            return DgPi.DgPi_Int_Ptr1_39("IBlob_DG", m_iNative, "IsSame", (blob as Blob_DG).A()) != 0;
+        }
+        public byte Get(int indexByte)
+        {
+            // The native int is narrowed to a byte.
+            return (byte)DgPi.DgPi_Int_Int1_11("IBlob_DG", m_iNative, "Get", indexByte);
+        }
+        public void Set(int indexByte, byte val)
+        {
+            DgPi.DgPi_Voi_Int2_33("IBlob_DG", m_iNative, "Set", indexByte, val);
+        }
+        #endregion
+    }
+}
