@@ -523,6 +523,13 @@ namespace ELBEZO
 		void LookAtEntity( IEntity_DG entity, VectDg directionUp );
 		void LookAtEntities( IEntityArray_DG entities, VectDg directionUp);
 		void ResetState();
+
+		bool GetContextBoolParam( int index );
+		bool IsCurrent( IEntity_DG entity );
+		void SetCurrent( IEntity_DG entity, bool current );
+		IEntity_DG GetCurrentEntity();
+		void OnNotifySelectionChanged( IEntityArray_DG selected );
+		void ResetViewPoint( bool redraw, bool includeOrientation );
 	}
 
 	#endregion
