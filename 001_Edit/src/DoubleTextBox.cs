@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using System.Windows.Forms;
 
-namespace Edit
+namespace ELBEZO
 {
     class DoubleTextBox : HighlightedTextBox
     {

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
+using TELTALIA;
 
 
 namespace ELBEZO
@@ -764,6 +765,19 @@ namespace ELBEZO
 		/// only while it remains the last member.
 		/// </summary>
 		count
+	};
+
+	#endregion
+
+	#region Event
+
+	/// <summary>
+	/// Events the engine reports through the misc callback (NorteZo.TeltaliaMisc); a host asks
+	/// for one with NorteZo.RequestEvent.
+	/// </summary>
+	public enum Event_DG
+	{
+		ExplorerSelection = 1
 	};
 
 	#endregion

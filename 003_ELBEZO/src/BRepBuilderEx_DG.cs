@@ -20,7 +20,7 @@ namespace ELBEZO
 			// The shape must be a BRepShape_DG; the direction vector is serialised and sent
 			// alongside it.
 			nint loxExtrusionApp = DgPi.DgPi_Ptr_Ptr2_123("IBRepBuilderEx_DG", m_iNative, "Extrude", (shape as BRepShape_DG).A(), SerialiserDouble.Serialise(direction));
-			if (loxExtrusionApp == nint.Zero)
+			if (loxExtrusionApp == IntPtr.Zero)
 			{
 				return null;
 			}
@@ -39,7 +39,7 @@ namespace ELBEZO
 			// Booleans go across as 64-bit 0 or 1 and the join type as its integer value, matching
 			// the three integer slots of this native signature.
 			nint loxBaseApp = DgPi.DgPi_Ptr_Int3Ptr2_138("IBRepBuilderEx_DG", m_iNative, "Evolve", (int)join, Convert.ToInt64(global), Convert.ToInt64(solid), (baseWire as BRepWire_DG).A(), (profile as BRepWire_DG).A());
-			if (loxBaseApp == nint.Zero)
+			if (loxBaseApp == IntPtr.Zero)
 			{
 				return null;
 			}
@@ -58,7 +58,7 @@ namespace ELBEZO
 			// Same native signature as Evolve, but the base is a face, so the argument must be a
 			// BRepFace_DG.
 			nint loxBaseApp = DgPi.DgPi_Ptr_Int3Ptr2_138("IBRepBuilderEx_DG", m_iNative, "EvolveFace", (int)join, Convert.ToInt64(global), Convert.ToInt64(solid), (baseFace as BRepFace_DG).A(), (profile as BRepWire_DG).A());
-			if (loxBaseApp == nint.Zero)
+			if (loxBaseApp == IntPtr.Zero)
 			{
 				return null;
 			}
@@ -77,7 +77,7 @@ namespace ELBEZO
 			// Spine comes first and profile second; swapping them would send the handles in the
 			// wrong order.
 			nint loxPipeApp = DgPi.DgPi_Ptr_Ptr2_123("IBRepBuilderEx_DG", m_iNative, "CreatePipe", (spine as BRepWire_DG).A(), (profile as BRepShape_DG).A());
-			if (loxPipeApp == nint.Zero)
+			if (loxPipeApp == IntPtr.Zero)
 			{
 				return null;
 			}

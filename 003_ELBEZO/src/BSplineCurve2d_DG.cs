@@ -53,7 +53,7 @@ namespace ELBEZO {
             _ = points ?? throw new ArgumentNullException(nameof(points));
             // Both tangents are serialised as values. A null params array is sent as a zero
             // handle, which this overload accepts.
-            DgPi.DgPi_Voi_Int1Dbl1Ptr4_117("IBSplineCurve2d_DG", m_iNative, "Interpolate2", periodic ? 1 : 0, tolerance, (points as _2DPointArray_DG)!.A(), SerialiserDouble.Serialise(tangentStart), SerialiserDouble.Serialise(tangentEnd), paramsOrNull == null ? nint.Zero : (paramsOrNull as ArrayDouble_DG)!.A());
+            DgPi.DgPi_Voi_Int1Dbl1Ptr4_117("IBSplineCurve2d_DG", m_iNative, "Interpolate2", periodic ? 1 : 0, tolerance, (points as _2DPointArray_DG)!.A(), SerialiserDouble.Serialise(tangentStart), SerialiserDouble.Serialise(tangentEnd), paramsOrNull == null ? IntPtr.Zero : (paramsOrNull as ArrayDouble_DG)!.A());
         }
         public void Interpolate(I2DPointArray_DG points, I2DPointArray_DG tangents, IArrayBool_DG tangentFlags, IArrayDouble_DG paramsOrNull, bool periodic, double tolerance) {
             _ = points ?? throw new ArgumentNullException(nameof(points));
@@ -61,7 +61,7 @@ namespace ELBEZO {
             _ = tangentFlags ?? throw new ArgumentNullException(nameof(tangentFlags));
             // Tangents, flags and the optional params share the same four-pointer entry point as
             // Interpolate2, so the name string alone tells the native side which one is meant.
-            DgPi.DgPi_Voi_Int1Dbl1Ptr4_117("IBSplineCurve2d_DG", m_iNative, "Interpolate3", periodic ? 1 : 0, tolerance, (points as _2DPointArray_DG)!.A(), (tangents as _2DPointArray_DG)!.A(), (tangentFlags as ArrayBool_DG)!.A(), paramsOrNull == null ? nint.Zero : (paramsOrNull as ArrayDouble_DG)!.A());
+            DgPi.DgPi_Voi_Int1Dbl1Ptr4_117("IBSplineCurve2d_DG", m_iNative, "Interpolate3", periodic ? 1 : 0, tolerance, (points as _2DPointArray_DG)!.A(), (tangents as _2DPointArray_DG)!.A(), (tangentFlags as ArrayBool_DG)!.A(), paramsOrNull == null ? IntPtr.Zero : (paramsOrNull as ArrayDouble_DG)!.A());
         }
         public int GetKnotCount() {
             return (int)DgPi.DgPi_Int_Voi1_31("IBSplineCurve2d_DG", m_iNative, "GetKnotCount");
@@ -71,8 +71,7 @@ namespace ELBEZO {
         }
         public IArrayDouble_DG? GetKnots() {
             var res = DgPi.DgPi_Ptr_Voi1_0("IBSplineCurve2d_DG", m_iNative, nameof(GetKnots));
-            // Compares with the literal 0, which for nint means the same as nint.Zero.
-            if (res == 0)
+            if (res == IntPtr.Zero)
                 return null;
             return new ArrayDouble_DG(res);
         }
@@ -93,7 +92,7 @@ namespace ELBEZO {
         }
         public IArrayInt_DG? GetMultiplicities() {
             var res = DgPi.DgPi_Ptr_Voi1_0("IBSplineCurve2d_DG", m_iNative, nameof(GetMultiplicities));
-            if (res == nint.Zero)
+            if (res == IntPtr.Zero)
                 return null;
             return new ArrayInt_DG(res);
         }
@@ -113,7 +112,7 @@ namespace ELBEZO {
         }
         public I2DPointArray_DG? GetPoles() {
             var res = DgPi.DgPi_Ptr_Voi1_0("IBSplineCurve2d_DG", m_iNative, nameof(GetPoles));
-            if (res == nint.Zero)
+            if (res == IntPtr.Zero)
                 return null;
             return new _2DPointArray_DG(res);
         }
@@ -132,7 +131,7 @@ namespace ELBEZO {
         }
         public IArrayDouble_DG? GetWeights() {
             var res = DgPi.DgPi_Ptr_Voi1_0("IBSplineCurve2d_DG", m_iNative, nameof(GetWeights));
-            if (res == nint.Zero)
+            if (res == IntPtr.Zero)
                 return null;
             return new ArrayDouble_DG(res);
         }
@@ -237,7 +236,7 @@ namespace ELBEZO {
         }
         public IArrayDouble_DG? GetKnotSequence() {
             var res = DgPi.DgPi_Ptr_Voi1_0("IBSplineCurve2d_DG", m_iNative, nameof(GetKnotSequence));
-            if (res == nint.Zero)
+            if (res == IntPtr.Zero)
                 return null;
             return new ArrayDouble_DG(res);
         }

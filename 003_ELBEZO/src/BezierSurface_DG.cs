@@ -1,4 +1,5 @@
 using System;
+using TELTALIA;
 
 namespace ELBEZO
 {

@@ -1,4 +1,5 @@
 using System;
+using TELTALIA;
 
 namespace ELBEZO
 {
@@ -523,7 +524,7 @@ namespace ELBEZO
             ds[0] = tolerance;
             // The tolerance goes into the one extra slot past the plane data, at byte 48.
             System.Runtime.InteropServices.Marshal.Copy(ds, 0, ptrPlane + 48, ds.Length);
-            int res = DgPi.DgPi_Int_Ptr1_39("BoxDg", ptrBox, "GetLocationWrtPlane", ptrPlane);
+            int res = (int)DgPi.DgPi_Int_Ptr1_39("BoxDg", ptrBox, "GetLocationWrtPlane", ptrPlane);
             System.Runtime.InteropServices.Marshal.FreeCoTaskMem(ptrBox);
             System.Runtime.InteropServices.Marshal.FreeCoTaskMem(ptrPlane);
             return (SurfaceVsSurfaceLocation_DG)res;

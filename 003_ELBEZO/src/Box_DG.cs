@@ -18,7 +18,7 @@ namespace ELBEZO
 				nint locationApp = DgPi.DgPi_Ptr_Voi1_0("IBox_DG", m_iNative, "GetLocation");
 				// A zero handle means the native side returned no frame; callers get null rather
 				// than a wrapper around nothing.
-				if (locationApp == nint.Zero)
+				if (locationApp == IntPtr.Zero)
 				{
 					return null;
 				}
@@ -141,7 +141,7 @@ namespace ELBEZO
 		public IPlane_DG? GetPlane(int axis, bool min)
 		{
 			nint planeApp = DgPi.DgPi_Ptr_Int2_109("IBox_DG", m_iNative, "GetPlane", axis, min ? 1 : 0);
-			if (planeApp == nint.Zero)
+			if (planeApp == IntPtr.Zero)
 			{
 				return null;
 			}
@@ -194,7 +194,7 @@ namespace ELBEZO
 		public IBox_DG? Clone()
 		{
 			nint resultApp = DgPi.DgPi_Ptr_Voi1_0("IBox_DG", m_iNative, "Clone");
-			if (resultApp == nint.Zero)
+			if (resultApp == IntPtr.Zero)
 			{
 				return null;
 			}

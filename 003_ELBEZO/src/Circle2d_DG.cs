@@ -1,4 +1,3 @@
-using ELBEZO.proxy;
 
 namespace ELBEZO
 {
@@ -16,26 +15,26 @@ namespace ELBEZO
 		/// <summary>
 		/// The radius is not cached here, so every read and write is a native round trip.
 		/// </summary>
-		public double Radius { get => DgPi.DgPi_Dbl_Voi1_41(nameof(ICircle2d_DG), m_iNative, nameof(ICircle2d_DG.GetRadius)); set => DgPi.DgPi_Voi_Dbl1_44(nameof(ICircle2d_DG), m_iNative, nameof(ICircle2d_DG.SetRadius), value); }
+		public double Radius { get => DgPi.DgPi_Dbl_Voi1_41(nameof(ICircle2d_DG), m_iNative, "GetRadius"); set => DgPi.DgPi_Voi_Dbl1_44(nameof(ICircle2d_DG), m_iNative, "SetRadius", value); }
 
 		public T2DDg Center 
 		{
 			// Center and Location are both read with the same call shape. Only the method name
 			// tells them apart.
-			get => SerialiserDouble.DeSerialiseT2DDg(DgPi.DgPi_Ptr_Voi1_0(nameof(ICircle2d_DG), m_iNative, nameof(ICircle2d_DG.GetCenter)));
-			set => DgPi.DgPi_Voi_Ptr1_32(nameof(ICircle2d_DG), m_iNative, nameof(ICircle2d_DG.SetCenter), SerialiserDouble.Serialise(value)); }
+			get => SerialiserDouble.DeSerialiseT2DDg(DgPi.DgPi_Ptr_Voi1_0(nameof(ICircle2d_DG), m_iNative, "GetCenter"));
+			set => DgPi.DgPi_Voi_Ptr1_32(nameof(ICircle2d_DG), m_iNative, "SetCenter", SerialiserDouble.Serialise(value)); }
 
 		public IFrame2d_DG? Location 
 		{ 
 			get
 			{
-				var native = DgPi.DgPi_Ptr_Voi1_0(nameof(ICircle2d_DG), m_iNative, nameof(ICircle2d_DG.GetLocation));
+				var native = DgPi.DgPi_Ptr_Voi1_0(nameof(ICircle2d_DG), m_iNative, "GetLocation");
 				// A zero handle from the native side becomes null rather than an empty wrapper.
-				return native == 0 ? null : new Frame2d_DG(native);
+				return native == IntPtr.Zero ? null : new Frame2d_DG(native);
 			}
 			// A null value, or a frame that is not a Frame2d_DG, fails on the cast here before any
 			// native call is made.
-			set { DgPi.DgPi_Voi_Ptr1_32(nameof(ICircle2d_DG), m_iNative, nameof(ICircle2d_DG.SetLocation), (value as Frame2d_DG)!.A()); }
+			set { DgPi.DgPi_Voi_Ptr1_32(nameof(ICircle2d_DG), m_iNative, "SetLocation", (value as Frame2d_DG)!.A()); }
 		}
 
 		/// <summary>

@@ -1,4 +1,3 @@
-using ELBEZO.proxy;
 
 namespace ELBEZO
 {
@@ -13,21 +12,21 @@ namespace ELBEZO
 		{
 		}
 
-		public double Radius { get => DgPi.DgPi_Dbl_Voi1_41(nameof(ICircle_DG), m_iNative, nameof(ICircle_DG.GetRadius)); set => DgPi.DgPi_Voi_Dbl1_44(nameof(ICircle_DG), m_iNative, nameof(ICircle_DG.SetRadius), value); }
+		public double Radius { get => DgPi.DgPi_Dbl_Voi1_41(nameof(ICircle_DG), m_iNative, "GetRadius"); set => DgPi.DgPi_Voi_Dbl1_44(nameof(ICircle_DG), m_iNative, "SetRadius", value); }
 		public PointDg Center
 		{
-			get => SerialiserDouble.DeSerialisePointDg(DgPi.DgPi_Ptr_Voi1_0(nameof(ICircle_DG), m_iNative, nameof(ICircle_DG.GetCenter)));
-			set => DgPi.DgPi_Voi_Ptr1_32(nameof(ICircle_DG), m_iNative, nameof(ICircle_DG.SetCenter), SerialiserDouble.Serialise(value)); }
+			get => SerialiserDouble.DeSerialisePointDg(DgPi.DgPi_Ptr_Voi1_0(nameof(ICircle_DG), m_iNative, "GetCenter"));
+			set => DgPi.DgPi_Voi_Ptr1_32(nameof(ICircle_DG), m_iNative, "SetCenter", SerialiserDouble.Serialise(value)); }
 		public IFrame_DG? Location
 		{
 			get
 			{
-				var native = DgPi.DgPi_Ptr_Voi1_0(nameof(ICircle_DG), m_iNative, nameof(ICircle_DG.GetLocation));
-				return native == 0 ? null : new Frame_DG(native);
+				var native = DgPi.DgPi_Ptr_Voi1_0(nameof(ICircle_DG), m_iNative, "GetLocation");
+				return native == IntPtr.Zero ? null : new Frame_DG(native);
 			}
 			// A null value, or a frame of another implementation, throws NullReferenceException
 			// from the cast.
-			set { DgPi.DgPi_Voi_Ptr1_32(nameof(ICircle_DG), m_iNative, nameof(ICircle_DG.SetLocation), (value as Frame_DG)!.A()); }
+			set { DgPi.DgPi_Voi_Ptr1_32(nameof(ICircle_DG), m_iNative, "SetLocation", (value as Frame_DG)!.A()); }
 		}
 
 		public void Init(PointDg center, VectDg normal, double radius) { DgPi.DgPi_Voi_Dbl1Ptr2_73(nameof(ICircle_DG), m_iNative, nameof(ICircle_DG.Init), radius, SerialiserDouble.Serialise(center), SerialiserDouble.Serialise(normal)); }
@@ -55,7 +54,7 @@ namespace ELBEZO
 		/// Clone returns a new proxy over the native copy, or null when the native side returns
 		/// zero.
 		/// </summary>
-		public ICircle_DG? Clone() { var native = DgPi.DgPi_Ptr_Voi1_0(nameof(ICircle_DG), m_iNative, nameof(ICircle_DG.Clone)); return native == 0 ? null : new Circle_DG(native); }
+		public ICircle_DG? Clone() { var native = DgPi.DgPi_Ptr_Voi1_0(nameof(ICircle_DG), m_iNative, nameof(ICircle_DG.Clone)); return native == IntPtr.Zero ? null : new Circle_DG(native); }
 		public void SetNormal(VectDg normal) { DgPi.DgPi_Voi_Ptr1_32(nameof(ICircle_DG), m_iNative, nameof(ICircle_DG.SetNormal), SerialiserDouble.Serialise(normal)); }
 	}
 }

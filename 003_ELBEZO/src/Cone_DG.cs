@@ -1,4 +1,3 @@
-using ELBEZO.proxy;
 
 namespace ELBEZO
 {
@@ -13,38 +12,38 @@ namespace ELBEZO
 		{
 		}
 
-		public double SemiAngle { get => DgPi.DgPi_Dbl_Voi1_41(nameof(ICone_DG), m_iNative, nameof(ICone_DG.GetSemiAngle)); set => DgPi.DgPi_Voi_Dbl1_44(nameof(ICone_DG), m_iNative, nameof(ICone_DG.SetSemiAngle), value); }
+		public double SemiAngle { get => DgPi.DgPi_Dbl_Voi1_41(nameof(ICone_DG), m_iNative, "GetSemiAngle"); set => DgPi.DgPi_Voi_Dbl1_44(nameof(ICone_DG), m_iNative, "SetSemiAngle", value); }
 		public IFrame_DG? Location
 		{
 			get
 			{
-				var native = DgPi.DgPi_Ptr_Voi1_0(nameof(ICone_DG), m_iNative, nameof(ICone_DG.GetLocation));
-				return native == 0 ? null : new Frame_DG(native);
+				var native = DgPi.DgPi_Ptr_Voi1_0(nameof(ICone_DG), m_iNative, "GetLocation");
+				return native == IntPtr.Zero ? null : new Frame_DG(native);
 			}
 			// Only Frame_DG values are accepted. Anything else, including null, throws at the
 			// cast.
-			set { DgPi.DgPi_Voi_Ptr1_32(nameof(ICone_DG), m_iNative, nameof(ICone_DG.SetLocation), (value as Frame_DG)!.A()); }
+			set { DgPi.DgPi_Voi_Ptr1_32(nameof(ICone_DG), m_iNative, "SetLocation", (value as Frame_DG)!.A()); }
 		}
 		public PointDg Apex
 		{
-			get => SerialiserDouble.DeSerialisePointDg(DgPi.DgPi_Ptr_Voi1_0(nameof(ICone_DG), m_iNative, nameof(ICone_DG.GetApex)));
-			set => DgPi.DgPi_Voi_Ptr1_32(nameof(ICone_DG), m_iNative, nameof(ICone_DG.SetApex), SerialiserDouble.Serialise(value)); }
+			get => SerialiserDouble.DeSerialisePointDg(DgPi.DgPi_Ptr_Voi1_0(nameof(ICone_DG), m_iNative, "GetApex"));
+			set => DgPi.DgPi_Voi_Ptr1_32(nameof(ICone_DG), m_iNative, "SetApex", SerialiserDouble.Serialise(value)); }
 		public ILine_DG? Axis
 		{
 			get
 			{
-				var native = DgPi.DgPi_Ptr_Voi1_0(nameof(ICone_DG), m_iNative, nameof(ICone_DG.GetAxis));
+				var native = DgPi.DgPi_Ptr_Voi1_0(nameof(ICone_DG), m_iNative, "GetAxis");
 				// Each read wraps the returned handle in a fresh Line_DG, so two reads never
 				// return the same C# object.
-				return native == 0 ? null : new Line_DG(native);
+				return native == IntPtr.Zero ? null : new Line_DG(native);
 			}
 			// A null axis throws at the cast rather than clearing the axis natively.
-			set { DgPi.DgPi_Voi_Ptr1_32(nameof(ICone_DG), m_iNative, nameof(ICone_DG.SetAxis), (value as Line_DG)!.A()); }
+			set { DgPi.DgPi_Voi_Ptr1_32(nameof(ICone_DG), m_iNative, "SetAxis", (value as Line_DG)!.A()); }
 		}
 		public VectDg AxisDirection
 		{
-			get => SerialiserDouble.DeSerialiseVectDg(DgPi.DgPi_Ptr_Voi1_0(nameof(ICone_DG), m_iNative, nameof(ICone_DG.GetAxisDirection)));
-			set => DgPi.DgPi_Voi_Ptr1_32(nameof(ICone_DG), m_iNative, nameof(ICone_DG.SetAxisDirection), SerialiserDouble.Serialise(value)); }
+			get => SerialiserDouble.DeSerialiseVectDg(DgPi.DgPi_Ptr_Voi1_0(nameof(ICone_DG), m_iNative, "GetAxisDirection"));
+			set => DgPi.DgPi_Voi_Ptr1_32(nameof(ICone_DG), m_iNative, "SetAxisDirection", SerialiserDouble.Serialise(value)); }
 
 		public void Init(IFrame_DG frame, double semiAngle) { if (frame is null) { throw new ArgumentNullException(nameof(frame)); } DgPi.DgPi_Voi_Dbl1Ptr1_51(nameof(ICone_DG), m_iNative, nameof(ICone_DG.Init), semiAngle, (frame as Frame_DG)!.A()); }
 		public double GetRadiusAt(double z) { return DgPi.DgPi_Dbl_Dbl1_62(nameof(ICone_DG), m_iNative, nameof(ICone_DG.GetRadiusAt), z); }
@@ -53,6 +52,6 @@ namespace ELBEZO
 		/// </summary>
 		public void SetRadiusAt(double z, double radius) { DgPi.DgPi_Voi_Dbl2_58(nameof(ICone_DG), m_iNative, nameof(ICone_DG.SetRadiusAt), z, radius); }
 		public void Copy(ICone_DG cone) { if (cone is null) { throw new ArgumentNullException(nameof(cone)); } DgPi.DgPi_Voi_Ptr1_32(nameof(ICone_DG), m_iNative, nameof(ICone_DG.Copy), (cone as Cone_DG)!.A()); }
-		public ICone_DG? Clone() { var native = DgPi.DgPi_Ptr_Voi1_0(nameof(ICone_DG), m_iNative, nameof(ICone_DG.Clone)); return native == 0 ? null : new Cone_DG(native); }
+		public ICone_DG? Clone() { var native = DgPi.DgPi_Ptr_Voi1_0(nameof(ICone_DG), m_iNative, nameof(ICone_DG.Clone)); return native == IntPtr.Zero ? null : new Cone_DG(native); }
 	}
 }

@@ -1,4 +1,3 @@
-using ELBEZO.proxy;
 
 namespace ELBEZO
 {
@@ -16,7 +15,7 @@ namespace ELBEZO
 		/// Booleans cross the boundary as ints: 1 for true, 0 for false, and any nonzero value read
 		/// back counts as true.
 		/// </summary>
-		public bool Enabled { get => DgPi.DgPi_Int_Voi1_31(nameof(IConstraint_DG), m_iNative, nameof(IConstraint_DG.GetEnabled)) != 0; set => DgPi.DgPi_Voi_Int1_14(nameof(IConstraint_DG), m_iNative, nameof(IConstraint_DG.SetEnabled), value ? 1 : 0); }
+		public bool Enabled { get => DgPi.DgPi_Int_Voi1_31(nameof(IConstraint_DG), m_iNative, "GetEnabled") != 0; set => DgPi.DgPi_Voi_Int1_14(nameof(IConstraint_DG), m_iNative, "SetEnabled", value ? 1 : 0); }
 
 		/// <summary>
 		/// The enum is passed as its int value, so the native side must use the same numbering.
@@ -26,6 +25,6 @@ namespace ELBEZO
 		/// <summary>
 		/// A zero handle, meaning no constraint line for this navigation type, maps to null.
 		/// </summary>
-		public ILine_DG? GetConstraint(ViewNavigationType_DG navigationType) { var native = DgPi.DgPi_Ptr_Int1_34(nameof(IConstraint_DG), m_iNative, nameof(IConstraint_DG.GetConstraint), (int)navigationType); return native == 0 ? null : new Line_DG(native); }
+		public ILine_DG? GetConstraint(ViewNavigationType_DG navigationType) { var native = DgPi.DgPi_Ptr_Int1_34(nameof(IConstraint_DG), m_iNative, nameof(IConstraint_DG.GetConstraint), (int)navigationType); return native == IntPtr.Zero ? null : new Line_DG(native); }
 	}
 }

@@ -1,4 +1,3 @@
-using ELBEZO.proxy;
 using System.Runtime.InteropServices;
 
 namespace ELBEZO
@@ -22,7 +21,7 @@ namespace ELBEZO
 		public void SetBool(int id, bool val) { DgPi.DgPi_Voi_Int2_33(nameof(IContext_DG), m_iNative, nameof(IContext_DG.SetBool), id, val ? 1 : 0); }
 		public string? GetString(int id) { return DgPi.DgPi_Str_Int1_28(nameof(IContext_DG), m_iNative, nameof(IContext_DG.GetString), id); }
 		public void SetString(int id, string? val) { DgPi.DgPi_Voi_Int1Str1_112(nameof(IContext_DG), m_iNative, nameof(IContext_DG.SetString), id, val); }
-		public object? Get(int id) { var native = DgPi.DgPi_Ptr_Int1_34(nameof(IContext_DG), m_iNative, nameof(IContext_DG.Get), id); return native == 0 ? null : Marshal.GetObjectForNativeVariant(native); }
+		public object? Get(int id) { var native = DgPi.DgPi_Ptr_Int1_34(nameof(IContext_DG), m_iNative, nameof(IContext_DG.Get), id); return native == IntPtr.Zero ? null : Marshal.GetObjectForNativeVariant(native); }
 		/// <summary>
 		/// 24 bytes is the size of a native VARIANT on 64-bit. The buffer is freed after the call,
 		/// so a throw from the native call leaks it.

@@ -1,4 +1,3 @@
-using ELBEZO.proxy;
 using System.Runtime.InteropServices;
 
 namespace ELBEZO
@@ -72,8 +71,8 @@ namespace ELBEZO
 			var res = (int)DgPi.DgPi_Int_Dbl1Ptr2_69(nameof(ICurve2d_DG), m_iNative, nameof(ICurve2d_DG.GetIntersection), tolerance, (curve as Curve2d_DG)!.A(), native);
 			var nativeThis = Marshal.ReadIntPtr(native);
 			var nativeCurve = Marshal.ReadIntPtr(native + 8);
-			paramsThis = nativeThis == 0 ? null : new ArrayDouble_DG(nativeThis);
-			paramsCurve = nativeCurve == 0 ? null : new ArrayDouble_DG(nativeCurve);
+			paramsThis = nativeThis == IntPtr.Zero ? null : new ArrayDouble_DG(nativeThis);
+			paramsCurve = nativeCurve == IntPtr.Zero ? null : new ArrayDouble_DG(nativeCurve);
 			int[] haveTangentialIntersectionI = [0];
 			// The tangential flag is a 4-byte int at offset 16, and any nonzero value counts as
 			// true.
@@ -93,13 +92,13 @@ namespace ELBEZO
 			var native = Marshal.AllocCoTaskMem(6 * 4);
 			// This overload is reached natively as "GetIntersection1", so the name must stay in
 			// step with the native side.
-			var res = (int)DgPi.DgPi_Int_Dbl1Ptr2_69(nameof(ICurve2d_DG), m_iNative, nameof(ICurve2d_DG.GetIntersection1), tolerance, (curve as Curve2d_DG)!.A(), native);
+			var res = (int)DgPi.DgPi_Int_Dbl1Ptr2_69(nameof(ICurve2d_DG), m_iNative, "GetIntersection1", tolerance, (curve as Curve2d_DG)!.A(), native);
 			var nativeThis = Marshal.ReadIntPtr(native);
 			var nativeCurve = Marshal.ReadIntPtr(native + 8);
 			var nativeFlags = Marshal.ReadIntPtr(native + 16);
-			paramsThis = nativeThis == 0 ? null : new SetR1_DG(nativeThis);
-			paramsCurve = nativeCurve == 0 ? null : new SetR1_DG(nativeCurve);
-			flagsTangential = nativeFlags == 0 ? null : new ArrayBool_DG(nativeFlags);
+			paramsThis = nativeThis == IntPtr.Zero ? null : new SetR1_DG(nativeThis);
+			paramsCurve = nativeCurve == IntPtr.Zero ? null : new SetR1_DG(nativeCurve);
+			flagsTangential = nativeFlags == IntPtr.Zero ? null : new ArrayBool_DG(nativeFlags);
 			Marshal.FreeCoTaskMem(native);
 			return res != 0;
 		}

@@ -1,4 +1,3 @@
-using ELBEZO.proxy;
 
 namespace ELBEZO
 {
@@ -12,12 +11,12 @@ namespace ELBEZO
 		{
 		}
 
-		public int InterpolationDegree { get => (int)DgPi.DgPi_Int_Voi1_31(nameof(ICurveFreeForm_DG), m_iNative, nameof(ICurveFreeForm_DG.GetInterpolationDegree)); set => DgPi.DgPi_Voi_Int1_14(nameof(ICurveFreeForm_DG), m_iNative, nameof(ICurveFreeForm_DG.SetInterpolationDegree), value); }
+		public int InterpolationDegree { get => (int)DgPi.DgPi_Int_Voi1_31(nameof(ICurveFreeForm_DG), m_iNative, "GetInterpolationDegree"); set => DgPi.DgPi_Voi_Int1_14(nameof(ICurveFreeForm_DG), m_iNative, "SetInterpolationDegree", value); }
 
 		/// <summary>
 		/// GetData returns a proxy over the native point array, or null for a zero handle.
 		/// </summary>
-		public IPointArray_DG? GetData() { var native = DgPi.DgPi_Ptr_Voi1_0(nameof(ICurveFreeForm_DG), m_iNative, nameof(ICurveFreeForm_DG.GetData)); return native == 0 ? null : new PointArray_DG(native); }
+		public IPointArray_DG? GetData() { var native = DgPi.DgPi_Ptr_Voi1_0(nameof(ICurveFreeForm_DG), m_iNative, nameof(ICurveFreeForm_DG.GetData)); return native == IntPtr.Zero ? null : new PointArray_DG(native); }
 		/// <summary>
 		/// The curve passed in must be a CurveFreeForm_DG, or the cast fails.
 		/// </summary>
@@ -25,10 +24,10 @@ namespace ELBEZO
 		/// <summary>
 		/// A zero handle, meaning no filleted curve was built, comes back as null.
 		/// </summary>
-		public IArcSpline3DCurve_DG? ConstructFilletedLineStrip(double radius) { var native = DgPi.DgPi_Ptr_Dbl1_59(nameof(ICurveFreeForm_DG), m_iNative, nameof(ICurveFreeForm_DG.ConstructFilletedLineStrip), radius); return native == 0 ? null : new ArcSpline3DCurve_DG(native); }
+		public IArcSpline3DCurve_DG? ConstructFilletedLineStrip(double radius) { var native = DgPi.DgPi_Ptr_Dbl1_59(nameof(ICurveFreeForm_DG), m_iNative, nameof(ICurveFreeForm_DG.ConstructFilletedLineStrip), radius); return native == IntPtr.Zero ? null : new ArcSpline3DCurve_DG(native); }
 		/// <summary>
 		/// The per-corner radii variant is dispatched natively as "ConstructFilletedLineStrip1".
 		/// </summary>
-		public IArcSpline3DCurve_DG? ConstructFilletedLineStrip(IArrayDouble_DG radii) { if (radii is null) { throw new ArgumentNullException(nameof(radii)); } var native = DgPi.DgPi_Ptr_Ptr1_36(nameof(ICurveFreeForm_DG), m_iNative, "ConstructFilletedLineStrip1", (radii as ArrayDouble_DG)!.A()); return native == 0 ? null : new ArcSpline3DCurve_DG(native); }
+		public IArcSpline3DCurve_DG? ConstructFilletedLineStrip(IArrayDouble_DG radii) { if (radii is null) { throw new ArgumentNullException(nameof(radii)); } var native = DgPi.DgPi_Ptr_Ptr1_36(nameof(ICurveFreeForm_DG), m_iNative, "ConstructFilletedLineStrip1", (radii as ArrayDouble_DG)!.A()); return native == IntPtr.Zero ? null : new ArcSpline3DCurve_DG(native); }
 	}
 }

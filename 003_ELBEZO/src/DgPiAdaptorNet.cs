@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using TELTALIA;
 
 namespace ELBEZO
 {
@@ -29,7 +30,7 @@ namespace ELBEZO
         {
             // The argument order is path then window handle, the reverse of this method's
             // parameters.
-            DgPi.DgPi_Voi_Str1Int1_1("DgPiAdaptor", m_native, "Setup", strBinPath, hWnd);
+            DgPi.DgPi_Voi_Str1Int1_1("DgPiAdaptor", m_native, "Setup", strBinPath, hWnd.ToInt64());
         }
         public IntPtr GetNative() { return m_native; }
         public void Draw() { DgPi.DgPi_Voi_Voi1_15("DgPiAdaptor", m_native, "Draw"); }

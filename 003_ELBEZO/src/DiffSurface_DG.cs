@@ -15,7 +15,7 @@ class DiffSurface_DG : UnkPi, IDiffSurface_DG
         // The normal comes back through the pre-zeroed p1 buffer, and the return value is the
         // native status code.
         int code = (int)DgPi.DgPi_Int_Ptr2_45("IDiffSurface_DG", m_iNative, "GetNormalAt", SerialiserDouble.Serialise(pointAt), p1);
-        normal = SerialiserDouble.DeSerialiseVectDg(p1, set: true);
+        normal = SerialiserDouble.DeSerialiseVectDg(p1, freeMemory: true);
         return code;
      }
 

@@ -24,13 +24,17 @@ namespace ELBEZO
             if (m_SetupOK)
                 return;
             // The resolver can be set only once per assembly, so the m_SetupOK guard keeps a
-            // second call from throwing.
+            // second call from throwing. On .NET Framework and Mono the adaptor is found by the
+            // default search, beside the assembly.
+#if NETCOREAPP
             NativeLibrary.SetDllImportResolver(
                 assembly: Assembly.GetExecutingAssembly(),
                 resolver: DllImportResolver
             );
+#endif
             m_SetupOK = true;
         }
+#if NETCOREAPP
         static IntPtr DllImportResolver(string libraryName, Assembly assembly,
                                 DllImportSearchPath? searchPath)
         {
@@ -46,6 +50,7 @@ namespace ELBEZO
             }
             return IntPtr.Zero;
         }
+#endif
         public static string GetAdaptorPath()
         {
             string strBinPath = GetBinPath();

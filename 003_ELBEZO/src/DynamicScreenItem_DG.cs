@@ -6,13 +6,15 @@ class DynamicScreenItem_DG : UnkPi, IDynamicScreenItem_DG
      public DynamicScreenItem_DG(  nint iNative) : base(  iNative) 
     { }
     /// <summary>
-    /// Read-only; the size is deserialised and the native buffer released.
+    /// The size crosses as a serialised buffer; the one read back is released after reading.
     /// </summary>
     public T2DDg Size { get {  
           // HRESULT GetSize([out, retval]T2DDg_DG *val);
-          return SerialiserDouble.DeSerialiseT2DDg(DgPi.DgPi_Ptr_Voi1_0("IDynamicScreenItem_DG", m_iNative, "GetSize"),set:true);
+          return SerialiserDouble.DeSerialiseT2DDg(DgPi.DgPi_Ptr_Voi1_0("IDynamicScreenItem_DG", m_iNative, "GetSize"),freeMemory:true);
 
-      }}
+      }
+      set => DgPi.DgPi_Voi_Ptr1_32("IDynamicScreenItem_DG", m_iNative, "SetSize", SerialiserDouble.Serialise(value));
+    }
 
     /// <summary>
     /// The point crosses as a serialised buffer in both directions.

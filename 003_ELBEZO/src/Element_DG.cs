@@ -3,9 +3,6 @@ namespace ELBEZO;
 /// <summary>Represents an element that abstracts a set of functionalities.</summary> 
 class Element_DG : UnkPi, IElement_DG
 {
-     /// <summary>
-     /// Every native call here uses the interface name "IElement", not "IElement_DG".
-     /// </summary>
      public Element_DG(  nint iNative) : base(  iNative) 
     { }
 
@@ -15,7 +12,7 @@ class Element_DG : UnkPi, IElement_DG
     public int GetParamCount()
      {
           //HRESULT GetParamCount([out,retval] int* parammcount); 
-        return (int)DgPi.DgPi_Int_Voi1_31("IElement", m_iNative, "GetParamCount");
+        return (int)DgPi.DgPi_Int_Voi1_31("IElement_DG", m_iNative, "GetParamCount");
      }
 
      /// <summary>Gets an element user argument by index
@@ -24,7 +21,7 @@ class Element_DG : UnkPi, IElement_DG
     public double GetParam( int id)
      {
         //  HRESULT GetParam([in] int id, [out,retval] double* param); 
-        return DgPi.DgPi_Dbl_Int1_47("IElement", m_iNative, "GetParam", id);
+        return DgPi.DgPi_Dbl_Int1_47("IElement_DG", m_iNative, "GetParam", id);
      }
 
      /// <summary>sets a element user argument by index
@@ -33,7 +30,7 @@ class Element_DG : UnkPi, IElement_DG
     public void SetParam( int id,  double val)
      {
           //HRESULT SetParam([in] int id, [in] double val);
-          DgPi.DgPi_Voi_Int1Dbl1_48("IElement", m_iNative, "SetParam",id,val);
+          DgPi.DgPi_Voi_Int1Dbl1_48("IElement_DG", m_iNative, "SetParam",id,val);
      }
 
     /// <summary>gets the value of an element user argument by name
@@ -42,7 +39,7 @@ class Element_DG : UnkPi, IElement_DG
     public double GetNamedParam( string paramName)
      {
         // HRESULT GetNamedParam([in] BSTR paramName, [out,retval] double* val); 
-        return DgPi.DgPi_Dbl_Str1_3("IElement", m_iNative, "GetNamedParam", paramName);
+        return DgPi.DgPi_Dbl_Str1_3("IElement_DG", m_iNative, "GetNamedParam", paramName);
      }
 
      /// <summary>sets the value of an element user argument by name
@@ -52,7 +49,7 @@ class Element_DG : UnkPi, IElement_DG
     public void SetNamedParam( string paramName,  double d)
     {
         // HRESULT SetNamedParam([in] BSTR paramName, [in] double d); 
-        DgPi.DgPi_Voi_Str1Dbl1_6("IElement", m_iNative, "SetNamedParam", paramName, d);
+        DgPi.DgPi_Voi_Str1Dbl1_6("IElement_DG", m_iNative, "SetNamedParam", paramName, d);
     }
 
    
@@ -64,7 +61,7 @@ class Element_DG : UnkPi, IElement_DG
      public string GetParamName( int id)
      {
         // HRESULT GetParamName([in] int id, [out,retval] BSTR* paramname); 
-        return DgPi.DgPi_Str_Int1_28("IElement", m_iNative, "GetParamName", id);
+        return DgPi.DgPi_Str_Int1_28("IElement_DG", m_iNative, "GetParamName", id);
      }
 
      /// <summary>gets the index of an user element argument by name
@@ -73,7 +70,7 @@ class Element_DG : UnkPi, IElement_DG
     public int GetParamId( string paramName)
      {
         //  HRESULT GetParamId([in] BSTR paramName, [out,retval] int* id); 
-        return (int)DgPi.DgPi_Int_Str1_8("IElement", m_iNative, "GetParamId", paramName);
+        return (int)DgPi.DgPi_Int_Str1_8("IElement_DG", m_iNative, "GetParamId", paramName);
      }
 
     /// <summary>gets the name of element
@@ -81,6 +78,6 @@ class Element_DG : UnkPi, IElement_DG
     public string GetElemClassName()
      {
           // HRESULT GetElemClassName([out,retval] BSTR* bstrName);
-          return DgPi.DgPi_Str_Voi1_13("IElement", m_iNative, "GetElemClassName");
+          return DgPi.DgPi_Str_Voi1_13("IElement_DG", m_iNative, "GetElemClassName");
      }
 }

@@ -109,4 +109,66 @@ namespace ELBEZO
         Intersection,
         Surface
     }
+
+    /// <summary>
+    /// The primitive that IDraw_DG.Begin starts. The members follow the OpenGL immediate-mode
+    /// order, so Points is 0 and Polygon is 9; do not renumber them.
+    /// </summary>
+    public enum DrawPrimitive
+    {
+        Points,
+        Lines,
+        LineLoop,
+        LineStrip,
+        Triangles,
+        TriangleStrip,
+        TriangleFan,
+        Quads,
+        QuadStrip,
+        Polygon
+    }
+
+    /// <summary>
+    /// The stored type of an IDictionary_DG item, one per Get/Set pair; eUnknown is 0, for a name
+    /// with no item.
+    /// </summary>
+    public enum EDictionaryType_DG
+    {
+        eUnknown,
+        eInt,
+        eDouble,
+        eBool,
+        e3State,
+        eString,
+        eInterface
+    }
+
+    /// <summary>
+    /// Topological dimension of an element: vertex, edge, face, solid. The values equal the
+    /// dimension, so casting to int gives it directly.
+    /// </summary>
+    public enum EDim_DG
+    {
+        e0D,
+        e1D,
+        e2D,
+        e3D
+    }
+
+    /// <summary>
+    /// The kind of surface behind an IUVSurface_DG; eUnknown is 0.
+    /// </summary>
+    public enum ESurfaceType_DG
+    {
+        eUnknown,
+        ePlane,
+        eCylinder,
+        eCone,
+        eSphere,
+        eTorus,
+        eRevolution,
+        eBezier,
+        eBSpline,
+        eTrimmed
+    }
 }

@@ -1,3 +1,5 @@
+using static ELBEZO.DgPi;
+
 namespace ELBEZO
 {
     /// <summary>

@@ -1,4 +1,4 @@
-using TELTALIA.TblPtrRh;
+using static ELBEZO.DgPi;
 
 namespace ELBEZO
 {

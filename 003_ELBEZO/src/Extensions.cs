@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using TELTALIA;
 
 namespace ELBEZO
 {
@@ -128,6 +129,28 @@ namespace ELBEZO
             }
             //set here a debugger and inspect accessible types, when an exception occurs 
             return (T)pUnk;
+        }
+
+        /// <summary>
+        /// Copies the entities into a new engine entity array, for the model calls that take one.
+        /// </summary>
+        internal static EntityArray_DG ToDgArray(this IEnumerable<IEntity_DG> entities, IModel_DG model)
+        {
+            IEntityArray_DG array = new ObjGeneratorDg().Create<IEntityArray_DG>();
+            foreach (IEntity_DG entity in entities)
+                array.Add(entity);
+            return (EntityArray_DG)array;
+        }
+
+        /// <summary>
+        /// Copies the points into a new engine point array, for the shape calls that take one.
+        /// </summary>
+        internal static PointArray_DG ToDgArray(this List<PointDg> points, IModel_DG model)
+        {
+            IPointArray_DG array = new ObjGeneratorDg().Create<IPointArray_DG>();
+            foreach (PointDg point in points)
+                array.Add(point);
+            return (PointArray_DG)array;
         }
 
         /// <summary>

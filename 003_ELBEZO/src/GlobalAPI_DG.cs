@@ -1,5 +1,4 @@
-using DgPi;
-using DgPi.Def;
+using static ELBEZO.DgPi;
 using System;
 using System.Linq;
 
@@ -30,7 +29,7 @@ namespace ELBEZO
             // The host hands back a native pointer; zero means no context could be locked, so
             // callers get null rather than a wrapper around an empty handle.
             nint ret = DgPi_Ptr_Voi1_0("IGlobalAPI_DG", m_iNative, "LockInitialisationContext");
-            if (ret == nint.Zero) return null;
+            if (ret == IntPtr.Zero) return null;
             return new ControlInitialisationContext_DG(ret);
         }
 
@@ -42,7 +41,7 @@ namespace ELBEZO
             // Each call builds a new wrapper over whatever pointer the host returns, so two calls
             // may give distinct managed objects for the same native generator.
             nint ret = DgPi_Ptr_Voi1_0("IGlobalAPI_DG", m_iNative, "GetGenerator");
-            if (ret == nint.Zero) return null;
+            if (ret == IntPtr.Zero) return null;
             return new ObjectGenerator_DG(ret);
         }
 
@@ -110,7 +109,7 @@ namespace ELBEZO
             // The name is passed through unchecked; an unknown name yields a zero pointer and
             // therefore null.
             nint ret = DgPi_Ptr_Str1_29("IGlobalAPI_DG", m_iNative, "GetTechnology", name);
-            if (ret == nint.Zero) return null;
+            if (ret == IntPtr.Zero) return null;
             return new Technology_DG(ret);
         }
 
@@ -122,7 +121,7 @@ namespace ELBEZO
             // Null means the host offers no core context, so callers should test the result before
             // use.
             nint ret = DgPi_Ptr_Voi1_0("IGlobalAPI_DG", m_iNative, "GetCoreContext");
-            if (ret == nint.Zero) return null;
+            if (ret == IntPtr.Zero) return null;
             return new Dictionary_DG(ret);
         }
     }

@@ -1,4 +1,5 @@
 using System.Collections;
+using static ELBEZO.DgPi;
 
 namespace ELBEZO
 {

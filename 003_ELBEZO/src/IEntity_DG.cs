@@ -1,4 +1,5 @@
 using System.Collections;
+using static ELBEZO.DgPi;
 
 namespace ELBEZO
 {
@@ -242,6 +243,44 @@ namespace ELBEZO
             var i = DgPi_Ptr_Str1Ptr1_30("IEntity_DG", m_iNative, "SetGeometryTypeEx", type, (context as Dictionary_DG).A());
             if( i == System.IntPtr.Zero ) return null;
             return new Geometry_DG(i);
+        }
+        /// <summary>
+        /// Asks the native side whether both wrappers stand for the same entity; two wrappers
+        /// over one entity are different managed objects.
+        /// </summary>
+        public bool IsEqualTo(IEntity_DG entity)
+        {
+            if(entity == null) throw new System.ArgumentNullException(nameof(entity));
+            return DgPi_Int_Ptr1_39("IEntity_DG", m_iNative, "IsEqualTo", (entity as Entity_DG).A()) != 0;
+        }
+        /// <summary>
+        /// Returns null for a top-level entity.
+        /// </summary>
+        public IEntity_DG GetParent()
+        {
+            var i = DgPi_Ptr_Voi1_0("IEntity_DG", m_iNative, "GetParent");
+            if( i == System.IntPtr.Zero ) return null;
+            return new Entity_DG(i);
+        }
+        public int FindChild(IEntity_DG entity)
+        {
+            if(entity == null) throw new System.ArgumentNullException(nameof(entity));
+            return (int)DgPi_Int_Ptr1_39("IEntity_DG", m_iNative, "FindChild", (entity as Entity_DG).A());
+        }
+        public void SwapEntities(int index)
+        {
+            DgPi_Voi_Int1_14("IEntity_DG", m_iNative, "SwapEntities", index);
+        }
+        public bool Subtract(bool keepOrientation, IEntity_DG entity, IView_DG view)
+        {
+            if(entity == null) throw new System.ArgumentNullException(nameof(entity));
+            if(view == null) throw new System.ArgumentNullException(nameof(view));
+            // The flag goes first as 0 or 1, then the entity and view handles.
+            return DgPi_Int_Int1Ptr2_157("IEntity_DG", m_iNative, "Subtract", (keepOrientation ? 1 : 0), (entity as Entity_DG).A(), (view as View_DG).A()) != 0;
+        }
+        public PointDg GetLocalFrameOrigin()
+        {
+            return SerialiserDouble.DeSerialisePointDg(DgPi_Ptr_Voi1_0("IEntity_DG", m_iNative, "GetLocalFrameOrigin"), true);
         }
        public System.Collections.IEnumerator GetEnumerator()
         {

@@ -1,5 +1,4 @@
-using DgPi;
-using DgPi.Def;
+using static ELBEZO.DgPi;
 using System;
 using System.Linq;
 
@@ -28,7 +27,7 @@ namespace ELBEZO
             get
             {
                 nint ret = DgPi_Ptr_Voi1_0("IKinematicEntity_DG", m_iNative, "GetMovement");
-                if (ret == nint.Zero) return null;
+                if (ret == IntPtr.Zero) return null;
                 return new Move_DG(ret);
             }
 
@@ -54,7 +53,7 @@ namespace ELBEZO
             // Deviation is the chord height used when arcs are closed into circles; smaller values
             // give more segments in the swept entity.
             nint ret = DgPi_Ptr_Dbl1_59("IKinematicEntity_DG", m_iNative, "CreateSweptVolume", deviation);
-            if (ret == nint.Zero) return null;
+            if (ret == IntPtr.Zero) return null;
             return new Entity_DG(ret);
         }
 

@@ -1,5 +1,4 @@
-using DgPi;
-using DgPi.Def;
+using static ELBEZO.DgPi;
 using System;
 
 namespace ELBEZO
@@ -37,7 +36,7 @@ namespace ELBEZO
             // The native signature takes the flag as an integer, so the bool is mapped to 1 or 0.
             // A movement that is not a Move_DG is sent as a zero pointer rather than rejected.
             DgPi_Voi_Int1Ptr2_71("IKinematicSet_DG", m_iNative, "AddObject",
-                includeChildren ? 1 : 0, ((Entity_DG)entity).A(), movement is Move_DG ? ((Move_DG)movement).A() : nint.Zero);
+                includeChildren ? 1 : 0, ((Entity_DG)entity).A(), movement is Move_DG ? ((Move_DG)movement).A() : IntPtr.Zero);
         }
 
         /// <summary>
@@ -47,7 +46,7 @@ namespace ELBEZO
         {
             // Zero from the host, including an empty set, becomes null rather than an empty array.
             nint ret = DgPi_Ptr_Voi1_0("IKinematicSet_DG", m_iNative, "GetObjects");
-            if (ret == nint.Zero) return null;
+            if (ret == IntPtr.Zero) return null;
             return new EntityArray_DG(ret);
         }
 

@@ -1,5 +1,4 @@
-using DgPi;
-using DgPi.Def;
+using static ELBEZO.DgPi;
 using System;
 
 namespace ELBEZO
@@ -18,7 +17,7 @@ namespace ELBEZO
         public ILabel_DG GetLabel()
         {
             nint ret = DgPi_Ptr_Voi1_0("ILabelGeometry_DG", m_iNative, "GetLabel");
-            if (ret == nint.Zero) return null;
+            if (ret == IntPtr.Zero) return null;
             return new Label_DG(ret);
         }
 

@@ -1,5 +1,4 @@
-using DgPi;
-using DgPi.Def;
+using static ELBEZO.DgPi;
 using System;
 using System.Linq;
 
@@ -30,7 +29,7 @@ namespace ELBEZO
             get
             {
                 nint ret = DgPi_Ptr_Voi1_0("ILabel_DG", m_iNative, "GetFont");
-                if (ret == nint.Zero) return null;
+                if (ret == IntPtr.Zero) return null;
                 Font_DG fontDg = new Font_DG(ret);
                 // A new System.Drawing.Font is built each time from face name and size only; style
                 // flags are not carried across.
@@ -175,7 +174,7 @@ namespace ELBEZO
         public ILineStyle_DG GetBoxLineStyle()
         {
             nint ret = DgPi_Ptr_Voi1_0("ILabel_DG", m_iNative, "GetBoxLineStyle");
-            if (ret == nint.Zero) return null;
+            if (ret == IntPtr.Zero) return null;
             return new LineStyle_DG(ret);
         }
     }

@@ -1,5 +1,4 @@
-using DgPi;
-using DgPi.Def;
+using static ELBEZO.DgPi;
 using System;
 
 namespace ELBEZO
@@ -32,7 +31,7 @@ namespace ELBEZO
         {
             // Out-of-range indices are left to the host; a zero pointer comes back as null.
             nint ret = DgPi_Ptr_Int1_34("ILighting_DG", m_iNative, "GetLightSource", index);
-            if (ret == nint.Zero) return null;
+            if (ret == IntPtr.Zero) return null;
             return new LightSource_DG(ret);
         }
 
@@ -52,7 +51,7 @@ namespace ELBEZO
         public ILightSource_DG Add()
         {
             nint ret = DgPi_Ptr_Voi1_0("ILighting_DG", m_iNative, "Add");
-            if (ret == nint.Zero) return null;
+            if (ret == IntPtr.Zero) return null;
             return new LightSource_DG(ret);
         }
 

@@ -1,5 +1,4 @@
-using DgPi;
-using DgPi.Def;
+using static ELBEZO.DgPi;
 using System;
 using System.Linq;
 
@@ -197,7 +196,7 @@ namespace ELBEZO
         {
             // Unlike Copy, this creates a new native line owned by the returned wrapper.
             nint ret = DgPi_Ptr_Voi1_0("ILine2d_DG", m_iNative, "Clone");
-            if (ret == nint.Zero) return null;
+            if (ret == IntPtr.Zero) return null;
             return new Line2d_DG(ret);
         }
     }

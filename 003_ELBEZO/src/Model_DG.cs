@@ -342,6 +342,43 @@ namespace ELBEZO
             }
             return new ArrayString_DG(retVal);
         }
+        public void Detach(IEntity_DG entity)
+        {
+            if (entity == null) throw new System.ArgumentNullException("entity");
+            DgPi.DgPi_Voi_Ptr1_32("IModel_DG", m_iNative, "Detach", (((entity) as Entity_DG).A()));
+        }
+        /// <summary>
+        /// Shares the native name "FindEntity" with the dictionary overload; the two differ in
+        /// entry point shape and return type.
+        /// </summary>
+        public int FindEntity(IEntity_DG entity, bool includeDescendents)
+        {
+            long retVal;
+            if (entity == null) throw new System.ArgumentNullException("entity");
+            retVal = DgPi.DgPi_Int_Int1Ptr1_60("IModel_DG", m_iNative, "FindEntity", (includeDescendents == true) ? (int)1 : (int)0, (((entity) as Entity_DG).A()));
+            return (int)retVal;
+        }
+        public void SwapEntities(int index)
+        {
+            DgPi.DgPi_Voi_Int1_14("IModel_DG", m_iNative, "SwapEntities", index);
+        }
+        public void Join(IEntity_DG entityTo, IEntity_DG entity)
+        {
+            if (entityTo == null) throw new System.ArgumentNullException("entityTo");
+            if (entity == null) throw new System.ArgumentNullException("entity");
+            DgPi.DgPi_Voi_Ptr2_50("IModel_DG", m_iNative, "Join", (((entityTo) as Entity_DG).A()), (((entity) as Entity_DG).A()));
+        }
+        public bool Replicate(IEntity_DG entity)
+        {
+            long retVal;
+            if (entity == null) throw new System.ArgumentNullException("entity");
+            retVal = DgPi.DgPi_Int_Ptr1_39("IModel_DG", m_iNative, "Replicate", (((entity) as Entity_DG).A()));
+            return (retVal != 0);
+        }
+        public double GetModelUnitSize()
+        {
+            return DgPi.DgPi_Dbl_Voi1_41("IModel_DG", m_iNative, "GetModelUnitSize");
+        }
         /// <summary>
         /// Enumeration re-reads the count from the kernel on every step, so entities added or
         /// removed while iterating change what is visited.

@@ -1,18 +1,19 @@
 namespace ELBEZO {
   using System;
   using System.Runtime.InteropServices;
+  using TELTALIA;
 
   // ********************************
   // *** class SerialiserDouble ***
   // ********************************
-  internal class SerialiserDouble {
+  internal static class SerialiserDouble {
 
     /// <summary>
     /// Allocates TSize * arr.Length bytes of COM task memory; the caller owns the block and must
     /// release it with Marshal.FreeCoTaskMem. An empty array fails in CopyToNative, because
     /// startIndex 0 is not below a length of 0.
     /// </summary>
-    public static IntPtr Serialise<T>(T[] arr) where T : unmanaged {
+    public static IntPtr Serialise<T>(this T[] arr) where T : unmanaged {
       int TSize = Marshal.SizeOf<T>();
       IntPtr ptrArr = Marshal.AllocCoTaskMem(TSize * arr.Length);
       SerialiserDouble.CopyToNative<T>(arr, 0, ptrArr, arr.Length);
@@ -37,7 +38,7 @@ namespace ELBEZO {
     /// The whole buffer, extra doubles included, is copied as zeros after the four values. The
     /// caller frees it with Marshal.FreeCoTaskMem.
     /// </summary>
-    public static IntPtr Serialise(RectangleDg rc, int extraDoubles) {
+    public static IntPtr Serialise(RectangleDg rc, int extraDoubles = 0) {
       double[] d = SerialiseCore(rc, extraDoubles);
       IntPtr dataPtr = Marshal.AllocCoTaskMem(sizeof(Double) * d.Length);
       Marshal.Copy(d, 0, dataPtr, d.Length);
@@ -58,7 +59,7 @@ namespace ELBEZO {
       return d;
     }
 
-    public static IntPtr Serialise(Line2DDg line, int extraDoubles) {
+    public static IntPtr Serialise(Line2DDg line, int extraDoubles = 0) {
       double[] d = SerialiseCore(line, extraDoubles);
       IntPtr dataPtr = Marshal.AllocCoTaskMem(sizeof(Double) * d.Length);
       Marshal.Copy(d, 0, dataPtr, d.Length);
@@ -69,7 +70,7 @@ namespace ELBEZO {
     /// Only the first three doubles are copied. The extraDoubles tail is allocated but left
     /// uninitialised in native memory.
     /// </summary>
-    public static IntPtr Serialise(double x, double y, double z, int extraDoubles) {
+    public static IntPtr Serialise(double x, double y, double z, int extraDoubles = 0) {
       double[] d = new double[3 + extraDoubles];
       d[0] = x;
       d[1] = y; d[2] = z;
@@ -176,11 +177,11 @@ namespace ELBEZO {
       line.Direction[2] = d[5];
     }
     /// <summary>
-    /// When free is true the native block is released after the copy, so data must not be used
+    /// When freeMemory is true the native block is released after the copy, so data must not be used
     /// again.
     /// </summary>
-    public static LineDg DeSerialiseLineDg(IntPtr data, bool free) {
-      double[] d = DeSerialiseIntPtr<double>(data, 6, free);
+    public static LineDg DeSerialiseLineDg(IntPtr data, bool freeMemory = true) {
+      double[] d = DeSerialiseIntPtr<double>(data, 6, freeMemory);
       LineDg ret = new LineDg();
       DeSerialise(ret, d);
       return ret;
@@ -193,8 +194,8 @@ namespace ELBEZO {
       line.Direction[1] = d[3];
     }
 
-    public static Line2DDg DeSerialiseLine2DDg(IntPtr data, bool free) {
-      double[] d = DeSerialiseIntPtr<double>(data, 4, free);
+    public static Line2DDg DeSerialiseLine2DDg(IntPtr data, bool freeMemory = true) {
+      double[] d = DeSerialiseIntPtr<double>(data, 4, freeMemory);
       Line2DDg ret = new Line2DDg();
       DeSerialise(ret, d);
       return ret;
@@ -203,8 +204,8 @@ namespace ELBEZO {
     /// <summary>
     /// Reads three min,max pairs in x, y, z order, matching SerialiseCore(BoxDg).
     /// </summary>
-    public static BoxDg DeSerialiseBoxDg(IntPtr data, bool free) {
-      double[] d = DeSerialiseIntPtr<double>(data, 6, free);
+    public static BoxDg DeSerialiseBoxDg(IntPtr data, bool freeMemory = true) {
+      double[] d = DeSerialiseIntPtr<double>(data, 6, freeMemory);
       BoxDg ret = new BoxDg();
       DeSerialise(ret, d);
       return ret;
@@ -228,32 +229,32 @@ namespace ELBEZO {
       plane.Normal[1] = d[4];
       plane.Normal[2] = d[5];
     }
-    public static PlaneDg DeSerialisePlaneDg(IntPtr data, bool free) {
-      double[] d = DeSerialiseIntPtr<double>(data, 6, free);
+    public static PlaneDg DeSerialisePlaneDg(IntPtr data, bool freeMemory = true) {
+      double[] d = DeSerialiseIntPtr<double>(data, 6, freeMemory);
       PlaneDg ret = new PlaneDg();
       DeSerialise(ret, d);
       return ret;
     }
 
-    public static PointDg DeSerialisePointDg(IntPtr data, bool free) {
-      double[] d = DeSerialiseIntPtr<double>(data, 3, free);
+    public static PointDg DeSerialisePointDg(IntPtr data, bool freeMemory = true) {
+      double[] d = DeSerialiseIntPtr<double>(data, 3, freeMemory);
       return new PointDg(d[0], d[1], d[2]);
     }
-    public static VectDg DeSerialiseVectDg(IntPtr data, bool free) {
-      double[] d = DeSerialiseIntPtr<double>(data, 3, free);
+    public static VectDg DeSerialiseVectDg(IntPtr data, bool freeMemory = true) {
+      double[] d = DeSerialiseIntPtr<double>(data, 3, freeMemory);
       return new VectDg(d[0], d[1], d[2]);
     }
 
-    public static T2DDg DeSerialiseT2DDg(IntPtr data, bool free) {
-      double[] d = DeSerialiseIntPtr<double>(data, 2, free);
+    public static T2DDg DeSerialiseT2DDg(IntPtr data, bool freeMemory = true) {
+      double[] d = DeSerialiseIntPtr<double>(data, 2, freeMemory);
       return new T2DDg(d[0], d[1]);
     }
 
     /// <summary>
     /// Reads two 32-bit ints rather than doubles; the buffer must hold at least 8 bytes.
     /// </summary>
-    public static PairIntDg DeSerialisePairIntDg(IntPtr data, bool free) {
-      int[] d = DeSerialiseIntPtr<int>(data, 2, free);
+    public static PairIntDg DeSerialisePairIntDg(IntPtr data, bool freeMemory = true) {
+      int[] d = DeSerialiseIntPtr<int>(data, 2, freeMemory);
       return new PairIntDg(d[0], d[1]);
     }
 
@@ -266,24 +267,24 @@ namespace ELBEZO {
       return ret;
     }
 
-    public static RangeDg DeSerialiseRangeDg(IntPtr data, bool free) {
-      double[] d = DeSerialiseIntPtr<double>(data, 2, free);
+    public static RangeDg DeSerialiseRangeDg(IntPtr data, bool freeMemory = true) {
+      double[] d = DeSerialiseIntPtr<double>(data, 2, freeMemory);
       return DeSerialiseRangeDg(d);
     }
 
-    public static RectangleDg DeSerialiseRectangleDg(IntPtr data, bool free) {
-      double[] d = DeSerialiseIntPtr<double>(data, 4, free);
+    public static RectangleDg DeSerialiseRectangleDg(IntPtr data, bool freeMemory = true) {
+      double[] d = DeSerialiseIntPtr<double>(data, 4, freeMemory);
       return new RectangleDg(d[0], d[1], d[2], d[3]);
     }
 
     /// <summary>
-    /// Copies exactly size elements; the native block must be at least that large. If free is true,
+    /// Copies exactly size elements; the native block must be at least that large. If freeMemory is true,
     /// the block must have come from AllocCoTaskMem.
     /// </summary>
-    public static T[] DeSerialiseIntPtr<T>(IntPtr data, int size, bool free) where T : unmanaged {
+    public static T[] DeSerialiseIntPtr<T>(this IntPtr data, int size, bool freeMemory = true) where T : unmanaged {
       T[] d = new T[size];
       SerialiserDouble.CopyToManaged<T>(data, d, 0, size);
-      if (free) {
+      if (freeMemory) {
         Marshal.FreeCoTaskMem(data);
       }
       return d;
@@ -294,13 +295,13 @@ namespace ELBEZO {
     /// means 4 + 24 bytes are read. The elements start right after the 4-byte count, with no
     /// padding.
     /// </summary>
-    public static T[] DeSerialiseInteropArray<T>(IntPtr data, bool free) where T : unmanaged {
+    public static T[] DeSerialiseInteropArray<T>(IntPtr data, bool freeMemory = true) where T : unmanaged {
       int[] buff = new int[1];
       Marshal.Copy(data, buff, 0, 1);
       int dim = buff[0];
       T[] d = new T[dim];
       SerialiserDouble.CopyToManaged<T>(data + sizeof(int), d, 0, dim);
-      if (free)
+      if (freeMemory)
         Marshal.FreeCoTaskMem(data);
       return d;
     }
@@ -367,7 +368,7 @@ namespace ELBEZO {
       return d;
     }
     
-    public static IntPtr Serialise(BoxDg box, int extraDoubles) {
+    public static IntPtr Serialise(BoxDg box, int extraDoubles = 0) {
       double[] d = SerialiseCore(box, extraDoubles);
       IntPtr dataPtr = Marshal.AllocCoTaskMem(sizeof(Double) * d.Length);
       Marshal.Copy(d, 0, dataPtr, d.Length);
@@ -387,7 +388,7 @@ namespace ELBEZO {
     /// <summary>
     /// The parameter is a plane despite its name. Only the six plane values are copied.
     /// </summary>
-    public static IntPtr Serialise(PlaneDg line, int extraDoubles) {
+    public static IntPtr Serialise(PlaneDg line, int extraDoubles = 0) {
       double[] d = SerialiseCore(line, extraDoubles);
       IntPtr dataPtr = Marshal.AllocCoTaskMem(sizeof(Double) * d.Length);
       Marshal.Copy(d, 0, dataPtr, 6);

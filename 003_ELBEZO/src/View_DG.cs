@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
+using TELTALIA;
 
 namespace ELBEZO
 {
@@ -263,6 +264,39 @@ namespace ELBEZO
         public void ResetState()
         {
             DgPi.DgPi_Voi_Voi1_15(nameof(IView_DG), m_iNative, nameof(IView_DG.ResetState));
+        }
+        public bool GetContextBoolParam(int index)
+        {
+            return DgPi.DgPi_Int_Int1_11(nameof(IView_DG), m_iNative, nameof(IView_DG.GetContextBoolParam), index) != 0;
+        }
+        public bool IsCurrent(IEntity_DG entity)
+        {
+            if (entity == null)
+                throw new ArgumentNullException(nameof(entity));
+            return DgPi.DgPi_Int_Ptr1_39(nameof(IView_DG), m_iNative, nameof(IView_DG.IsCurrent), ((entity as Entity_DG)!).A()) != 0;
+        }
+        public void SetCurrent(IEntity_DG entity, bool current)
+        {
+            if (entity == null)
+                throw new ArgumentNullException(nameof(entity));
+            DgPi.DgPi_Voi_Int1Ptr1_35(nameof(IView_DG), m_iNative, nameof(IView_DG.SetCurrent), current ? 1 : 0, ((entity as Entity_DG)!).A());
+        }
+        public IEntity_DG? GetCurrentEntity()
+        {
+            var pointer = DgPi.DgPi_Ptr_Voi1_0(nameof(IView_DG), m_iNative, nameof(IView_DG.GetCurrentEntity));
+            if (pointer == IntPtr.Zero)
+                return null;
+            return new Entity_DG(pointer);
+        }
+        public void OnNotifySelectionChanged(IEntityArray_DG selected)
+        {
+            if (selected == null)
+                throw new ArgumentNullException(nameof(selected));
+            DgPi.DgPi_Voi_Ptr1_32(nameof(IView_DG), m_iNative, nameof(IView_DG.OnNotifySelectionChanged), ((selected as EntityArray_DG)!).A());
+        }
+        public void ResetViewPoint(bool redraw, bool includeOrientation)
+        {
+            DgPi.DgPi_Voi_Int2_33(nameof(IView_DG), m_iNative, nameof(IView_DG.ResetViewPoint), redraw ? 1 : 0, includeOrientation ? 1 : 0);
         }
         /// <summary>
         /// This explicit implementation catches requests for the menu interface and answers them

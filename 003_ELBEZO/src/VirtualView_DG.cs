@@ -1,3 +1,5 @@
+using TELTALIA;
+
 namespace ELBEZO
 {
     /// <summary>

@@ -10,7 +10,7 @@ namespace ELBEZO {
             // The flag is sent as 1 or 0. The name suggests that with create false a solid with no
             // outer shell may return a zero handle, which becomes null here.
             var res = DgPi.DgPi_Ptr_Int1_34("IBRepSolid_DG", m_iNative, nameof(GetOuterShell), create ? 1 : 0);
-            if (res == nint.Zero)
+            if (res == IntPtr.Zero)
                 return null;
             return new BRepShell_DG(res);
         }
@@ -23,7 +23,7 @@ namespace ELBEZO {
         }
         public IBRepShell_DG? GetInnerShell(int index) {
             var res = DgPi.DgPi_Ptr_Int1_34("IBRepSolid_DG", m_iNative, nameof(GetInnerShell), index);
-            if (res == nint.Zero)
+            if (res == IntPtr.Zero)
                 return null;
             return new BRepShell_DG(res);
         }
@@ -33,7 +33,7 @@ namespace ELBEZO {
         }
         public IBRepShell_DG? AddNewInnerShell() {
             var res = DgPi.DgPi_Ptr_Voi1_0("IBRepSolid_DG", m_iNative, nameof(AddNewInnerShell));
-            if (res == nint.Zero)
+            if (res == IntPtr.Zero)
                 return null;
             return new BRepShell_DG(res);
         }
@@ -89,7 +89,7 @@ namespace ELBEZO {
         }
         public IBRepVertex_DG? GetVertex(int index) {
             var res = DgPi.DgPi_Ptr_Int1_34("IBRepWire_DG", m_iNative, nameof(GetVertex), index);
-            if (res == nint.Zero)
+            if (res == IntPtr.Zero)
                 return null;
             return new BRepVertex_DG(res);
         }
@@ -98,14 +98,14 @@ namespace ELBEZO {
         }
         public IBRepEdge_DG? GetEdge(int index) {
             var res = DgPi.DgPi_Ptr_Int1_34("IBRepWire_DG", m_iNative, nameof(GetEdge), index);
-            if (res == nint.Zero)
+            if (res == IntPtr.Zero)
                 return null;
             return new BRepEdge_DG(res);
         }
         public IBRepEdge_DG? AddNewEdge(bool tail) {
             // The flag is sent as 1 or 0 and picks where the new edge is added.
             var res = DgPi.DgPi_Ptr_Int1_34("IBRepWire_DG", m_iNative, nameof(AddNewEdge), tail ? 1 : 0);
-            if (res == nint.Zero)
+            if (res == IntPtr.Zero)
                 return null;
             return new BRepEdge_DG(res);
         }
@@ -119,7 +119,7 @@ namespace ELBEZO {
             // Adding a vertex hands back an edge wrapper, or null when the native side returns a
             // zero handle.
             var res = DgPi.DgPi_Ptr_Ptr1_36("IBRepWire_DG", m_iNative, nameof(AddVertex), (vertex as BRepVertex_DG)!.A());
-            if (res == nint.Zero)
+            if (res == IntPtr.Zero)
                 return null;
             return new BRepEdge_DG(res);
         }
@@ -129,7 +129,7 @@ namespace ELBEZO {
         }
         public IBRepEdge_DG? CloseWire() {
             var res = DgPi.DgPi_Ptr_Voi1_0("IBRepWire_DG", m_iNative, nameof(CloseWire));
-            if (res == nint.Zero)
+            if (res == IntPtr.Zero)
                 return null;
             return new BRepEdge_DG(res);
         }

@@ -11,7 +11,7 @@ namespace ELBEZO {
             var res = DgPi.DgPi_Ptr_Dbl3_121("IBRepShell_DG", m_iNative, nameof(CreateVertex), x, y, z);
             // A zero handle from the native side means nothing was created, so the caller gets
             // null rather than a wrapper around a zero handle.
-            if (res == nint.Zero)
+            if (res == IntPtr.Zero)
                 return null;
             return new BRepVertex_DG(res);
         }
@@ -22,7 +22,7 @@ namespace ELBEZO {
             // interface but is not a BRepVertex_DG turns the cast into null, and the call then
             // throws NullReferenceException.
             var res = DgPi.DgPi_Ptr_Ptr2_123("IBRepShell_DG", m_iNative, nameof(CreateEdge), (vertex0 as BRepVertex_DG)!.A(), (vertex1 as BRepVertex_DG)!.A());
-            if (res == nint.Zero)
+            if (res == IntPtr.Zero)
                 return null;
             return new BRepEdge_DG(res);
         }
@@ -31,7 +31,7 @@ namespace ELBEZO {
         }
         public IBRepFace_DG? GetFace(int index) {
             var res = DgPi.DgPi_Ptr_Int1_34("IBRepShell_DG", m_iNative, nameof(GetFace), index);
-            if (res == nint.Zero)
+            if (res == IntPtr.Zero)
                 return null;
             return new BRepFace_DG(res);
         }
@@ -44,7 +44,7 @@ namespace ELBEZO {
         }
         public IBRepFace_DG? AddNewFace() {
             var res = DgPi.DgPi_Ptr_Voi1_0("IBRepShell_DG", m_iNative, nameof(AddNewFace));
-            if (res == nint.Zero)
+            if (res == IntPtr.Zero)
                 return null;
             return new BRepFace_DG(res);
         }
@@ -54,7 +54,7 @@ namespace ELBEZO {
         }
         public IShapeArray_DG? GetFaces() {
             var res = DgPi.DgPi_Ptr_Voi1_0("IBRepShell_DG", m_iNative, nameof(GetFaces));
-            if (res == nint.Zero)
+            if (res == IntPtr.Zero)
                 return null;
             return new ShapeArray_DG(res);
         }
@@ -68,13 +68,13 @@ namespace ELBEZO {
         }
         public IShapeArray_DG? GetEdges() {
             var res = DgPi.DgPi_Ptr_Voi1_0("IBRepShell_DG", m_iNative, nameof(GetEdges));
-            if (res == nint.Zero)
+            if (res == IntPtr.Zero)
                 return null;
             return new ShapeArray_DG(res);
         }
         public IShapeArray_DG? GetVertices() {
             var res = DgPi.DgPi_Ptr_Voi1_0("IBRepShell_DG", m_iNative, nameof(GetVertices));
-            if (res == nint.Zero)
+            if (res == IntPtr.Zero)
                 return null;
             return new ShapeArray_DG(res);
         }

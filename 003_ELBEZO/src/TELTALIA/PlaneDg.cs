@@ -1,5 +1,5 @@
 using System;
-using TELTALIA.PInvoke;
+using ELBEZO;
 
 namespace TELTALIA
 {
