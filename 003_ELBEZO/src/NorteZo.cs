@@ -163,6 +163,7 @@ namespace ELBEZO
             m_adaptor.SetModelPath(m_strModelPathDesign);
             m_adaptor.SetRenderSolid(m_bRenderSolidDesign);
             m_adaptor.SetShowGlobalAxes(m_bShowGlobalAxesDesign);
+            m_adaptor.EnableShadows(m_bShadowsEnabledDesign);
             m_adaptor.SetBackColor(this.BackColor);
 
         }

@@ -27,7 +27,6 @@ namespace ELBEZO
             }
             set
             {
-                if (value == null) { throw new ArgumentNullException(nameof(value)); }
                 DgPi.DgPi_Voi_Ptr1_32("ISurfaceOfRevolution_DG", m_iNative, "SetGeneratrix", (value as Curve_DG).A());
             }
         }

@@ -39,7 +39,6 @@ namespace ELBEZO
             }
             set
             {
-                if (value == null) { throw new ArgumentNullException(nameof(value)); }
                 DgPi.DgPi_Voi_Ptr1_32("ITorus_DG", m_iNative, "SetLocation", (value as Frame_DG).A());
             }
         }
@@ -53,7 +52,6 @@ namespace ELBEZO
             }
             set
             {
-                if (value == null) { throw new ArgumentNullException(nameof(value)); }
                 DgPi.DgPi_Voi_Ptr1_32("ITorus_DG", m_iNative, "SetAxis", (value as Line_DG).A());
             }
         }
