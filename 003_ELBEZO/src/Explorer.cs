@@ -8,9 +8,15 @@ namespace ELBEZO
 {
     internal partial class Explorer : Form
     {
+        /// <summary>
+        /// The add and delete vertex images, for the polygon edit panel of the new object dialog.
+        /// </summary>
+        internal static ImageList g_EditPolygonPanelImageList;
+
         public Explorer(IModel_DG model, IView_DG view)
         {
             InitializeComponent();
+            g_EditPolygonPanelImageList = EditPolygonPanelImageList;
 
             m_bWorkingUpdatePage = false;
             m_bNotify = false;

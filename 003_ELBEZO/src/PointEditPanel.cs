@@ -318,7 +318,9 @@ namespace ELBEZO
                 m_btnDeleteVertex.Click += new EventHandler(btnDeleteVertex_Click);
 
                 // Set properties
+                m_btnDeleteVertex.BackgroundImage = Explorer.g_EditPolygonPanelImageList.Images[1]; // Delete point
                 m_btnDeleteVertex.BackgroundImageLayout = ImageLayout.Stretch;
+                m_btnAddVertex.BackgroundImage = Explorer.g_EditPolygonPanelImageList.Images[0];    // Append new point
                 m_btnAddVertex.BackgroundImageLayout = ImageLayout.Stretch;
 
                 // Initialize values

@@ -1,5 +1,4 @@
 namespace ELBEZO {
-    using DGDM;
     using System;
     using System.Collections.Generic;
     using System.Drawing;
@@ -9,7 +8,6 @@ namespace ELBEZO {
     using System.Windows.Input;
     using System.Windows.Media;
     using System.Windows.Media.Media3D;
-    using PIKA;
 
 
     /// <summary>
