@@ -149,7 +149,7 @@ namespace ELBEZO
             // The match is case-insensitive and uses the first "\bin". For example, X:\app\Bin\x64
             // with "models\a.mdg" gives X:\app\models\a.mdg. A bin path without "\bin" yields
             // empty.
-            int index = OCXlocation.ToLower().IndexOf(@"\bin");
+            int index = OCXlocation.Replace('/', '\\').ToLower().IndexOf(@"\bin");
             if (index < 0)
             {
                 return string.Empty;
