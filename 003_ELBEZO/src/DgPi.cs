@@ -668,7 +668,8 @@ namespace ELBEZO
         /// </summary>
         [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
         public delegate void MiscCallBackType(IntPtr ptrNativeAdaptor, int callBackEventType,
-                                                    object par0, object par1);
+                                                    [MarshalAs(UnmanagedType.Struct)] object par0,
+                                                    [MarshalAs(UnmanagedType.Struct)] object par1);
 
         /// <summary>
         /// No adaptor pointer is passed, so eventID and data are the entire payload, both 32-bit
