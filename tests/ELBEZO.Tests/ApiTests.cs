@@ -48,5 +48,41 @@ namespace ELBEZO.Tests
             model.RemoveAll(true);
             Assert.Equal(0, model.GetEntityCount());
         }
+    
+        [Fact]
+        public void ArraysQueriesAndReferencesThroughTheGlobalApi()
+        {
+            using ControlHost host = new ControlHost();
+            IGlobalAPI_DG api = (IGlobalAPI_DG)new ObjGeneratorDg().Create("IGlobalAPI_DG");
+            Assert.IsType<GlobalAPI_DG>(api);
+            IPointArray_DG points = api.GetGenerator().Create<IPointArray_DG>();
+            points.Add(new PointDg(1, 2, 3));
+            points.Add(4, 5, 6);
+            Assert.Equal(2, points.Count);
+            Assert.True(points.GetPoint(1).Is(4, 5, 6, 1e-12));
+
+            IStdShape_DG shapes = host.Model.As<IStdShape_DG>();
+            Assert.IsType<StdShape_DG>(shapes);
+            Assert.Equal("Box", shapes.Box(1, 2, 3).GeometryType);
+            ISphere_DG sphere = api.GetGenerator().Create<ISphere_DG>();
+            int refs = api.GetReferenceCount(sphere);
+            IUnk again = sphere.Query("ISphere_DG");
+            Assert.Equal(refs + 1, api.GetReferenceCount(sphere));
+            ((UnkPi)again).Release();
+            Assert.Equal(refs, api.GetReferenceCount(sphere));
+            Assert.True(((UnkPi)again).IsNull());
+            Assert.Null(again.Query("ISphere_DG"));
+        }
+
+        [Fact]
+        public void ProxiesRejectNullArgumentsAndWrapNoZeroHandle()
+        {
+            using ControlHost host = new ControlHost();
+            Assert.Throws<ArgumentNullException>(() => host.Model.RemoveEntities(null));
+            Assert.Throws<ArgumentNullException>(() => new ObjGeneratorDg().Create<ISphere_DG>().Copy(null));
+            Assert.Throws<ArgumentNullException>(() => host.Model.Query(null));
+            Assert.Null(UnkPi.GetImplementation("IModel_DG", IntPtr.Zero));
+            Assert.Null(UnkPi.GetImplementation(IntPtr.Zero, IntPtr.Zero));
+        }
     }
 }
