@@ -212,8 +212,7 @@ namespace ELBEZO
             if (m_adaptor.GetViewType() == 3)
             {
                 contextMenu.Items.Clear();
-                // This list leaves out the designer's trailing separator and About item, and puts
-                // Edit before Measurements.
+                // The designer's list, as the menu was before the overlay.
                 contextMenu.Items.AddRange(new ToolStripItem[] { renderSurface,
                                                                  renderWireFrame,
                                                                  toolStripMenuItem1,
@@ -221,8 +220,10 @@ namespace ELBEZO
                                                                  launchModelExplorer,
                                                                  saveModelAs,
                                                                  miView,
+                                                                 miMeasurements,
                                                                  miEdit,
-                                                                 miMeasurements});
+                                                                 toolStripSeparator1,
+                                                                 aboutToolStripMenuItem});
                 contextMenu.Size = new Size(181, 208);
             }
             else if(m_adaptor.GetViewType() == 2)
@@ -680,12 +681,11 @@ namespace ELBEZO
                 UpdateOverlayMenu();
                 return;
             }
-            // These check marks come from the cached design fields, which the property setters
-            // keep in step with the last value set through this control.
-            showGlobalFrame.Checked = this.m_bShowGlobalAxesDesign;
-            renderSurface.Checked = this.m_bRenderSolidDesign;
-            renderWireFrame.Checked = !this.m_bRenderSolidDesign;
-            shadowsToolStripMenuItem.Checked = m_bShadowsEnabledDesign;
+            // The properties read the engine once set up.
+            showGlobalFrame.Checked = this.ShowGlobalAxes;
+            renderSurface.Checked = this.RenderSolid;
+            renderWireFrame.Checked = !renderSurface.Checked;
+            shadowsToolStripMenuItem.Checked = this.ShadowsEnabled;
             showNormals.Checked = m_adaptor.Is(DgPiAdaptorNet.EBool.eShowNormals);
             measurementsStyleTransient.Checked = m_adaptor.Is(DgPiAdaptorNet.EBool.eMeasurementStypeTransient);
             measurementsStylePersistent.Checked = !measurementsStyleTransient.Checked;
@@ -778,9 +778,9 @@ namespace ELBEZO
 
         private void OnGlobalFrame(object sender, EventArgs e)
         {
-            // Flips the field, then writes it back through ShowGlobalAxes so the adaptor and
-            // painter follow.
-            m_bShowGlobalAxesDesign = !m_bShowGlobalAxesDesign;
+            // Flips the engine's value (once set up), then writes it back through ShowGlobalAxes so
+            // the adaptor and painter follow.
+            m_bShowGlobalAxesDesign = !ShowGlobalAxes;
             ShowGlobalAxes = m_bShowGlobalAxesDesign;
             showGlobalFrame.Checked = m_bShowGlobalAxesDesign;
         }
@@ -837,7 +837,7 @@ namespace ELBEZO
             SaveFileDialog fileDialog = new SaveFileDialog();
 
             // set default extension and file name
-            fileDialog.InitialDirectory = Path.GetDirectoryName(this.ModelPath);
+            fileDialog.InitialDirectory = this.ModelPath == string.Empty ? string.Empty : Path.GetDirectoryName(this.ModelPath);
             fileDialog.FileName = Path.GetFileName(this.ModelPath);
             fileDialog.Filter = "Model files (*.mdg)|*.mdg|(*.glm)|*.glm|" +
                                 "STEP Files (*.stp,*step)|*.stp;*step|" +
@@ -1250,13 +1250,12 @@ namespace ELBEZO
             public EventManagerN10(NorteZo elbezo)
             {
                 m_elbezo = elbezo;
-                // The delegates are kept in static properties so they stay referenced while native
-                // code holds them as callbacks. Each new manager overwrites them with delegates to
-                // the same static methods.
-                OnCurrentEntitySetChangedDelegate = OnCurrentEntitySetChanged;
-                OnSelectionDelegate = OnSelection;
-                OnIntIntDelegate = OnIntInt;
-                OnMiscDelegate = OnMisc;
+                // The delegates are made once and kept in static properties so they stay referenced
+                // while native code holds them as callbacks for every adaptor.
+                OnCurrentEntitySetChangedDelegate ??= OnCurrentEntitySetChanged;
+                OnSelectionDelegate ??= OnSelection;
+                OnIntIntDelegate ??= OnIntInt;
+                OnMiscDelegate ??= OnMisc;
             }
 
             /// <summary>

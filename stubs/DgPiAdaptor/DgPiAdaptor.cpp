@@ -539,6 +539,8 @@ static Obj* modelOf(Obj* a) { return geto(a, "Model"); }
 static bool adaptorOp(Call& k, Res& r) {  // what DgPiAdaptorNet asks
   Obj* o = k.o; Ad* d = o->ad; const string& m = k.m;
   long i0 = firstInt(k, 0);
+  string p;  // commands and input (no Set/Get/Is partner) are kept in order: GetReceived -> "OnChar 115 1 0;..."
+  if (!classify(m, p)) { string s = gets(o, "Received") + m; for (A& x : k.a) if (x.t == 'I') s += " " + std::to_string(x.i); setp(o, "Received", {sItem(s + ";")}); }
   if (m == "AttachModel") {
     Ref* h = firstRef(k);
     Val v{hItem(h ? h->o.p : nullptr, "IModel_DG")};
@@ -546,7 +548,10 @@ static bool adaptorOp(Call& k, Res& r) {  // what DgPiAdaptorNet asks
     if (d->view) setp(d->view, "Model", v);
     notify(kModelChanged, h ? h->o.p : nullptr);
   } else if (m == "SetBackColor") setBack(o, i0, true);
-  else if (m == "Is") r.i = i0 == 4 ? d->overlay : i0 == 3 ? 1 : d->is[i0 & 7];  // idle, selection empty
+  else if (m == "Is") {  // a test may put the engine in a state by SetIs(question, answer)
+    Val* v = find(o, "Is", {iItem(i0)});
+    r.i = v && v->size() > 1 ? (*v)[1].i : i0 == 4 ? d->overlay : i0 == 3 ? 1 : d->is[i0 & 7];  // idle, selection empty
+  }
   else if (m == "GetViewType") r.i = d->overlay ? 2 : 3;
   else if (m == "OnOverlay") {
     if (!d->overlay) { d->overlay = true; fireII(o, eCbOnViewTypeChanged, 2, 0); }
@@ -592,6 +597,17 @@ static bool viewOp(Call& k, Res& r) {  // IView_DG: current entities, selection,
     if (a && a->ad->cur) { CurCb f = a->ad->cur; PV id = a->ad->id; Ref* arr = itemsOf(cur, "IEntityArray_DG"); pend.push_back([=] { f(id, arr); }); }
   } else if (m == "IsCurrent") r.i = h && indexOf(cur, h->o) >= 0;
   else if (m == "GetCurrentEntity") r.p = ref(at(cur, (long)cur.size() - 1), "IEntity_DG");
+  else if (m == "GetContextBoolParam") {  // the view context's Bool entry (IContext_DG.SetBool)
+    Obj* c = geto(o, "Context");
+    Val* v = c ? find(c, "Bool", {iItem(firstInt(k, 0))}) : nullptr;
+    r.i = v && v->size() > 1 && num((*v)[1]) != 0;
+  } else if (m == "GoTo" && h) {  // the eye moves to the entity's local frame origin
+    Obj* f = geto(h->o, "Location");
+    Val* org = getp(f ? f : h->o.p, "Origin");
+    Obj* eye = geto(o, "EyeFrame");
+    if (!eye) setp(o, "EyeFrame", {hItem(eye = mk("IFrame_DG"), "IFrame_DG")});
+    setp(eye, "Origin", org ? *org : Val{dItem(0), dItem(0), dItem(0)});
+  }
   else if (m == "OnNotifySelectionChanged") {  // the Explorer's selection, as an IList_DG
     if (a && a->ad->misc) {
       MiscCb f = a->ad->misc; PV id = a->ad->id;
@@ -718,6 +734,7 @@ static Res go(Call& k) {
   Obj* o = k.o;
   if (!o) {  // no live instance: only Create("DgPiAdaptor" or an interface name) means something
     if (m == "Create" && k.a.size() == 1 && k.a[0].t == 'S' && k.a[0].s && *k.a[0].s) r.p = ref(mk(k.a[0].s), k.a[0].s);
+    if (m == "Is3DBuggerOn") r.i = getenv("DGPI_3DBUGGER") != nullptr;  // the engine's debug switch
     r.nul = true;
     return r;
   }
@@ -746,6 +763,23 @@ static Res go(Call& k) {
   if (array && arrayOp(k, r)) return r;
   if (!array && (starts(c, "IEntity") || starts(c, "IModel")) && containerOp(k, r)) return r;
   if (starts(c, "IEntity") && !array && entityOp(k, r)) return r;
+  if (c == "IFrame_DG" && m == "Rotate4" && k.a.size() == 2 && k.a[0].i >= 0 && k.a[0].i < 3) {
+    // Rotate(angle, local axis i) turns the other two axes (unit axes until set) about axis i.
+    auto axis = [&](long j) {
+      Val* v = find(o, "Axis", {iItem(j)});
+      vector<double> d = v ? nums(*v) : vector<double>();
+      return d.size() >= 4 ? vector<double>(d.begin() + 1, d.begin() + 4) : vector<double>{double(j == 0), double(j == 1), double(j == 2)};
+    };
+    long i = k.a[0].i;
+    double cs = std::cos(k.a[1].d), sn = std::sin(k.a[1].d);
+    vector<double> u = axis((i + 1) % 3), w = axis((i + 2) % 3);
+    for (long n = 1; n <= 2; n++) {
+      Val v{iItem((i + n) % 3)};
+      for (int q = 0; q < 3; q++) v.push_back(dItem(n == 1 ? cs * u[q] + sn * w[q] : cs * w[q] - sn * u[q]));
+      store(o, "Axis", v);
+    }
+    return r;
+  }
   if (m == "Clone" || m == "CloneNoPaths") { r.p = ref(clone(o), c); return r; }
   if (m == "Copy") { if (Ref* h = firstRef(k)) if (h->o.p != o) o->props = h->o->props; return r; }
   string p;
