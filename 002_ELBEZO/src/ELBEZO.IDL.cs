@@ -2311,7 +2311,7 @@ namespace ELBEZO
         void Detach(IEntity_DG entity);
         int FindEntity(IEntity_DG entity, bool includeDescendents);
         void SwapEntities(int index);
-        void Join(IEntity_DG entityTo, IEntity_DG entity);
+        void Join(IEntity_DG entity, IEntity_DG entityTo);
         bool Replicate(IEntity_DG entity);
         double GetModelUnitSize();
     }

@@ -189,8 +189,9 @@ namespace ELBEZO
 
         private void UpdateTree()
         {
-            ModelTreeView.Nodes.Clear();
+            // Focusing first: it can commit a typed name, whose engine notification rebuilds the tree.
             FocusTreeView();
+            ModelTreeView.Nodes.Clear();
             TreeViewFillModelEntities();
         }
 
@@ -421,8 +422,6 @@ namespace ELBEZO
 
             m_bControlDown = false;
             m_bShiftDown = false;
-
-            NotifyOwnerSelectionChanged();
         }
 
         private void ClearSelection()
@@ -438,6 +437,7 @@ namespace ELBEZO
 
         private void OnSelectionChanged()
         {
+            NotifyOwnerSelectionChanged();
             btnPosition.Enabled = m_selection.IsOnlyOneObjectFromEachBranchSelected();
             if (m_locationForm == null)
                 return;

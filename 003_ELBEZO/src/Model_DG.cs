@@ -362,11 +362,11 @@ namespace ELBEZO
         {
             DgPi.DgPi_Voi_Int1_14("IModel_DG", m_iNative, "SwapEntities", index);
         }
-        public void Join(IEntity_DG entityTo, IEntity_DG entity)
+        public void Join(IEntity_DG entity, IEntity_DG entityTo)
         {
             if (entityTo == null) throw new System.ArgumentNullException("entityTo");
             if (entity == null) throw new System.ArgumentNullException("entity");
-            DgPi.DgPi_Voi_Ptr2_50("IModel_DG", m_iNative, "Join", (((entityTo) as Entity_DG).A()), (((entity) as Entity_DG).A()));
+            DgPi.DgPi_Voi_Ptr2_50("IModel_DG", m_iNative, "Join", (((entity) as Entity_DG).A()), (((entityTo) as Entity_DG).A()));
         }
         public bool Replicate(IEntity_DG entity)
         {

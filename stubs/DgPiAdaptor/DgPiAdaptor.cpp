@@ -492,9 +492,9 @@ static bool containerOp(Call& k, Res& r) {  // IModel_DG and IEntity_DG
     r.p = entityArray(es);
   } else if (m == "Detach") {  // back to the top level
     if (e && e->owner && e->owner != o) { P keep(e); detach(e); r.i = addKid(o, e); notify(kModelChanged, o); }
-  } else if (m == "Join") {  // Join(a, b): b becomes a child of a
+  } else if (m == "Join") {  // Join(a, b): a is joined to b, as b's child
     Ref* hb = firstRef(k, 1);
-    if (e && hb && hb->o.p != e && !under(e, hb->o)) { P keep(hb->o); detach(hb->o); r.i = addKid(e, hb->o); notify(kModelChanged, o); }
+    if (e && hb && hb->o.p != e && !under(hb->o, e)) { P keep(e); detach(e); r.i = addKid(hb->o, e); notify(kModelChanged, o); }
   } else if (m == "Replicate") {
     if (e) { r.i = addKid(o, clone(e)); notify(kEntityAdded, o); }
   } else if (m == "GetParent") {
