@@ -507,6 +507,7 @@ static bool containerOp(Call& k, Res& r) {  // IModel_DG and IEntity_DG
 }
 
 static Res getv(Obj* o, const string& p, Val key, const Call& k);
+static Obj* frameOf(Obj* e) { Obj* f = geto(e, "Location"); return f ? f : e; }  // an entity is its own frame until one is set
 static bool entityOp(Call& k, Res& r) {  // IEntity_DG: geometry, local frame, name
   Obj* o = k.o; const string& m = k.m;
   if (m == "GetGeometryType") r.s = gtype(o);
@@ -518,8 +519,7 @@ static bool entityOp(Call& k, Res& r) {  // IEntity_DG: geometry, local frame, n
   } else if ((m == "GetLocation" || m == "GetLocalFrame") && !getp(o, "Location"))
     r.p = ref(o, "IFrame_DG");  // an entity is its own local frame (also as Query(IFrame_DG))
   else if (m == "GetLocalFrameOrigin") {
-    Obj* f = geto(o, "Location");
-    r = getv(f ? f : o, "Origin", {}, k);
+    r = getv(frameOf(o), "Origin", {}, k);
   } else if (m == "SetName") {
     store(o, "Name", vals(k, 0));
     if (o->owner) notify(kModelChanged, o->owner);
@@ -602,8 +602,7 @@ static bool viewOp(Call& k, Res& r) {  // IView_DG: current entities, selection,
     Val* v = c ? find(c, "Bool", {iItem(firstInt(k, 0))}) : nullptr;
     r.i = v && v->size() > 1 && num((*v)[1]) != 0;
   } else if (m == "GoTo" && h) {  // the eye moves to the entity's local frame origin
-    Obj* f = geto(h->o, "Location");
-    Val* org = getp(f ? f : h->o.p, "Origin");
+    Val* org = getp(frameOf(h->o), "Origin");
     Obj* eye = geto(o, "EyeFrame");
     if (!eye) setp(o, "EyeFrame", {hItem(eye = mk("IFrame_DG"), "IFrame_DG")});
     setp(eye, "Origin", org ? *org : Val{dItem(0), dItem(0), dItem(0)});
