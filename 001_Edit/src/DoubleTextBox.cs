@@ -33,8 +33,9 @@ namespace ELBEZO
         }
 
         /// <summary>
-        /// Keeps only digits, either separator, the culture's negative sign and backspace. Other
-        /// editing keys don't raise KeyPress, so they still work.
+        /// Keeps only digits, either separator, the culture's negative sign, backspace and the
+        /// characters of Ctrl+A, C, V and X, so select all and the clipboard work. Other editing
+        /// keys don't raise KeyPress, so they still work.
         /// </summary>
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
@@ -57,9 +58,9 @@ namespace ELBEZO
                 // and parsing can't read "1,5" as fifteen.
                 e.KeyChar = m_defaultDecimalSeparator;
             }
-            else if (keyInput.Equals(negativeSign) || e.KeyChar == 8)
+            else if (keyInput.Equals(negativeSign) || "\b\u0001\u0003\u0016\u0018".IndexOf(e.KeyChar) >= 0)
             {
-                // allow minus and backspace
+                // allow minus, backspace and Ctrl+A, C, V, X
             }
             else
             {

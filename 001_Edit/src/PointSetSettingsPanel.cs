@@ -71,6 +71,8 @@ namespace Edit
             // With no points the index and the text boxes are disabled, and the index range is
             // left unchanged.
             bool enabled = m_points.Count > 0;
+            // Disabled until now means the list was empty, so the boxes hold no point yet.
+            bool wasEmpty = !m_indexUpDown.Enabled;
             m_indexUpDown.Enabled = enabled;
             foreach (DoubleTextBox textBox in m_textBoxes)
                 textBox.Enabled = enabled;
@@ -83,8 +85,9 @@ namespace Edit
             if (CurrentIndex == m_points.Count)
                 m_indexUpDown.Value--;
 
-            // A newly added last point that is also current gets its values shown.
-            if (CurrentIndex == m_points.Count - 1)
+            // A point added to an empty list gets its values shown; otherwise the boxes keep the
+            // current point's edits. An index past the end is moved by Maximum below.
+            if (wasEmpty && CurrentIndex < m_points.Count)
                 UpdateEditBoxValues();
 
             m_indexUpDown.Maximum = m_points.Count - 1;
@@ -108,13 +111,13 @@ namespace Edit
 
         private void OnPointCountValueChanged(object sender, EventArgs e)
         {
-            // Assumes the count moves by one step per event: it adds or removes exactly one point,
-            // at the end or at the new count.
+            // The count may move by more than one step, for a typed value: points are added or
+            // removed at the end until the list has the new count.
             int newCount = (int)m_countUpDown.Value;
-            if (newCount > m_points.Count)
-                m_points.Add(CreateNewPoint(newCount - 1));
-            else
-                m_points.RemoveAt(newCount);
+            while (newCount > m_points.Count)
+                m_points.Add(CreateNewPoint(m_points.Count));
+            while (newCount < m_points.Count)
+                m_points.RemoveAt(m_points.Count - 1);
 
             OnPointCountChanged();
         }

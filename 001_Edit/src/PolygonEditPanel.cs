@@ -554,7 +554,7 @@ namespace Edit
             #endregion
 
             /// <summary>
-            /// Detaches the controls from the panel and drops the references. Any later call to
+            /// Detaches and disposes the controls and drops the references. Any later call to
             /// this entry's methods will hit null members.
             /// </summary>
             public void Destroy()
@@ -567,6 +567,14 @@ namespace Edit
                 m_parentPanel.Controls.Remove(m_tbPoint);
                 m_parentPanel.Controls.Remove(m_btnDeleteVertex);
                 m_parentPanel.Controls.Remove(m_btnAddVertex);
+
+                // Removed controls keep their window handles until disposed.
+                m_vtxNumLabel.Dispose();
+                m_tbPoint.Dispose();
+                m_btnDeleteVertex.Dispose();
+                m_btnAddVertex.Dispose();
+                m_addNewVertexToolTip.Dispose();
+                m_deleteVertexToolTip.Dispose();
 
                 m_deleteVertexToolTip = null;
                 m_addNewVertexToolTip = null;
