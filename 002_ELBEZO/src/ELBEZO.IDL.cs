@@ -517,10 +517,9 @@ namespace ELBEZO
         void GetJet1(double u, out T2DDg pt, out T2DDg v1);
 
         /// <summary>
-        /// Unlike GetJet1, the point is passed in here rather than returned, so callers get back
-        /// only the two derivative vectors.
+        /// As GetJet1, with the second derivative vector too.
         /// </summary>
-        void GetJet2(double u, T2DDg pt, out T2DDg v1, out T2DDg v2);
+        void GetJet2(double u, out T2DDg pt, out T2DDg v1, out T2DDg v2);
 
         T2DDg GetJetN(double u, int n);
 

@@ -162,13 +162,14 @@ namespace ELBEZO {
             pt = SerialiserDouble.DeSerialiseT2DDg(pSer0, true);
             v1 = SerialiserDouble.DeSerialiseT2DDg(pSer1, true);
         }
-        public void GetJet2(double u, T2DDg pt, out T2DDg? v1, out T2DDg? v2) {
-            // Unlike GetJet1, the point is passed in as an input and is not read back; only v1 and
-            // v2 are deserialised.
-            var pSer0 = SerialiserDouble.Serialise(pt);
+        public void GetJet2(double u, out T2DDg? pt, out T2DDg? v1, out T2DDg? v2) {
+            // As in GetJet1, empty out-buffers for the point and the derivatives are read back
+            // after the call.
+            var pSer0 = SerialiserDouble.Serialise(new T2DDg());
             var pSer1 = SerialiserDouble.Serialise(new T2DDg());
             var pSer2 = SerialiserDouble.Serialise(new T2DDg());
             DgPi.DgPi_Voi_Dbl1Ptr3_84("IBSplineCurve2d_DG", m_iNative, nameof(GetJet2), u, pSer0, pSer1, pSer2);
+            pt = SerialiserDouble.DeSerialiseT2DDg(pSer0, true);
             v1 = SerialiserDouble.DeSerialiseT2DDg(pSer1, true);
             v2 = SerialiserDouble.DeSerialiseT2DDg(pSer2, true);
         }
