@@ -55,13 +55,22 @@ namespace ELBEZO
             IntPtr p1 = Marshal.AllocCoTaskMem(8);
             IntPtr p2 = DgPi.DgPi_Ptr_Ptr2_123("IBlob_DG", m_iNative, "GetData", p, p1);
             if (p2 == IntPtr.Zero || p == IntPtr.Zero)
+            {
+                Marshal.FreeCoTaskMem(p);
+                Marshal.FreeCoTaskMem(p1);
                 return null;
+            }
             int[] len = new int[1];
             Marshal.Copy(p, len, 0, 1);
             Marshal.FreeCoTaskMem(p);
             int i = len[0];
             if (i < 1)
+            {
+                DgPi.DgPi_Voi_Ptr1_32("IBlob_DG", m_iNative, "SafeArrayUnaccessData", p1);
+                DgPi.DgPi_Voi_Ptr1_32("IBlob_DG", m_iNative, "SafeArrayDestroy", p1);
+                Marshal.FreeCoTaskMem(p1);
                 return null;
+            }
             byte[] data = new byte[i];
             Marshal.Copy(p2, data, 0, i);
             // The data must be copied out before the native array is unlocked and destroyed, as p2

@@ -101,6 +101,7 @@ namespace ELBEZO
                     return string.Empty;
             }
             string strPath = (string?)key2.GetValue(string.Empty) ?? string.Empty;
+            key2.Dispose();
             if ((strPath == null) || (strPath == string.Empty))
                 return string.Empty;
             // The trailing backslash lets callers append a file name by concatenation, as

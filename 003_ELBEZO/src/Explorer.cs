@@ -631,7 +631,7 @@ namespace ELBEZO
 
         private void OnModelTreeViewKeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.A)
+            if (e.KeyCode == Keys.A && e.Control)
             {
                 SelectAll();
                 return;

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 
 namespace ELBEZO
 {
@@ -37,6 +38,7 @@ namespace ELBEZO
                 DgPi.DgPi_Voi_Ptr1_32(
                   "IRectangularTrimmedSurface_DG", m_iNative,
                     "SetTrim", iTrim);
+                Marshal.FreeCoTaskMem(iTrim);
             }
         }
 
