@@ -21,9 +21,9 @@ namespace ELBEZO
                 DgPi.DgPi_Voi_Ptr1_32("IAppearance_DG", m_iNative, "GetColor", ptr);
                 var (rr, gr, br) = SerialiserDouble.DeSerialiseIntPtr<float>(ptr, 3, true);
                 var (r, g, b) = (rr, gr, br); ;
-                // Channels are scaled to bytes by truncation, so 0.5 becomes 127; values above 1
-                // make FromArgb throw.
-                return Color.FromArgb((int)(r * 255), (int)(g * 255), (int)(b * 255));
+                // Channels are scaled to bytes by rounding, so a set colour reads back the same and
+                // 0.5 becomes 128; values above 1 make FromArgb throw.
+                return Color.FromArgb((int)Math.Round(r * 255), (int)Math.Round(g * 255), (int)Math.Round(b * 255));
             }
             // Alpha is dropped; only R, G and B are sent, for example 255 becomes 1.0.
             set { DgPi.DgPi_Voi_Dbl3_42("IAppearance_DG", m_iNative, "SetColor", (double)(value.R / 255.0), value.G / 255.0, value.B / 255.0); }

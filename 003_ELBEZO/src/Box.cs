@@ -253,9 +253,9 @@ namespace ELBEZO
         /// </summary>
         public PointVsSolidLocation_DG GetPointLocation(PointDg point, double tolerance)
         {
-            if (!IsIn(point))
+            if (!IsIn(point, tolerance))
                 return PointVsSolidLocation_DG.Outside;
-            if (IsInOpen(point))
+            if (IsInOpen(point, tolerance))
                 return PointVsSolidLocation_DG.Open;
             RangeLocation[] loc = new RangeLocation[3];
             for (byte i = 0; i < 3; ++i)

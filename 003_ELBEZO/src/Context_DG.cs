@@ -23,10 +23,10 @@ namespace ELBEZO
 		public void SetString(int id, string? val) { DgPi.DgPi_Voi_Int1Str1_112(nameof(IContext_DG), m_iNative, nameof(IContext_DG.SetString), id, val); }
 		public object? Get(int id) { var native = DgPi.DgPi_Ptr_Int1_34(nameof(IContext_DG), m_iNative, nameof(IContext_DG.Get), id); return native == IntPtr.Zero ? null : Marshal.GetObjectForNativeVariant(native); }
 		/// <summary>
-		/// 24 bytes is the size of a native VARIANT on 64-bit. The buffer is freed after the call,
-		/// so a throw from the native call leaks it.
+		/// 24 bytes is the size of a native VARIANT on 64-bit. The buffer and the string or reference
+		/// it holds are freed after the call, so a throw from the native call leaks them.
 		/// </summary>
-		public void Set(int id, object param) { IntPtr ptr = Marshal.AllocCoTaskMem(24); Marshal.GetNativeVariantForObject(param, ptr); DgPi.DgPi_Voi_Int1Ptr1_35(nameof(IContext_DG), m_iNative, nameof(IContext_DG.Set), id, ptr); Marshal.FreeCoTaskMem(ptr); }
+		public void Set(int id, object param) { IntPtr ptr = Marshal.AllocCoTaskMem(24); Marshal.GetNativeVariantForObject(param, ptr); DgPi.DgPi_Voi_Int1Ptr1_35(nameof(IContext_DG), m_iNative, nameof(IContext_DG.Set), id, ptr); SerialiserDouble.ClearVariant(ptr); Marshal.FreeCoTaskMem(ptr); }
 
 		public System.Drawing.Color GetColor(int id)
 		{

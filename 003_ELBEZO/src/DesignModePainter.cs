@@ -39,8 +39,8 @@ namespace ELBEZO
         }
         void OnPaintSafeMode(Graphics g)
         {
-            System.Drawing.Font font = new System.Drawing.Font("Arial", 32);
-            System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(Color.DarkRed);
+            using System.Drawing.Font font = new System.Drawing.Font("Arial", 32);
+            using System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(Color.DarkRed);
 
             float x = 40.0F;
             float y = 40.0F;
@@ -112,9 +112,12 @@ namespace ELBEZO
             sets.m_pxWidth = m_pxWidth;
             sets.m_pxHeight = m_pxHeight;
             sets.InitFromMembers();
-            // GetTempFileName creates a file, and this path only changes its extension. The PNG
-            // path is derived the same way, so the tool writes next to the settings file.
-            string strSettingsPath = Path.ChangeExtension(Path.GetTempFileName(), ".sts");
+            // GetTempFileName creates an empty file for a free name; this path only changes its
+            // extension, so that file is deleted at once. The PNG path is derived the same way, so
+            // the tool writes next to the settings file.
+            string strTempPath = Path.GetTempFileName();
+            string strSettingsPath = Path.ChangeExtension(strTempPath, ".sts");
+            File.Delete(strTempPath);
             LogFile ?log = null;
             if( sets.Save(strSettingsPath) )
             {
@@ -122,7 +125,7 @@ namespace ELBEZO
                 strExePath += "DgCapture.exe";
                 try
                 {
-                    Process ?proc = Process.Start(strExePath, strSettingsPath);
+                    using Process ?proc = Process.Start(strExePath, strSettingsPath);
                     if(proc == null)
                     {
                         if (log == null)
@@ -145,6 +148,9 @@ namespace ELBEZO
                     return false;
 
                 }
+                // The tool is done with the settings, so they go before the image is loaded, which
+                // may throw on an image the tool left half written.
+                DeleteSettings(strSettingsPath);
                 m_strImagePath = Path.ChangeExtension(strSettingsPath, ".png");
                 if (File.Exists(m_strImagePath))
                 {
@@ -158,10 +164,8 @@ namespace ELBEZO
                     if (log == null)
                         log = new LogFile("DMP");
                     log.Write("Cant find the image " + m_strImagePath);
-                    DeleteSettings(strSettingsPath);
                     return false;
                 }
-                DeleteSettings(strSettingsPath);
             }
             else
             {

@@ -538,7 +538,7 @@ namespace ELBEZO
 
         [DllImport(assemblyName, CharSet = CharSet.Ansi, SetLastError = true)]
         internal static extern IntPtr DgPi_Ptr_Str1Int1_116(string className,
-            IntPtr ptrClassInstance, string method, string s0, int int0);
+            IntPtr ptrClassInstance, string method, string s0, long int0);
 
         [DllImport(assemblyName, CharSet = CharSet.Ansi, SetLastError = true)]
         internal static extern IntPtr DgPi_Ptr_Str1Ptr1_30(string className,

@@ -184,8 +184,9 @@ class Dictionary_DG : UnkPi, IDictionary_DG
           }
           finally
           {
-               // The buffer is freed in every case, so the native side must copy the value rather
-               // than keep the pointer.
+               // The buffer and the string or reference the variant holds are freed in every case,
+               // so the native side must copy the value rather than keep the pointer.
+               SerialiserDouble.ClearVariant(pVariant);
                Marshal.FreeHGlobal(pVariant);
           }
      }

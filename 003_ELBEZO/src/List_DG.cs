@@ -28,9 +28,8 @@ namespace ELBEZO
 
         public void SetAt(UInt64 position, IUnk val)
         {
-            // A null value is ignored silently here, while AddHead, AddTail and the inserts throw
-            // on null.
-            if (val == null) { return; }
+            // A null value is refused, as AddHead, AddTail and the inserts refuse it.
+            if (val == null) { throw new ArgumentNullException("val"); }
             DgPi.DgPi_Voi_Int1Ptr1_35("IList_DG", m_iNative, "SetAt", (Int64)position, (val as UnkPi).A());
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace ELBEZO;
@@ -202,7 +203,9 @@ internal class Mesh_DG : UnkPi, IMesh_DG
 
     public void SetVertexPosition(ulong vertex, PointDg pt)
     {
-        DgPi.DgPi_Voi_Int1Ptr1_35("IMesh_DG", m_iNative, "SetVertexPosition", (long)vertex, SerialiserDouble.Serialise(pt));
+        IntPtr iPt = SerialiserDouble.Serialise(pt);
+        DgPi.DgPi_Voi_Int1Ptr1_35("IMesh_DG", m_iNative, "SetVertexPosition", (long)vertex, iPt);
+        Marshal.FreeCoTaskMem(iPt);
     }
 
     public void SetVertexPosition(ulong vertex, double x, double y, double z)
@@ -212,7 +215,9 @@ internal class Mesh_DG : UnkPi, IMesh_DG
 
     public void SetNormal(ulong vertex, VectDg normal)
     {
-        DgPi.DgPi_Voi_Int1Ptr1_35("IMesh_DG", m_iNative, "SetNormal", (long)vertex, SerialiserDouble.Serialise(normal));
+        IntPtr iNormal = SerialiserDouble.Serialise(normal);
+        DgPi.DgPi_Voi_Int1Ptr1_35("IMesh_DG", m_iNative, "SetNormal", (long)vertex, iNormal);
+        Marshal.FreeCoTaskMem(iNormal);
     }
 
     public void SetNormal(ulong vertex, double vx, double vy, double vz)
@@ -295,7 +300,9 @@ internal class Mesh_DG : UnkPi, IMesh_DG
     public void SetVertexColor(ulong vertex, Color color)
     {
         // Divides each channel by 255, e.g. R=255 gives 1.0 and A=128 about 0.502.
-        DgPi.DgPi_Voi_Int1Ptr1_35("IMesh_DG", m_iNative, "SetVertexColor", (long)vertex, SerialiserDouble.Serialise(new float[]{color.R / 255f, color.G / 255f, color.B / 255f, color.A / 255f}));
+        IntPtr pColor = SerialiserDouble.Serialise(new float[]{color.R / 255f, color.G / 255f, color.B / 255f, color.A / 255f});
+        DgPi.DgPi_Voi_Int1Ptr1_35("IMesh_DG", m_iNative, "SetVertexColor", (long)vertex, pColor);
+        Marshal.FreeCoTaskMem(pColor);
     }
 
     public bool IsShaderInitOK()

@@ -280,9 +280,8 @@ namespace ELBEZO
             Rectangle dlgSize = ClientRectangle;
             dlgSize.Width = pnlFormSizeMarker.Size.Width + nBorderWidth;
             dlgSize.Height = pnlFormSizeMarker.Size.Height + nBorderHeight;
-            // Bounds of a top-level form are in screen coordinates, so the client rectangle is
-            // converted first.
-            Bounds = RectangleToScreen(dlgSize);
+            // Only the size changes; the window keeps its position.
+            Size = dlgSize.Size;
 		}
 
 		// Cache settings panels and use a method instead of hard code so that the relationship is easier

@@ -1,6 +1,7 @@
 namespace ELBEZO
 {
     using System;
+    using System.Runtime.InteropServices;
 
     /// <summary>
     /// Implements the infinite plane in 3D space defined by an origin point and normal vector.
@@ -104,6 +105,9 @@ namespace ELBEZO
 
             long result = DgPi.DgPi_Int_Ptr3_99(
               "IPlane_DG", m_iNative, "Init", iPoint0, iPoint1, iPoint2);
+            Marshal.FreeCoTaskMem(iPoint0);
+            Marshal.FreeCoTaskMem(iPoint1);
+            Marshal.FreeCoTaskMem(iPoint2);
 
             return result != 0 ? true : false;
         }
@@ -122,6 +126,7 @@ namespace ELBEZO
 
             double result = DgPi.DgPi_Dbl_Ptr2_61(
               "IPlane_DG", m_iNative, "GetDistance", iPoint, iPointNearestInPlane);
+            Marshal.FreeCoTaskMem(iPoint);
 
             pointNearestInPlane = SerialiserDouble.
               DeSerialisePointDg(iPointNearestInPlane, freeMemory: true);
@@ -135,8 +140,10 @@ namespace ELBEZO
 
             // The native integer result is cast straight to the enum, so its values must match the
             // native ordering.
-            return (PointVsSurfaceLocation_DG)DgPi.DgPi_Int_Ptr1_39("IPlane_DG", 
+            long location = DgPi.DgPi_Int_Ptr1_39("IPlane_DG",
               m_iNative, "GetPointLocation", iPoint);
+            Marshal.FreeCoTaskMem(iPoint);
+            return (PointVsSurfaceLocation_DG)location;
         }
 
         public PointVsSurfaceLocation_DG GetPointLocation(PointDg point, double tolerance)
@@ -145,8 +152,10 @@ namespace ELBEZO
 
             // The tolerance is passed before the point to match the argument order of the native
             // overload.
-            return (PointVsSurfaceLocation_DG)DgPi.DgPi_Int_Dbl1Ptr1_56("IPlane_DG",
+            long location = DgPi.DgPi_Int_Dbl1Ptr1_56("IPlane_DG",
               m_iNative, "GetPointLocation1", tolerance, iPoint);
+            Marshal.FreeCoTaskMem(iPoint);
+            return (PointVsSurfaceLocation_DG)location;
         }
 
         /// <summary>
@@ -286,19 +295,23 @@ namespace ELBEZO
             IntPtr iPoint = SerialiserDouble.Serialise(point);
 
             // The native call returns a new buffer holding the projection, which is freed after
-            // reading.
-            return SerialiserDouble.DeSerialisePointDg(DgPi.
+            // reading, as is the input buffer.
+            PointDg projection = SerialiserDouble.DeSerialisePointDg(DgPi.
               DgPi_Ptr_Ptr1_36("IPlane_DG", m_iNative, "GetPointProjection", iPoint),
               freeMemory: true);
+            Marshal.FreeCoTaskMem(iPoint);
+            return projection;
         }
 
         public VectDg GetVectorProjection(VectDg vector)
         {
             IntPtr iVector = SerialiserDouble.Serialise(vector);
 
-            return SerialiserDouble.DeSerialiseVectDg(DgPi.
+            VectDg projection = SerialiserDouble.DeSerialiseVectDg(DgPi.
               DgPi_Ptr_Ptr1_36("IPlane_DG", m_iNative, "GetVectorProjection", iVector),
               freeMemory: true);
+            Marshal.FreeCoTaskMem(iVector);
+            return projection;
         }
 
         public ILine_DG GetNormalRay()

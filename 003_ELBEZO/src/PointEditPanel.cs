@@ -429,6 +429,14 @@ namespace ELBEZO
                 m_parentPanel.Controls.Remove(m_tbPoint);
                 m_parentPanel.Controls.Remove(m_btnDeleteVertex);
                 m_parentPanel.Controls.Remove(m_btnAddVertex);
+
+                // Removed controls keep their window handles until disposed.
+                m_vtxNumLabel.Dispose();
+                m_tbPoint.Dispose();
+                m_btnDeleteVertex.Dispose();
+                m_btnAddVertex.Dispose();
+                m_addNewVertexToolTip.Dispose();
+                m_deleteVertexToolTip.Dispose();
             }
         }
 

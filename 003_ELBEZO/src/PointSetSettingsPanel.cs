@@ -73,6 +73,8 @@ namespace ELBEZO
 			// True when there is at least one point; with none, the index spinner and boxes are
 			// disabled and nothing else changes.
 			bool isPointsEmpty = m_points.Count > 0;
+			// Disabled until now means the list was empty, so the boxes hold no point yet.
+			bool wasPointsEmpty = !m_indexUpDown.Enabled;
 			m_indexUpDown.Enabled = isPointsEmpty;
 
 			foreach (DoubleTextBox textBox in m_textBoxes)
@@ -92,7 +94,9 @@ namespace ELBEZO
 				m_indexUpDown.Value--;
 			}
 
-			if (CurrentIndex == m_points.Count - 1)
+			// A point added to an empty list gets its values shown; otherwise the boxes keep the
+			// current point's edits. An index past the end is moved by Maximum below.
+			if (wasPointsEmpty && CurrentIndex < m_points.Count)
 			{
 				UpdateEditBoxValues();
 			}

@@ -109,13 +109,13 @@ namespace ELBEZO
             location = (float)loc;
 
 
-            // Channels are scaled back by 255 and truncated, so 0.502 becomes 128 but 0.999
-            // becomes 254; FromArgb throws if a value falls outside 0 to 255.
+            // Channels are scaled back by 255 and rounded, so 0.502 becomes 128 and 0.999
+            // becomes 255; FromArgb throws if a value falls outside 0 to 255.
             return Color.FromArgb(
-                (int)(a * 255),
-                (int)(r * 255),
-                (int)(g * 255),
-                (int)(b * 255));
+                (int)Math.Round(a * 255),
+                (int)Math.Round(r * 255),
+                (int)Math.Round(g * 255),
+                (int)Math.Round(b * 255));
         }
     }
 }

@@ -291,6 +291,19 @@ namespace ELBEZO {
     }
 
     /// <summary>
+    /// Releases what a VARIANT written by Marshal.GetNativeVariantForObject owns, as VariantClear
+    /// does: a text's BSTR or an object's interface reference. The buffer stays the caller's.
+    /// </summary>
+    public static void ClearVariant(IntPtr pVariant) {
+      short vt = Marshal.ReadInt16(pVariant);
+      IntPtr value = Marshal.ReadIntPtr(pVariant, 8);
+      if (vt == (short)VarEnum.VT_BSTR)
+        Marshal.FreeBSTR(value);
+      else if ((vt == (short)VarEnum.VT_UNKNOWN || vt == (short)VarEnum.VT_DISPATCH) && value != IntPtr.Zero)
+        Marshal.Release(value);
+    }
+
+    /// <summary>
     /// Expects a leading int count followed by the elements. For example, a count of 3 with doubles
     /// means 4 + 24 bytes are read. The elements start right after the 4-byte count, with no
     /// padding.

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using System.Drawing;
+using System.Globalization;
 
 namespace ELBEZO {
   internal class SettingsFile {
@@ -16,17 +17,17 @@ namespace ELBEZO {
     }
     public bool SetColor(ref Color clr, string strValue) {
 
-      // Expects space-separated components in the range 0..1, each scaled by 255 and truncated.
-      // For example, 0.5 gives 127. Extra parts are ignored.
+      // Expects space-separated components in the range 0..1, with a dot decimal whatever the
+      // culture, each scaled by 255 and truncated. For example, 0.5 gives 127. Extra parts are
+      // ignored.
       string[] parts = strValue.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
       if (parts.Length < 3)
         return false;
 
       int[] col = new int[3];
       for (int i = 0; i < 3; i++) {
-        // float.Parse uses the current culture and throws on bad text. A value above 1 makes
-        // Color.FromArgb throw.
-        float f = float.Parse(parts[i]);
+        // float.Parse throws on bad text. A value above 1 makes Color.FromArgb throw.
+        float f = float.Parse(parts[i], CultureInfo.InvariantCulture);
         col[i] = (int)(f * 255);
       }
       clr = Color.FromArgb(col[0], col[1], col[2]);
@@ -89,8 +90,8 @@ namespace ELBEZO {
     }
 
     /// <summary>
-    /// Writes one decimal with comma separators. SetColor splits on spaces, so this string does not
-    /// parse back into the same colour.
+    /// Writes the components space-separated, as SetColor reads them, each in full with a dot
+    /// decimal, so the string parses back into the same colour.
     /// </summary>
     public static string GetColorString(Color clr, bool bIncludeAlpha) {
       float r = ((float)clr.R) / 255.0f;
@@ -98,10 +99,10 @@ namespace ELBEZO {
       float b = ((float)clr.B) / 255.0f;
       if (bIncludeAlpha) {
         float a = ((float)clr.A) / 255.0f;
-        return (r.ToString("F1") + "," + g.ToString("F1") + "," + b.ToString("F1") + "," + a.ToString("F1"));
+        return (r.ToString("R", CultureInfo.InvariantCulture) + " " + g.ToString("R", CultureInfo.InvariantCulture) + " " + b.ToString("R", CultureInfo.InvariantCulture) + " " + a.ToString("R", CultureInfo.InvariantCulture));
       }
       else
-        return (r.ToString("F1") + "," + g.ToString("F1") + "," + b.ToString("F1"));
+        return (r.ToString("R", CultureInfo.InvariantCulture) + " " + g.ToString("R", CultureInfo.InvariantCulture) + " " + b.ToString("R", CultureInfo.InvariantCulture));
     }
     public virtual string GetValueString(string strName) {
       return string.Empty;

@@ -202,7 +202,7 @@ namespace ELBEZO {
     }
     /// <summary>
     /// Returns 1e+100 as a sentinel for a zero-length input or a cosine out of range. A cosine
-    /// within 1e-10 beyond ±1 is passed to Acos, which returns NaN.
+    /// within 1e-10 beyond ±1 is rounding, and is taken as ±1.
     /// </summary>
     public double Angle(T2DDg v) {
       double dot = Product(v);
@@ -217,7 +217,7 @@ namespace ELBEZO {
       if (dot < -1 - 1e-10)
         return 1e+100;
 
-      return System.Math.Acos(dot);
+      return System.Math.Acos(System.Math.Max(-1.0, System.Math.Min(1.0, dot)));
     }
     /// <summary>
     /// Counter-clockwise rotation in radians. The new x and y are computed from the old values

@@ -259,7 +259,8 @@ namespace ELBEZO
             if (Count == 0)
                 return "";
 
-            string objsType = "";
+            // Null until the first entity's type is taken, which may itself be empty.
+            string? objsType = null;
 
             IEnumerator enumer = GetEnumerator();
             while (enumer.MoveNext())
@@ -271,7 +272,7 @@ namespace ELBEZO
                 }
 
                 var strObjType = iEntity.GeometryType;
-                if (objsType == string.Empty)
+                if (objsType == null)
                 {
 					objsType = strObjType;
                 }
@@ -282,7 +283,7 @@ namespace ELBEZO
 	            }
             }
 
-            return objsType;
+            return objsType ?? string.Empty;
         }
 
         /// <summary>

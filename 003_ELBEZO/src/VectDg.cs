@@ -424,9 +424,11 @@ namespace ELBEZO
         {
             VectDg axis = new VectDg (1.0, 0.0, 0.0);
             Int32 index = 0;
+            // An axis and its opposite are one line, so the angle to it is taken up to 90 degrees.
             Double angle = Angle (axis);
+            angle = Math.Min (angle, Math.PI - angle);
 
-            // Under 45 degrees to x, x is too close, so the y and z axes are tried as well.
+            // Under 45 degrees to the x line, x is too close, so the y and z axes are tried as well.
             if (angle < Math.PI / 4)
             {
                 for (byte i = 1; i < 3; i++)
@@ -434,6 +436,7 @@ namespace ELBEZO
                     axis.Set (0, 0, 0);
                     axis[i] = 1;
                     double angle1 = Angle (axis);
+                    angle1 = Math.Min (angle1, Math.PI - angle1);
                     if (angle1 > angle)
                     {
                         angle = angle1;

@@ -3,7 +3,7 @@
 // draws the PNG it writes. The engine is not to be had, so this small program takes its place:
 //   DgCapture.exe <settings.sts>
 // reads the settings file as SettingsCapture/SettingsLine write it ("Name   =   value" lines:
-// Width, Height, ColorBackgr as "r,g,b" in 0..1, RenderSolid, ShowGlobalAxes, ModelPath), and
+// Width, Height, ColorBackgr as "r g b" in 0..1, RenderSolid, ShowGlobalAxes, ModelPath), and
 // writes <same base name>.png beside it: that size, filled with that background colour, with the
 // global axes (X red, Y green, Z blue) drawn when ShowGlobalAxes is true. It neither opens nor
 // draws the model. It appends what it read to DgCapture.log beside the settings file, one line
@@ -61,13 +61,10 @@ static class Program
         }
     }
 
-    // SettingsFile.GetColorString writes "r,g,b" with one decimal each, in the current culture; a
-    // decimal comma gives six parts, which are joined back in pairs.
+    // SettingsFile.GetColorString writes "r g b", each with a dot decimal.
     static Color ParseColor(string text)
     {
-        string[] p = text.Split(new[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);
-        if (p.Length == 6)
-            p = new[] { p[0] + "." + p[1], p[2] + "." + p[3], p[4] + "." + p[5] };
+        string[] p = text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
         int C(int i) => (int)Math.Round(255 * Math.Max(0, Math.Min(1, double.Parse(p[i], CultureInfo.InvariantCulture))));
         return Color.FromArgb(C(0), C(1), C(2));
     }

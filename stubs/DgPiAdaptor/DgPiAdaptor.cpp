@@ -63,7 +63,7 @@ struct P {  // counted pointer to an object
 };
 
 // A value item: k = 'I' integer, 'D' double, 'S' string, 'H' handle (object o, interface s),
-// 'B' block (bytes b). A value (Val) is the list of items one call gave.
+// 'B' block (bytes b), 'W' a VARIANT block b holding a text, whose UTF-16 bytes are kept in s. A value (Val) is the list of items one call gave.
 struct Item { char k = 'I'; long i = 0; double d = 0; string s; P o; vector<char> b; };
 typedef vector<Item> Val;
 
@@ -187,6 +187,25 @@ static vector<char> bytes(const Val& v) {  // a value as a serialised block
   return r;
 }
 
+// A VARIANT holding a text (vt 8) points at the caller's BSTR, which the caller frees after the
+// call: the text is copied out, and each answer is the VARIANT with a BSTR of its own.
+static Item variantItem(const vector<char>& b) {
+  Item x; x.k = 'W'; x.b = b;
+  const char* t; memcpy(&t, b.data() + 8, sizeof t);
+  if (t) x.s.assign(t, *(const uint32_t*)(t - 4));
+  return x;
+}
+static PV variantText(const Item& x) {
+  char* p = (char*)newBlk(x.b);
+  uint32_t* t = (uint32_t*)calloc(1, 4 + x.s.size() + 2);
+  if (!p || !t) return p;
+  *t = (uint32_t)x.s.size();
+  memcpy(t + 1, x.s.data(), x.s.size());
+  PV bs = t + 1;
+  memcpy(p + 8, &bs, sizeof bs);
+  return p;
+}
+
 struct Res { long i = 0; double d = 0; string s; bool nul = false; PV p = nullptr; };
 static Res out(const Val& v, char rt) {  // answer a held value as the caller's return type
   Res r;
@@ -201,7 +220,7 @@ static Res out(const Val& v, char rt) {  // answer a held value as the caller's 
     if (x.k == 'S') r.s = x.s;
     else if (x.k == 'I') r.s = std::to_string(x.i);
     else if (x.k == 'D') { char t[32]; snprintf(t, sizeof t, "%.17g", x.d); r.s = t; }
-  } else if (rt == 'P') r.p = x.k == 'H' ? (PV)ref(x.o, x.s) : newBlk(bytes(v));
+  } else if (rt == 'P') r.p = x.k == 'H' ? (PV)ref(x.o, x.s) : x.k == 'W' ? variantText(x) : newBlk(bytes(v));
   return r;
 }
 static BS bstr(const string& s) {  // UTF-8 in, BSTR out (malloc'd: the runtime frees it)
@@ -787,6 +806,8 @@ static Res go(Call& k) {
     Val v = vals(k, 0, true);
     if (m == "Show1" && v.size() == 3) v.erase(v.begin() + 1);  // Show1(includeDescendants, show, entity)
     if (m == "SetVisible1") v.resize(std::min<size_t>(v.size(), 1));  // SetVisible1(visible, includeDescendants)
+    if (m == "Set" && !v.empty() && v.back().k == 'B' && v.back().b.size() >= 16 && v.back().b[0] == 8 && v.back().b[1] == 0)
+      v.back() = variantItem(v.back().b);  // IDictionary_DG/IContext_DG Set(name or id, VARIANT)
     store(o, p, std::move(v));
     return r;
   }
@@ -941,7 +962,7 @@ E double DgPi_Dbl_Ptr2_61(X, PV a0, PV a1) { return R<double>(c, o, m, a0, a1); 
 E double DgPi_Dbl_Ptr3_93(X, PV a0, PV a1, PV a2) { return R<double>(c, o, m, a0, a1, a2); }
 E PV DgPi_Ptr_Voi1_0(X) { return R<PV>(c, o, m); }
 E PV DgPi_Ptr_Str1_29(X, CS a0) { return R<PV>(c, o, m, a0); }
-E PV DgPi_Ptr_Str1Int1_116(X, CS a0, int a1) { return R<PV>(c, o, m, a0, a1); }
+E PV DgPi_Ptr_Str1Int1_116(X, CS a0, long a1) { return R<PV>(c, o, m, a0, a1); }
 E PV DgPi_Ptr_Str1Ptr1_30(X, CS a0, PV a1) { return R<PV>(c, o, m, a0, a1); }
 E PV DgPi_Ptr_Int1_34(X, long a0) { return R<PV>(c, o, m, a0); }
 E PV DgPi_Ptr_Int2Ptr1_104(X, long a0, long a1, PV a2) { return R<PV>(c, o, m, a0, a1, a2); }

@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -39,18 +40,24 @@ namespace ELBEZO.Tests
         public void SitedControlPaintsTheToolsPreviewAndRegeneratesItWhenAPropertyChanges()
         {
             UseInstallFolder(OutputFolder);
-            // 100,150,200 goes into the .sts as "0.4,0.6,0.8", which is 102,153,204: a pixel of that
-            // colour comes from the tool's PNG, not from the control's own background.
             NorteZo ctl = SitedControl(240, 160, Color.FromArgb(100, 150, 200));
             ctl.RenderSolid = false;
             ctl.ShowGlobalAxes = true;
             ctl.ModelPath = "/models/part.mdg";
 
+            // The .sts colour reads back whole, also where ',' separates decimals; the settings
+            // and the temporary file named for them are gone after the paint.
             Bitmap first = null;
-            string sent = Appended(CaptureLog, () => first = PaintPreview(ctl));
-            Assert.Contains("Width=240 Height=160 ColorBackgr=102,153,204 RenderSolid=false ShowGlobalAxes=true ModelPath=/models/part.mdg", sent);
-            Assert.Equal(Color.FromArgb(102, 153, 204), first.GetPixel(230, 10));
+            string sent;
+            int temporaries = Temporaries();
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try { sent = Appended(CaptureLog, () => first = PaintPreview(ctl)); }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
+            Assert.Contains("Width=240 Height=160 ColorBackgr=100,150,200 RenderSolid=false ShowGlobalAxes=true ModelPath=/models/part.mdg", sent);
+            Assert.Equal(Color.FromArgb(100, 150, 200), first.GetPixel(230, 10));
             Assert.True(Count(first, Color.Red) > 0);
+            Assert.Equal(temporaries, Temporaries());
 
             // Unchanged properties: the next paint reuses the image and the tool is not run again.
             Assert.Equal(string.Empty, Appended(CaptureLog, () => PaintPreview(ctl).Dispose()));
@@ -164,6 +171,8 @@ namespace ELBEZO.Tests
                 return reader.ReadToEnd();
             }
         }
+
+        static int Temporaries() => new[] { "tmp*.tmp", "*.sts" }.Sum(p => Directory.GetFiles(Path.GetTempPath(), p).Length);
 
         static int Count(Bitmap bmp, Color color)
         {

@@ -225,11 +225,12 @@ namespace ELBEZO.Tests
         [Fact]
         public void SeveralSelectedShareVisibilityButNotTheSingleEntityControls()
         {
-            IEntity_DG a = host.AddEntity("a"), b = host.AddEntity("b");
+            IEntity_DG a = host.AddEntity("a", ""), b = host.AddEntity("b");
             Explorer ex = Open();
             Click(Node(ex, "a"));
             Click(Node(ex, "b"), Keys.Control);
             Assert.Equal("", Get<TextBox>(ex, "tbName").Text);
+            Assert.Equal("None", Get<Label>(ex, "lblGeomTypeValue").Text);  // no type and Box share none
             Assert.False(new[] { "tbName", "bnGoTo", "bnSetCurrent", "bnUp" }.Any(c => Get<Control>(ex, c).Enabled));
             Get<CheckBox>(ex, "cbVisible").Checked = true;
             Assert.True(View.GetScene().IsVisible(a) && View.GetScene().IsVisible(b));

@@ -121,7 +121,9 @@ namespace ELBEZO.Tests
                 add.PerformClick();                             // the placeholder becomes a vertex
                 Assert.Equal(5, Entries(panel).Count);
                 EnterPoint(F<Point3dTextBox>(Entries(panel)[2], "m_tbPoint"), "5 6 7", ok: true);
-                F<Button>(Entries(panel)[0], "m_btnDeleteVertex").PerformClick();
+                Button delete = F<Button>(Entries(panel)[0], "m_btnDeleteVertex");
+                delete.PerformClick();
+                Assert.True(delete.IsDisposed);                 // the deleted row's controls are released
                 F<Button>(f, "btnOK").PerformClick();
             });
             IEntity_DG e = Single(host);
@@ -161,6 +163,7 @@ namespace ELBEZO.Tests
                 count.DownButton();                             // the index steps back with the count
                 Assert.Equal((3m, "1"), (index.Value, xyz[0].Text));
                 Type("4;5;6");                                  // still in the boxes when OK reads them
+                count.UpButton(); count.DownButton();           // the current point is last again: its edits stay
                 F<Button>(f, "btnOK").PerformClick();
             });
             IEntity_DG e = Single(host);

@@ -59,9 +59,19 @@ namespace ELBEZO.Tests
             Assert.Equal(PointVsSolidLocation_DG.Edge, box.GetPointLocation(new PointDg(0, 0, 1)));
             Assert.Equal(PointVsSolidLocation_DG.Vertex, box.GetPointLocation(new PointDg(2, 2, 2)));
             Assert.Equal(PointVsSolidLocation_DG.Outside, box.GetPointLocation(new PointDg(3, 1, 1)));
+            Assert.Equal(PointVsSolidLocation_DG.Face, box.GetPointLocation(new PointDg(2.05, 1, 1), 0.1));
             RangeDg along = box.GetProjectionToLine(new LineDg(new PointDg(0, 0, 0), new VectDg(1, 0, 0)));
             Assert.True(along.Is(0, 2, 1e-9));
             Assert.Equal(8, box.GetVolume(), 9);
+        }
+
+        [Fact]
+        public void VectorsAlongOneLineMakeNoNaNAngleAndGetATrueOrthogonal()
+        {
+            // The cosine of these parallel vectors rounds to just above 1.
+            Assert.Equal(0, new T2DDg(6.42, 0.29).Angle(new T2DDg(6.42 * 1.7, 0.29 * 1.7)));
+            VectDg back = new VectDg(-1, 0, 0);
+            Assert.Equal(0, back * back.GetAnyOrthoVector(), 9);
         }
 
         [Fact]
