@@ -63,7 +63,8 @@ struct P {  // counted pointer to an object
 };
 
 // A value item: k = 'I' integer, 'D' double, 'S' string, 'H' handle (object o, interface s),
-// 'B' block (bytes b), 'W' a VARIANT block b holding a text, whose UTF-16 bytes are kept in s. A value (Val) is the list of items one call gave.
+// 'B' block (bytes b), 'W' a VARIANT block b holding a text, whose UTF-16 bytes are kept in s.
+// A value (Val) is the list of items one call gave.
 struct Item { char k = 'I'; long i = 0; double d = 0; string s; P o; vector<char> b; };
 typedef vector<Item> Val;
 
