@@ -8,7 +8,7 @@
 //
 // Build: g++ -std=c++17 -shared -fPIC -O1 -o libDgPiAdaptor.so DgPiAdaptor.cpp -lpthread
 //
-// Design, written from the C# callers in 003_ELBEZO/src:
+// Design, written from the C# callers in ELBEZO/src:
 //  - An object (Obj) has the interface name it was made as, named properties, ordered lists and a
 //    count of what holds it. A handle given to C# is a Ref {object, interface name, count}, one per
 //    (object, interface); Query gives the same object's Ref for another interface. Pointers that
