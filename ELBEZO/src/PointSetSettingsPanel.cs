@@ -72,17 +72,17 @@ namespace ELBEZO
 		{
 			// True when there is at least one point; with none, the index spinner and boxes are
 			// disabled and nothing else changes.
-			bool isPointsEmpty = m_points.Count > 0;
+			bool hasPoints = m_points.Count > 0;
 			// Disabled until now means the list was empty, so the boxes hold no point yet.
 			bool wasPointsEmpty = !m_indexUpDown.Enabled;
-			m_indexUpDown.Enabled = isPointsEmpty;
+			m_indexUpDown.Enabled = hasPoints;
 
 			foreach (DoubleTextBox textBox in m_textBoxes)
 			{
-				textBox.Enabled = isPointsEmpty;
+				textBox.Enabled = hasPoints;
 			}
 
-			if (!isPointsEmpty)
+			if (!hasPoints)
 			{
 				return;
 			}
