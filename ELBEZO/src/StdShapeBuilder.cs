@@ -173,15 +173,15 @@ namespace ELBEZO
             // pointer.
             IntPtr piPointArray = (points as PointArray_DG).A();
 
-            IntPtr piTriangle = m_useBSplines
+            IntPtr piEntity = m_useBSplines
 				? DgPi.DgPi_Ptr_Ptr2_123(s_iStdShapeDg, ShapePtr, "Polygon1",
 					piPointArray,
 					(m_model as Model_DG).A())
                 : DgPi.DgPi_Ptr_Ptr1_36(s_iStdShapeDg, ShapePtr, "SORPolygon",
 					piPointArray);
 
-            IEntity_DG? entity = piTriangle != IntPtr.Zero
-                ? new Entity_DG(piTriangle)
+            IEntity_DG? entity = piEntity != IntPtr.Zero
+                ? new Entity_DG(piEntity)
                 : null;
 
             Setup(entity);
