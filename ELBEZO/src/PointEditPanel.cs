@@ -231,11 +231,11 @@ namespace ELBEZO
 
         private void AppendNewPoint(PointDg vtx)
         {
-            int currentItemIdx = m_items.Count;
-            EditPanelEntry newItem = new EditPanelEntry(this, GetVerticalWCLocationForItem(currentItemIdx), currentItemIdx);
+            int newItemIdx = m_items.Count;
+            EditPanelEntry newItem = new EditPanelEntry(this, GetVerticalWCLocationForItem(newItemIdx), newItemIdx);
             newItem.SetPoint(vtx);
 
-            m_items.Insert(currentItemIdx, newItem);
+            m_items.Insert(newItemIdx, newItem);
         }
 
         private int GetTotalEntriesHeight()
