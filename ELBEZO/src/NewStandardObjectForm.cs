@@ -215,7 +215,6 @@ namespace ELBEZO
 
 		private void SetDefaultValues()
 		{
-			var builder = new StdShapeBuilder(m_model, false);
             // All defaults scale with the model unit. With a unit size of 1.5, the cylinder is
             // radius 1.5 and height 3, and the box is 1.5 x 3 x 4.5.
             double modelSize = m_model.GetModelUnitSize();
@@ -432,11 +431,11 @@ namespace ELBEZO
 
 		private void EnableInitialLocationControls()
 		{
-			var location = m_objectTypeSelected;
+			var type = m_objectTypeSelected;
 
 			// With the current order, eTorus is 5 and eCircle is 10. Values 6 to 9 (triangle,
 			// polygon, line, ray) disable the location controls; every other type enables them.
-			bool isEnabled = (location <= StandardObjectType.eTorus || location >= StandardObjectType.eCircle);
+			bool isEnabled = (type <= StandardObjectType.eTorus || type >= StandardObjectType.eCircle);
 
 			this.gbInitialLocation.Enabled = isEnabled;
 			this.tbInitialLocation.Enabled = isEnabled;
