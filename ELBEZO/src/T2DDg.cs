@@ -63,13 +63,13 @@ namespace ELBEZO {
     public void Set(double x, double y) { this[0] = x; this[1] = y; }
 
     public bool Is(double x, double y) {
-      return this.Is(x, y, 1e-10);
+      return this.Is(x, y, Cs.Tol);
     }
     public bool Is(double x, double y, double tolerance) {
       return this.DistMax(new T2DDg(x, y)) < tolerance;
     }
     public bool IsSame(T2DDg pt) {
-      return this.IsSame(pt, 1e-10);
+      return this.IsSame(pt, Cs.Tol);
     }
     public bool IsSame(T2DDg pt, double tolerance) {
       return this.DistMax(pt) < tolerance;
@@ -93,7 +93,7 @@ namespace ELBEZO {
     /// Leaves the vector unchanged and returns false when its length is below the tolerance.
     /// </summary>
     public bool Normalize() {
-      return Normalize(1e-10);
+      return Normalize(Cs.Tol);
     }
     public bool Normalize(double tolerance) {
       double norm = Norm();
@@ -137,12 +137,12 @@ namespace ELBEZO {
       return new T2DDg(pt[0] - v[0], pt[1] - v[1]);
     }
 
-    public bool IsZero() { return this.IsZero(1e-10); }
+    public bool IsZero() { return this.IsZero(Cs.Tol); }
     public bool IsZero(double tolerance) {
       return NormMax() < tolerance;
     }
     public bool IsCollinear(T2DDg v) {
-      return this.IsCollinear(v, 1e-10);
+      return this.IsCollinear(v, Cs.Tol);
     }
     /// <summary>
     /// An absolute cross-product test, so the tolerance scales with the lengths of both vectors.
@@ -151,7 +151,7 @@ namespace ELBEZO {
       return System.Math.Abs(CrossProduct(v)) < tolerance;
     }
     public bool IsOrtho(T2DDg pt) {
-      return System.Math.Abs(Product(pt)) < 1e-10;
+      return System.Math.Abs(Product(pt)) < Cs.Tol;
     }
     public bool IsOrtho(T2DDg pt, double tolerance) {
       return System.Math.Abs(Product(pt)) < tolerance;
@@ -167,7 +167,7 @@ namespace ELBEZO {
         m_x[i] = Cs.Rand();
     }
 
-    public bool IsUnitary() { return IsUnitary(1e-10); }
+    public bool IsUnitary() { return IsUnitary(Cs.Tol); }
     public bool IsUnitary(double tolerance) {
       // Compares the squared norm with 1. For a small error e, |len - 1| < e corresponds to
       // roughly 2e here.
@@ -178,7 +178,7 @@ namespace ELBEZO {
     /// Projects v onto this vector's direction; a zero-length vector gives a zero result.
     /// </summary>
     public T2DDg GetVectorProjection(T2DDg v) {
-      if (this.Norm() < 1e-10)
+      if (this.Norm() < Cs.Tol)
         return new T2DDg();
       T2DDg directron = this.GetNormalized();
       return new T2DDg(directron.Product(v) * directron);
@@ -212,9 +212,9 @@ namespace ELBEZO {
         return 1e+100;
       dot /= norm2;
       dot /= norm1;
-      if (dot > 1 + 1e-10)
+      if (dot > 1 + Cs.Tol)
         return 1e+100;
-      if (dot < -1 - 1e-10)
+      if (dot < -1 - Cs.Tol)
         return 1e+100;
 
       return System.Math.Acos(System.Math.Max(-1.0, System.Math.Min(1.0, dot)));

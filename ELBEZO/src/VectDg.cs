@@ -143,7 +143,7 @@ namespace ELBEZO
             double vl = v.Length ();
             double tl = Length ();
 
-            if (tl < 1e-10 || vl < 1e-10)
+            if (tl < Cs.Tol || vl < Cs.Tol)
             {
                 throw new Exception ("Angle(): One of vectors has zero length");
             }
@@ -165,7 +165,7 @@ namespace ELBEZO
                 VectDg cross = tmpThis ^ tmpV;
                 double ret = Math.Asin (cross.Length ());
 
-                if (prd < -1e-10)
+                if (prd < -Cs.Tol)
                 {
                     ret = Math.PI - ret;
                 }
@@ -208,12 +208,12 @@ namespace ELBEZO
 
         public bool Is (double vx, double vy, double vz)
         {
-            return DistMax (new VectDg (vx, vy, vz)) < 1e-10;
+            return DistMax (new VectDg (vx, vy, vz)) < Cs.Tol;
         }
 
         public bool IsOrtho (VectDg vec)
         {
-            return Math.Abs (Product (vec)) < 1e-10;
+            return Math.Abs (Product (vec)) < Cs.Tol;
         }
 
         public bool IsOrtho (VectDg vec, double tolerance)
@@ -223,7 +223,7 @@ namespace ELBEZO
 
         public bool IsSame (VectDg v)
         {
-            return DistMax (v) < 1e-10;
+            return DistMax (v) < Cs.Tol;
         }
 
         public bool IsSame (VectDg v, double tolerance)
@@ -233,7 +233,7 @@ namespace ELBEZO
 
         public bool IsCollinear (VectDg v)
         {
-            return IsCollinear (v, 1e-10);
+            return IsCollinear (v, Cs.Tol);
         }
 
         public bool IsCollinear (VectDg v, double tolerance)
@@ -245,7 +245,7 @@ namespace ELBEZO
 
         public bool IsCoplanar (VectDg v0, VectDg v1)
         {
-            return IsCoplanar (v0, v1, 1e-10);
+            return IsCoplanar (v0, v1, Cs.Tol);
         }
 
         public bool IsCoplanar (VectDg v0, VectDg v1, double tolerance)
@@ -257,7 +257,7 @@ namespace ELBEZO
 
         public bool IsUnitary ()
         {
-            return IsUnitary (1e-10);
+            return IsUnitary (Cs.Tol);
         }
 
         public bool IsUnitary (double tolerance)
@@ -269,7 +269,7 @@ namespace ELBEZO
 
         public bool IsZero ()
         {
-            return IsZero (1e-10);
+            return IsZero (Cs.Tol);
         }
 
         public bool IsZero (double tolerance)
@@ -303,7 +303,7 @@ namespace ELBEZO
 
         public bool Normalize ()
         {
-            return Normalize (1e-10);
+            return Normalize (Cs.Tol);
         }
 
         /// <summary>
@@ -381,7 +381,7 @@ namespace ELBEZO
         /// </summary>
         public VectDg GetVectorProjection (VectDg v)
         {
-            if (Length () < 1e-10)
+            if (Length () < Cs.Tol)
             {
                 return new VectDg ();
             }

@@ -92,7 +92,7 @@ namespace TELTALIA
         {
             // Origin is pt0 and the normal is (pt1 - pt0) x (pt2 - pt0), so the normal follows the
             // point order.
-            if (! Init(pt0, pt1, pt2, 1.0e-10) ) 
+            if (! Init(pt0, pt1, pt2, Cs.Tol) ) 
 			{
 				throw new System.ArgumentException("collinear points in PlaneDg(PointDg,PointDg,PointDg)");
 			}
@@ -139,7 +139,7 @@ namespace TELTALIA
 
         public bool Init(PointDg pt0, PointDg pt1, PointDg pt2)
         {
-			return Init(pt0, pt1, pt2, 1.0e-10);
+			return Init(pt0, pt1, pt2, Cs.Tol);
         }
 
         public bool Init(PointDg pt0, PointDg pt1, PointDg pt2, double tolerance)
@@ -216,7 +216,7 @@ namespace TELTALIA
 
 		public PointVsSurfaceLocation_DG GetPointLocation(PointDg point)
         {
-            double tolerance = 1.0e-10;
+            double tolerance = Cs.Tol;
             return GetPointLocation(point, tolerance);
         }
 
@@ -246,7 +246,7 @@ namespace TELTALIA
 
         public CurveVsSurfaceLocation_DG GetLineLocation(LineDg line)
         {
-            double tolerance = 1.0e-10;
+            double tolerance = Cs.Tol;
             return GetLineLocation(line, tolerance);
         }
 
@@ -275,7 +275,7 @@ namespace TELTALIA
 
         public bool IsPointIncident(PointDg point)
         {
-            double tolerance = 1.0e-10;
+            double tolerance = Cs.Tol;
             return IsPointIncident(point, tolerance);
         }
 
@@ -286,7 +286,7 @@ namespace TELTALIA
 
         public bool IsVectorCoplanar(VectDg v)
         {
-			double tolerance = 1.0e-10;
+			double tolerance = Cs.Tol;
 			return IsVectorCoplanar(v, tolerance);
         }
 
@@ -316,7 +316,7 @@ namespace TELTALIA
 
         public bool Is(double originX, double originY, double originZ, double nx, double ny, double nz)
         {
-            return Is(originX, originY, originZ, nx, ny, nz, 1.0e-10);
+            return Is(originX, originY, originZ, nx, ny, nz, Cs.Tol);
         }
 
         public bool Is(double originX, double originY, double originZ, double nx, double ny, double nz, double tolerance)
@@ -351,7 +351,7 @@ namespace TELTALIA
 
         public bool IsSame(PlaneDg plane)
         {
-			return IsSame(plane, 1.0e-10);
+			return IsSame(plane, Cs.Tol);
 		}
 
         public bool IsSame(PlaneDg plane, double tolerance)
@@ -366,7 +366,7 @@ namespace TELTALIA
 
         public bool IsParallel(PlaneDg plane)
         {
-			return IsParallel(plane, 1e-10);
+			return IsParallel(plane, Cs.Tol);
         }
 
         public bool IsParallel(PlaneDg plane, double tolerance)
@@ -376,7 +376,7 @@ namespace TELTALIA
 
         public bool IsOrtho(VectDg v)
         {
-            return IsOrtho(v, 1e-10);
+            return IsOrtho(v, Cs.Tol);
         }
 
         /// <summary>
@@ -389,7 +389,7 @@ namespace TELTALIA
 
         public bool IsCoplanar(VectDg v)
         {
-            return IsCoplanar(v, 1e-10);
+            return IsCoplanar(v, Cs.Tol);
         }
 
         public bool IsCoplanar(VectDg v, double tolerance)
@@ -399,7 +399,7 @@ namespace TELTALIA
 
         public bool GetLineIntersection(LineDg line, out PointDg pointIntersection, out double paramLine)
         {
-			return GetLineIntersection(line, out pointIntersection, out paramLine, 1e-10);
+			return GetLineIntersection(line, out pointIntersection, out paramLine, Cs.Tol);
         }
 
         public bool GetLineIntersection(LineDg line,  out PointDg pointIntersection, out double paramLine, double tolerance)
