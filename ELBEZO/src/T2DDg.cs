@@ -201,21 +201,21 @@ namespace ELBEZO {
       return ret;
     }
     /// <summary>
-    /// Returns 1e+100 as a sentinel for a zero-length input or a cosine out of range. A cosine
-    /// within 1e-10 beyond ±1 is rounding, and is taken as ±1.
+    /// Returns Cs.Inf as a sentinel for a zero-length input or a cosine out of range. A cosine
+    /// within Cs.Tol beyond ±1 is rounding, and is taken as ±1.
     /// </summary>
     public double Angle(T2DDg v) {
       double dot = Product(v);
       double norm2 = v.Norm();
       double norm1 = Norm();
       if (Cs.IsZero(norm1) || Cs.IsZero(norm2))
-        return 1e+100;
+        return Cs.Inf;
       dot /= norm2;
       dot /= norm1;
       if (dot > 1 + Cs.Tol)
-        return 1e+100;
+        return Cs.Inf;
       if (dot < -1 - Cs.Tol)
-        return 1e+100;
+        return Cs.Inf;
 
       return System.Math.Acos(System.Math.Max(-1.0, System.Math.Min(1.0, dot)));
     }
