@@ -162,10 +162,10 @@ namespace ELBEZO
         {
             for (byte i = 0; i < 3; ++i)
             {
-                double d0 = m_range[i].GetLength();
-                double d1 = ratio * d0;
+                double length = m_range[i].GetLength();
+                double newLength = ratio * length;
                 // Keeps each axis centre fixed; ratio 2 turns [0,4] into [-2,6].
-                m_range[i].SetLengthKeepCenter(d1);
+                m_range[i].SetLengthKeepCenter(newLength);
             }
         }
         public void Scale(double ratio, PointDg center)

@@ -180,8 +180,8 @@ namespace ELBEZO {
     public T2DDg GetVectorProjection(T2DDg v) {
       if (this.Norm() < Cs.Tol)
         return new T2DDg();
-      T2DDg directron = this.GetNormalized();
-      return new T2DDg(directron.Product(v) * directron);
+      T2DDg direction = this.GetNormalized();
+      return new T2DDg(direction.Product(v) * direction);
     }
     public void SwapCoordinates() {
       double temp = m_x[0];

@@ -398,9 +398,9 @@ namespace ELBEZO
         public bool MakeOrtho (VectDg v)
         {
             IntPtr vIn = ELBEZO.SerialiserDouble.Serialise (this);
-            IntPtr vOut = ELBEZO.SerialiserDouble.Serialise (v);
+            IntPtr vOther = ELBEZO.SerialiserDouble.Serialise (v);
 
-            bool bRet = ELBEZO.DgPi.DgPi_Int_Ptr1_39 ("VectDg", vIn, "MakeOrtho", vOut) != 0;
+            bool bRet = ELBEZO.DgPi.DgPi_Int_Ptr1_39 ("VectDg", vIn, "MakeOrtho", vOther) != 0;
 
             if (bRet)
             {
@@ -410,7 +410,7 @@ namespace ELBEZO
             }
 
             Marshal.FreeCoTaskMem (vIn);
-            Marshal.FreeCoTaskMem (vOut);
+            Marshal.FreeCoTaskMem (vOther);
 
             return bRet;
         }

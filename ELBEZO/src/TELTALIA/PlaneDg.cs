@@ -431,7 +431,7 @@ namespace TELTALIA
 			nint piPlane0 = SerialiserDouble.Serialise(this);
 			nint piPlane1 = SerialiserDouble.Serialise(plane);
 
-			nint piLine = DgPi.DgPi_Ptr_Ptr1_36(s_classNam, piPlane0, "GetPlaneIntersection", piPlane1);
+			nint piLine = DgPi.DgPi_Ptr_Ptr1_36(s_className, piPlane0, "GetPlaneIntersection", piPlane1);
 
 			System.Runtime.InteropServices.Marshal.FreeCoTaskMem(piPlane0);
 			System.Runtime.InteropServices.Marshal.FreeCoTaskMem(piPlane1);
@@ -463,8 +463,8 @@ namespace TELTALIA
 		{
 			// The origin moves by dist units along the normal; a unit normal keeps the distance
 			// exact.
-			VectDg offestVector = dist * m_normal;
-			m_origin.Offset(offestVector);
+			VectDg offsetVector = dist * m_normal;
+			m_origin.Offset(offsetVector);
 		}
 
         public void Translate(double dx, double dy, double dz)
@@ -523,6 +523,6 @@ namespace TELTALIA
         private PointDg		m_origin;
         private VectDg		m_normal;
 		
-        private const string s_classNam = "PlaneDg";
+        private const string s_className = "PlaneDg";
     } // class PlaneDg
 }
