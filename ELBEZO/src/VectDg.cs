@@ -387,8 +387,7 @@ namespace ELBEZO
             }
 
             VectDg n = GetNormalized ();
-            VectDg ret = new VectDg (n.Product (v) * n);
-            return ret;
+            return new VectDg (n.Product (v) * n);
         }
 
         /// <summary>

@@ -216,8 +216,7 @@ namespace TELTALIA
 
 		public PointVsSurfaceLocation_DG GetPointLocation(PointDg point)
         {
-            double tolerance = Cs.Tol;
-            return GetPointLocation(point, tolerance);
+            return GetPointLocation(point, Cs.Tol);
         }
 
         private PointVsSurfaceLocation_DG GetPointLocation(PointDg point, double tolerance)
@@ -246,8 +245,7 @@ namespace TELTALIA
 
         public CurveVsSurfaceLocation_DG GetLineLocation(LineDg line)
         {
-            double tolerance = Cs.Tol;
-            return GetLineLocation(line, tolerance);
+            return GetLineLocation(line, Cs.Tol);
         }
 
         public CurveVsSurfaceLocation_DG GetLineLocation(LineDg line, double tolerance)
@@ -275,8 +273,7 @@ namespace TELTALIA
 
         public bool IsPointIncident(PointDg point)
         {
-            double tolerance = Cs.Tol;
-            return IsPointIncident(point, tolerance);
+            return IsPointIncident(point, Cs.Tol);
         }
 
         public bool IsPointIncident(PointDg point, double tolerance)
@@ -286,8 +283,7 @@ namespace TELTALIA
 
         public bool IsVectorCoplanar(VectDg v)
         {
-			double tolerance = Cs.Tol;
-			return IsVectorCoplanar(v, tolerance);
+			return IsVectorCoplanar(v, Cs.Tol);
         }
 
         public bool IsVectorCoplanar(VectDg v, double tolerance)
