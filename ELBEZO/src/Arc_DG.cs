@@ -84,9 +84,7 @@ namespace ELBEZO
             // A two-double buffer is serialised for native code to fill with min then max.
             IntPtr ptr = SerialiserDouble.Serialise(new double[2]);
             DgPi.DgPi_Voi_Ptr1_32("IArc_DG", m_iNative, "GetAngleRange", ptr);
-            var (minr, maxr) = SerialiserDouble.DeSerialiseIntPtr<double>(ptr, 2, true);
-            var (minro, maxo) = (minr, maxr);
-            min = minro; max = maxo;
+            (min, max) = SerialiserDouble.DeSerialiseIntPtr<double>(ptr, 2, true);
         }
 
         /// <summary>
