@@ -19,12 +19,12 @@ namespace ELBEZO
 			}
 			// The shape must be a BRepShape_DG; the direction vector is serialised and sent
 			// alongside it.
-			nint loxExtrusionApp = DgPi.DgPi_Ptr_Ptr2_123("IBRepBuilderEx_DG", m_iNative, "Extrude", (shape as BRepShape_DG).A(), SerialiserDouble.Serialise(direction));
-			if (loxExtrusionApp == IntPtr.Zero)
+			nint extrusion = DgPi.DgPi_Ptr_Ptr2_123("IBRepBuilderEx_DG", m_iNative, "Extrude", (shape as BRepShape_DG).A(), SerialiserDouble.Serialise(direction));
+			if (extrusion == IntPtr.Zero)
 			{
 				return null;
 			}
-			return new BRepShape_DG(loxExtrusionApp);
+			return new BRepShape_DG(extrusion);
 		}
 		public IBRepShape_DG? Evolve(IBRepWire_DG baseWire, IBRepWire_DG profile, JoinType_DG join, bool global, bool solid)
 		{
@@ -38,12 +38,12 @@ namespace ELBEZO
 			}
 			// Booleans go across as 64-bit 0 or 1 and the join type as its integer value, matching
 			// the three integer slots of this native signature.
-			nint loxBaseApp = DgPi.DgPi_Ptr_Int3Ptr2_138("IBRepBuilderEx_DG", m_iNative, "Evolve", (int)join, Convert.ToInt64(global), Convert.ToInt64(solid), (baseWire as BRepWire_DG).A(), (profile as BRepWire_DG).A());
-			if (loxBaseApp == IntPtr.Zero)
+			nint evolved = DgPi.DgPi_Ptr_Int3Ptr2_138("IBRepBuilderEx_DG", m_iNative, "Evolve", (int)join, Convert.ToInt64(global), Convert.ToInt64(solid), (baseWire as BRepWire_DG).A(), (profile as BRepWire_DG).A());
+			if (evolved == IntPtr.Zero)
 			{
 				return null;
 			}
-			return new BRepShape_DG(loxBaseApp);
+			return new BRepShape_DG(evolved);
 		}
 		public IBRepShape_DG? EvolveFace(IBRepFace_DG baseFace, IBRepWire_DG profile, JoinType_DG join, bool global, bool solid)
 		{
@@ -57,12 +57,12 @@ namespace ELBEZO
 			}
 			// Same native signature as Evolve, but the base is a face, so the argument must be a
 			// BRepFace_DG.
-			nint loxBaseApp = DgPi.DgPi_Ptr_Int3Ptr2_138("IBRepBuilderEx_DG", m_iNative, "EvolveFace", (int)join, Convert.ToInt64(global), Convert.ToInt64(solid), (baseFace as BRepFace_DG).A(), (profile as BRepWire_DG).A());
-			if (loxBaseApp == IntPtr.Zero)
+			nint evolved = DgPi.DgPi_Ptr_Int3Ptr2_138("IBRepBuilderEx_DG", m_iNative, "EvolveFace", (int)join, Convert.ToInt64(global), Convert.ToInt64(solid), (baseFace as BRepFace_DG).A(), (profile as BRepWire_DG).A());
+			if (evolved == IntPtr.Zero)
 			{
 				return null;
 			}
-			return new BRepShape_DG(loxBaseApp);
+			return new BRepShape_DG(evolved);
 		}
 		public IBRepShape_DG? CreatePipe(IBRepWire_DG spine, IBRepShape_DG profile)
 		{
@@ -76,12 +76,12 @@ namespace ELBEZO
 			}
 			// Spine comes first and profile second; swapping them would send the handles in the
 			// wrong order.
-			nint loxPipeApp = DgPi.DgPi_Ptr_Ptr2_123("IBRepBuilderEx_DG", m_iNative, "CreatePipe", (spine as BRepWire_DG).A(), (profile as BRepShape_DG).A());
-			if (loxPipeApp == IntPtr.Zero)
+			nint pipe = DgPi.DgPi_Ptr_Ptr2_123("IBRepBuilderEx_DG", m_iNative, "CreatePipe", (spine as BRepWire_DG).A(), (profile as BRepShape_DG).A());
+			if (pipe == IntPtr.Zero)
 			{
 				return null;
 			}
-			return new BRepShape_DG(loxPipeApp);
+			return new BRepShape_DG(pipe);
 		}
 	}
 }

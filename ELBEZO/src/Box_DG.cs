@@ -15,14 +15,14 @@ namespace ELBEZO
 		{
 			get
 			{
-				nint locationApp = DgPi.DgPi_Ptr_Voi1_0("IBox_DG", m_iNative, "GetLocation");
+				nint location = DgPi.DgPi_Ptr_Voi1_0("IBox_DG", m_iNative, "GetLocation");
 				// A zero handle means the native side returned no frame; callers get null rather
 				// than a wrapper around nothing.
-				if (locationApp == IntPtr.Zero)
+				if (location == IntPtr.Zero)
 				{
 					return null;
 				}
-				return new Frame_DG(locationApp);
+				return new Frame_DG(location);
 			}
 			set
 			{
@@ -38,13 +38,11 @@ namespace ELBEZO
 		public void GetRange(int axis, out double min, out double max)
 		{
 			// Allocates a two-slot buffer that the native call fills in place, min first then max.
-			nint app = SerialiserDouble.Serialise(new double[] { 0, 0 });
-			DgPi.DgPi_Voi_Int1Ptr1_35("IBox_DG", m_iNative, "GetRange", axis, app);
+			nint rangeBuffer = SerialiserDouble.Serialise(new double[] { 0, 0 });
+			DgPi.DgPi_Voi_Int1Ptr1_35("IBox_DG", m_iNative, "GetRange", axis, rangeBuffer);
 			// The true flag is passed to the deserialiser along with the buffer the native call
 			// filled.
-			var (minApp, maxApp) = SerialiserDouble.DeSerialiseIntPtr<double>(app, 2, true);
-			min = minApp;
-			max = maxApp;
+			(min, max) = SerialiserDouble.DeSerialiseIntPtr<double>(rangeBuffer, 2, true);
 		}
 		public RangeDg GetRange(int axis)
 		{
@@ -140,12 +138,12 @@ namespace ELBEZO
 		}
 		public IPlane_DG? GetPlane(int axis, bool min)
 		{
-			nint planeApp = DgPi.DgPi_Ptr_Int2_109("IBox_DG", m_iNative, "GetPlane", axis, min ? 1 : 0);
-			if (planeApp == IntPtr.Zero)
+			nint plane = DgPi.DgPi_Ptr_Int2_109("IBox_DG", m_iNative, "GetPlane", axis, min ? 1 : 0);
+			if (plane == IntPtr.Zero)
 			{
 				return null;
 			}
-			return new Plane_DG(planeApp);
+			return new Plane_DG(plane);
 		}
 		public double GetDist(PointDg point)
 		{
@@ -155,9 +153,9 @@ namespace ELBEZO
 		{
 			// The zeroed point only sizes the out buffer; the native call overwrites it with the
 			// nearest point.
-			nint nearestPointApp = SerialiserDouble.Serialise(new PointDg());
-			var result = DgPi.DgPi_Dbl_Ptr2_61("IBox_DG", m_iNative, "GetDist1", SerialiserDouble.Serialise(point), nearestPointApp);
-			pointNearest = SerialiserDouble.DeSerialisePointDg(nearestPointApp, true)!;
+			nint nearestBuffer = SerialiserDouble.Serialise(new PointDg());
+			var result = DgPi.DgPi_Dbl_Ptr2_61("IBox_DG", m_iNative, "GetDist1", SerialiserDouble.Serialise(point), nearestBuffer);
+			pointNearest = SerialiserDouble.DeSerialisePointDg(nearestBuffer, true)!;
 			return result;
 		}
 		public double GetDistBox(IBox_DG box)
@@ -176,9 +174,9 @@ namespace ELBEZO
 				throw new ArgumentNullException(nameof(line));
 			}
 			// Empty range buffer that receives the parameter interval of the line inside the box.
-			nint rangeUsApp = SerialiserDouble.Serialise(new RangeDg());
-			var result = DgPi.DgPi_Int_Ptr2_45("IBox_DG", m_iNative, "GetLineIntersection", (line as Line_DG).A(), rangeUsApp);
-			uInside = SerialiserDouble.DeSerialiseRangeDg(rangeUsApp, true)!;
+			nint uInsideBuffer = SerialiserDouble.Serialise(new RangeDg());
+			var result = DgPi.DgPi_Int_Ptr2_45("IBox_DG", m_iNative, "GetLineIntersection", (line as Line_DG).A(), uInsideBuffer);
+			uInside = SerialiserDouble.DeSerialiseRangeDg(uInsideBuffer, true)!;
 			// The native integer result is returned unchanged; the out range is filled whatever
 			// that value is.
 			return (int)result;
@@ -193,12 +191,12 @@ namespace ELBEZO
 		}
 		public IBox_DG? Clone()
 		{
-			nint resultApp = DgPi.DgPi_Ptr_Voi1_0("IBox_DG", m_iNative, "Clone");
-			if (resultApp == IntPtr.Zero)
+			nint clone = DgPi.DgPi_Ptr_Voi1_0("IBox_DG", m_iNative, "Clone");
+			if (clone == IntPtr.Zero)
 			{
 				return null;
 			}
-			return new Box_DG(resultApp);
+			return new Box_DG(clone);
 		}
 		/// <summary>
 		/// Enumerating a box yields three ranges, one per axis index 0, 1 and 2.
