@@ -54,11 +54,9 @@ internal class BRepEdge_DG : UnkPi, IBRepEdge_DG
     {
         // A two-double buffer is allocated natively, filled by the call, then read back as the min
         // and max parameters.
-        IntPtr _para2 = SerialiserDouble.Serialise(new Double[2]);
-        IntPtr _res = DgPi.DgPi_Ptr_Int1Ptr1_101("IBRepEdge_DG", m_iNative, "GetPCurve", side, _para2);
-        (Double _para2_0, Double _para2_1) = SerialiserDouble.DeSerialiseIntPtr<Double>(_para2,2,true);
-        outMinParam = _para2_0;
-        outMaxParam = _para2_1;
+        IntPtr rangeBuffer = SerialiserDouble.Serialise(new Double[2]);
+        IntPtr _res = DgPi.DgPi_Ptr_Int1Ptr1_101("IBRepEdge_DG", m_iNative, "GetPCurve", side, rangeBuffer);
+        (outMinParam, outMaxParam) = SerialiserDouble.DeSerialiseIntPtr<Double>(rangeBuffer,2,true);
         return _res == IntPtr.Zero ? null : new Curve2d_DG(_res);
     }
 

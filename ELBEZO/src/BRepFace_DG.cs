@@ -99,12 +99,10 @@ internal class BRepFace_DG : UnkPi, IBRepFace_DG
 
     public void GetParameterRange(Boolean u, out Double min, out Double max)
     {
-        IntPtr _para1 = SerialiserDouble.Serialise(new Double[2]);
+        IntPtr rangeBuffer = SerialiserDouble.Serialise(new Double[2]);
         // The Boolean is passed as 1 or 0 to select the U or V direction for the native call.
-        DgPi.DgPi_Voi_Int1Ptr1_35("IBRepFace_DG", m_iNative, "GetParameterRange", u ? 1 : 0, _para1);
-        (Double _para1_0, Double _para1_1) = SerialiserDouble.DeSerialiseIntPtr<Double>(_para1,2,true);
-        min = _para1_0;
-        max = _para1_1;
+        DgPi.DgPi_Voi_Int1Ptr1_35("IBRepFace_DG", m_iNative, "GetParameterRange", u ? 1 : 0, rangeBuffer);
+        (min, max) = SerialiserDouble.DeSerialiseIntPtr<Double>(rangeBuffer,2,true);
     }
 
     public RectangleDg GetRanges()
@@ -180,21 +178,19 @@ internal class BRepFace_DG : UnkPi, IBRepFace_DG
     {
         if (edge == null) throw new ArgumentNullException("edge");
         // The one-element Int32 buffer receives the edge's index inside its wire.
-        IntPtr _para2 = SerialiserDouble.Serialise(new Int32[1]);
-        Int64 _res = DgPi.DgPi_Int_Ptr2_45("IBRepFace_DG", m_iNative, "FindEdge", (edge as BRepEdge_DG).A(), _para2);
-        IEnumerable<Int32> _para2_ = SerialiserDouble.DeSerialiseIntPtr<Int32>(_para2,1,true);
+        IntPtr indexBuffer = SerialiserDouble.Serialise(new Int32[1]);
+        Int64 _res = DgPi.DgPi_Int_Ptr2_45("IBRepFace_DG", m_iNative, "FindEdge", (edge as BRepEdge_DG).A(), indexBuffer);
         // ElementAt(0) throws if deserialisation yields no elements.
-        idxEdgeInWire = _para2_.ElementAt(0);
+        idxEdgeInWire = SerialiserDouble.DeSerialiseIntPtr<Int32>(indexBuffer,1,true).ElementAt(0);
         return (Int32)_res;
     }
 
     public Int32 FindVertex(IBRepVertex_DG vertex, out Int32 idxVertexInWire)
     {
         if (vertex == null) throw new ArgumentNullException("vertex");
-        IntPtr _para2 = SerialiserDouble.Serialise(new Int32[1]);
-        Int64 _res = DgPi.DgPi_Int_Ptr2_45("IBRepFace_DG", m_iNative, "FindVertex", (vertex as BRepVertex_DG).A(), _para2);
-        IEnumerable<Int32> _para2_ = SerialiserDouble.DeSerialiseIntPtr<Int32>(_para2,1,true);
-        idxVertexInWire = _para2_.ElementAt(0);
+        IntPtr indexBuffer = SerialiserDouble.Serialise(new Int32[1]);
+        Int64 _res = DgPi.DgPi_Int_Ptr2_45("IBRepFace_DG", m_iNative, "FindVertex", (vertex as BRepVertex_DG).A(), indexBuffer);
+        idxVertexInWire = SerialiserDouble.DeSerialiseIntPtr<Int32>(indexBuffer,1,true).ElementAt(0);
         return (Int32)_res;
     }
 }

@@ -29,13 +29,9 @@ internal class BRepShape_DG : UnkPi, IBRepShape_DG
         {
             // The native side writes red, green, blue and alpha as doubles in 0..1 into a
             // four-double buffer.
-            IntPtr _para0 = SerialiserDouble.Serialise(new Double[4]);
-            DgPi.DgPi_Voi_Ptr1_32("IBRepShape_DG", m_iNative, "GetColor", _para0);
-            (Double _para0_0, Double _para0_1, Double _para0_2, Double _para0_3) = SerialiserDouble.DeSerialiseIntPtr<Double>(_para0, 4, true);
-            double red = _para0_0;
-            double green = _para0_1;
-            double blue = _para0_2;
-            double alpha = _para0_3;
+            IntPtr colorBuffer = SerialiserDouble.Serialise(new Double[4]);
+            DgPi.DgPi_Voi_Ptr1_32("IBRepShape_DG", m_iNative, "GetColor", colorBuffer);
+            (double red, double green, double blue, double alpha) = SerialiserDouble.DeSerialiseIntPtr<Double>(colorBuffer, 4, true);
             // Channels are scaled by 255 and truncated, so 0.5 gives 127. Values outside 0..1 make
             // Color.FromArgb throw.
             return Color.FromArgb((int)(alpha * 255.0), (int)(red * 255.0), (int)(green * 255.0), (int)(blue * 255.0));
@@ -44,7 +40,7 @@ internal class BRepShape_DG : UnkPi, IBRepShape_DG
         // The write order is R, G, B, A in 0..1, while Color.FromArgb takes alpha first. A round
         // trip can lose one step through truncation.
         set => DgPi.DgPi_Voi_Dbl4_52("IBRepShape_DG", m_iNative, "SetColor",
-            (Double)value.R / 255.0, (Double)value.G / 255.0, (Double)value.B / 255.0, (Double)value.A / 255.0);
+            value.R / 255.0, value.G / 255.0, value.B / 255.0, value.A / 255.0);
     }
 
     public BRepShape_DG(IntPtr iNative) : base(iNative)
