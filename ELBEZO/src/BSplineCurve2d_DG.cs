@@ -136,19 +136,16 @@ namespace ELBEZO {
             return new ArrayDouble_DG(res);
         }
         public bool IsClosed() {
-            var res = DgPi.DgPi_Int_Voi1_31("IBSplineCurve2d_DG", m_iNative, nameof(IsClosed));
-            return res != 0;
+            return DgPi.DgPi_Int_Voi1_31("IBSplineCurve2d_DG", m_iNative, nameof(IsClosed)) != 0;
         }
         public bool IsPeriodic() {
-            var res = DgPi.DgPi_Int_Voi1_31("IBSplineCurve2d_DG", m_iNative, nameof(IsPeriodic));
-            return res != 0;
+            return DgPi.DgPi_Int_Voi1_31("IBSplineCurve2d_DG", m_iNative, nameof(IsPeriodic)) != 0;
         }
         public void SetPeriodic(bool periodic) {
             DgPi.DgPi_Voi_Int1_14("IBSplineCurve2d_DG", m_iNative, "SetPeriodic", periodic ? 1 : 0);
         }
         public bool IsRational() {
-            var res = DgPi.DgPi_Int_Voi1_31("IBSplineCurve2d_DG", m_iNative, nameof(IsRational));
-            return res != 0;
+            return DgPi.DgPi_Int_Voi1_31("IBSplineCurve2d_DG", m_iNative, nameof(IsRational)) != 0;
         }
         public T2DDg? GetPoint(double u) {
             return SerialiserDouble.DeSerialiseT2DDg(DgPi.DgPi_Ptr_Dbl1_59("IBSplineCurve2d_DG", m_iNative, nameof(GetPoint), u), true);
@@ -212,8 +209,7 @@ namespace ELBEZO {
             // result is written back through ref.
             var uSer = SerialiserDouble.Serialise<double>(new double[] { u });
             DgPi.DgPi_Voi_Ptr1_32("IBSplineCurve2d_DG", m_iNative, nameof(NormalizePeriodic), uSer);
-            var u_ = SerialiserDouble.DeSerialiseIntPtr<double>(uSer, 1, true)!;
-            u = u_[0];
+            u = SerialiserDouble.DeSerialiseIntPtr<double>(uSer, 1, true)![0];
         }
         public void SetOrigin(int indexKnot) {
             DgPi.DgPi_Voi_Int1_14("IBSplineCurve2d_DG", m_iNative, nameof(SetOrigin), indexKnot);
@@ -224,8 +220,7 @@ namespace ELBEZO {
             // The native call takes the pole range, then u, then the out-buffer, and last the
             // serialised point.
             DgPi.DgPi_Voi_Int2Dbl1Ptr2_119("IBSplineCurve2d_DG", m_iNative, nameof(ModifyPoint), indexPoleFrom, indexPoleTo, u, modPolesSer, SerialiserDouble.Serialise(pt));
-            var modPoles = SerialiserDouble.DeSerialiseIntPtr<int>(modPolesSer, 2, true)!;
-            (firstModifiedPole, lastModifiedPole) = modPoles;
+            (firstModifiedPole, lastModifiedPole) = SerialiserDouble.DeSerialiseIntPtr<int>(modPolesSer, 2, true)!;
         }
         public int ModifyPointAndTangent(double u, T2DDg pt, T2DDg? tangent, double tolerance, int startingCondition, int endingCondition) {
             // A null tangent is passed straight to the serialiser, so how an absent tangent is
@@ -249,8 +244,7 @@ namespace ELBEZO {
             // 0.
             var indexSer = SerialiserDouble.Serialise<int>(new int[2]);
             DgPi.DgPi_Voi_Int1Dbl2Ptr1_120("IBSplineCurve2d_DG", m_iNative, nameof(FindParameter), withKnotRepetition ? 1 : 0, u, tolerance, indexSer);
-            var index = SerialiserDouble.DeSerialiseIntPtr<int>(indexSer, 2, true)!;
-            (i0, i1) = index;
+            (i0, i1) = SerialiserDouble.DeSerialiseIntPtr<int>(indexSer, 2, true)!;
         }
     }
 }

@@ -37,16 +37,16 @@ namespace ELBEZO
         }
 
         /// <summary>
-        /// Sets the end tangents only. The shown code keeps them on the native interpolator, so
-        /// call this after Init and before Build.
+        /// Sets the end tangents only. They are kept on the native interpolator, so call this after
+        /// Init and before Build.
         /// </summary>
         public void InitEx(VectDg initialTangent, VectDg finalTangent, bool scale) 
         {
-            IntPtr p0 = SerialiserDouble.Serialise(initialTangent);
-            IntPtr p1 = SerialiserDouble.Serialise(finalTangent);
+            IntPtr initialTangentSer = SerialiserDouble.Serialise(initialTangent);
+            IntPtr finalTangentSer = SerialiserDouble.Serialise(finalTangent);
             DgPi.DgPi_Voi_Int1Ptr2_71(nameof(IBSplineCurveInterpolator_DG),
                 m_iNative, nameof(InitEx),
-                scale ? 1 : 0, p0, p1);
+                scale ? 1 : 0, initialTangentSer, finalTangentSer);
         }
 
         public void InitEx(IPointArray_DG tangents, IArrayInt_DG tangentFlags, bool scale) 

@@ -131,13 +131,13 @@ namespace ELBEZO
                 throw new ArgumentNullException(nameof(points));
             // The tangents are value types serialised to native memory, so they need no null
             // check.
-            IntPtr p = SerialiserDouble.Serialise(tangentStart);
-            IntPtr p0 = SerialiserDouble.Serialise(tangentEnd);
+            IntPtr tangentStartSer = SerialiserDouble.Serialise(tangentStart);
+            IntPtr tangentEndSer = SerialiserDouble.Serialise(tangentEnd);
             DgPi.DgPi_Voi_Int2Dbl1Ptr4_81(nameof(IBSplineCurve_DG),
                 m_iNative, "Interpolate2",
                 scale ? 1 : 0, periodic ? 1 : 0, tolerance,
                  (points as PointArray_DG).A(),
-                 p, p0, paramsOrNull is not null ? (paramsOrNull as ArrayDouble_DG).A() : IntPtr.Zero);
+                 tangentStartSer, tangentEndSer, paramsOrNull is not null ? (paramsOrNull as ArrayDouble_DG).A() : IntPtr.Zero);
         }
         /// <summary>
         /// Same native signature as "Interpolate2". Here the tangent array and the flag array take
@@ -308,26 +308,26 @@ namespace ELBEZO
         /// </summary>
         public void GetJet1(double u, out PointDg pt, out VectDg v1) 
         {
-            IntPtr p = SerialiserDouble.Serialise(new PointDg());
-            IntPtr p0 = SerialiserDouble.Serialise(new VectDg());
+            IntPtr ptSer = SerialiserDouble.Serialise(new PointDg());
+            IntPtr v1Ser = SerialiserDouble.Serialise(new VectDg());
             DgPi.DgPi_Voi_Dbl1Ptr2_73(nameof(IBSplineCurve_DG), 
                 m_iNative, nameof(GetJet1),
-                u, p, p0);
-            pt = SerialiserDouble.DeSerialisePointDg(p, true);
-            v1 = SerialiserDouble.DeSerialiseVectDg(p0, true);
+                u, ptSer, v1Ser);
+            pt = SerialiserDouble.DeSerialisePointDg(ptSer, true);
+            v1 = SerialiserDouble.DeSerialiseVectDg(v1Ser, true);
         }
 
         public void GetJet2(double u, out PointDg pt, out VectDg v1, out VectDg v2)
         {
-            IntPtr p = SerialiserDouble.Serialise(new PointDg());
-            IntPtr p0 = SerialiserDouble.Serialise(new VectDg());
-            IntPtr p1 = SerialiserDouble.Serialise(new VectDg());
+            IntPtr ptSer = SerialiserDouble.Serialise(new PointDg());
+            IntPtr v1Ser = SerialiserDouble.Serialise(new VectDg());
+            IntPtr v2Ser = SerialiserDouble.Serialise(new VectDg());
             DgPi.DgPi_Voi_Dbl1Ptr3_84(nameof(IBSplineCurve_DG),
              m_iNative,nameof(GetJet2),
-             u, p, p0, p1);
-            pt = SerialiserDouble.DeSerialisePointDg(p, true);
-            v1 = SerialiserDouble.DeSerialiseVectDg(p0, true);
-            v2 = SerialiserDouble.DeSerialiseVectDg(p1, true);
+             u, ptSer, v1Ser, v2Ser);
+            pt = SerialiserDouble.DeSerialisePointDg(ptSer, true);
+            v1 = SerialiserDouble.DeSerialiseVectDg(v1Ser, true);
+            v2 = SerialiserDouble.DeSerialiseVectDg(v2Ser, true);
         }
 
         public VectDg GetJetN(double u, int n)
@@ -428,23 +428,21 @@ namespace ELBEZO
             IntPtr p = SerialiserDouble.Serialise<int>(new int[]{ 0, 0 });
             DgPi.DgPi_Voi_Int2Dbl1Ptr2_119(nameof(IBSplineCurve_DG), m_iNative, nameof(ModifyPoint),
                    indexPoleFrom, indexPoleTo, u, SerialiserDouble.Serialise(pt), p);
-            ArrayExtensions.Deconstruct<int>(SerialiserDouble.DeSerialiseIntPtr<int>(p, 2, true), out int i0, out int i1);
-            firstModifiedPole = i0;
-            lastModifiedPole = i1;
+            ArrayExtensions.Deconstruct<int>(SerialiserDouble.DeSerialiseIntPtr<int>(p, 2, true), out firstModifiedPole, out lastModifiedPole);
         }
       
         /// <summary>
-        /// The integer result is returned as given. The shown code does not interpret it.
+        /// The integer result is returned as given; it is not interpreted here.
         /// </summary>
         public int ModifyPointAndTangent(double u, PointDg pt, VectDg tangent, double tolerance,
             int startingCondition, int endingCondition)
         {
-            IntPtr p0 = SerialiserDouble.Serialise(pt);
-            IntPtr p1 = SerialiserDouble.Serialise(tangent);
+            IntPtr ptSer = SerialiserDouble.Serialise(pt);
+            IntPtr tangentSer = SerialiserDouble.Serialise(tangent);
             return (int)DgPi.DgPi_Int_Int2Dbl2Ptr2_88(nameof(IBSplineCurve_DG),
                 m_iNative,nameof(ModifyPointAndTangent),
                 startingCondition, endingCondition,
-                u, tolerance, p0, p1);
+                u, tolerance, ptSer, tangentSer);
         }
 
         public int GetEndKnotIndex(bool first)
@@ -476,9 +474,7 @@ namespace ELBEZO
             DgPi.DgPi_Voi_Int1Dbl2Ptr1_120(nameof(IBSplineCurve_DG), 
                 m_iNative, nameof(FindParameter),
                 withKnotRepetition ? 1 : 0, u, tolerance, p);
-            ArrayExtensions.Deconstruct<int>(SerialiserDouble.DeSerialiseIntPtr<int>(p, 2, true), out int first, out int second);
-            i0 = first;
-            i1 = second;
+            ArrayExtensions.Deconstruct<int>(SerialiserDouble.DeSerialiseIntPtr<int>(p, 2, true), out i0, out i1);
         }   
 
     }//BSplineCurve_DG

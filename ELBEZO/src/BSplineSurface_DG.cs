@@ -84,8 +84,7 @@ namespace ELBEZO
         }
         public PointDg GetPole(int indexU, int indexV)
         {
-            IntPtr po = DgPi.DgPi_Ptr_Int2_109(nameof(IBSplineSurface_DG), m_iNative, nameof(GetPole), indexU, indexV);
-            return SerialiserDouble.DeSerialisePointDg(po, true);
+            return SerialiserDouble.DeSerialisePointDg(DgPi.DgPi_Ptr_Int2_109(nameof(IBSplineSurface_DG), m_iNative, nameof(GetPole), indexU, indexV), true);
         }
         public void SetPole(int indexU, int indexV, PointDg point)
         {
@@ -139,20 +138,20 @@ namespace ELBEZO
         }
 
         /// <summary>
-        /// Each out value gets its own zeroed buffer. The order p1 to p3 must match the native
+        /// Each out value gets its own zeroed buffer. The buffers after uv must match the native
         /// order: point, d1u, d1v.
         /// </summary>
         public void GetJet1(T2DDg uv, out PointDg point, out VectDg d1u, out VectDg d1v)
         {
-            IntPtr p0 = SerialiserDouble.Serialise(uv);
-            IntPtr p1 = SerialiserDouble.Serialise(new PointDg());
-            IntPtr p2 = SerialiserDouble.Serialise(new VectDg());
-            IntPtr p3 = SerialiserDouble.Serialise(new VectDg());
+            IntPtr ptrUv = SerialiserDouble.Serialise(uv);
+            IntPtr ptrPoint = SerialiserDouble.Serialise(new PointDg());
+            IntPtr ptrD1u = SerialiserDouble.Serialise(new VectDg());
+            IntPtr ptrD1v = SerialiserDouble.Serialise(new VectDg());
             DgPi.DgPi_Voi_Ptr4_136(nameof(IBSplineSurface_DG), m_iNative, nameof(GetJet1),
-                p0, p1, p2, p3);
-            point = SerialiserDouble.DeSerialisePointDg(p1, true);
-            d1u = SerialiserDouble.DeSerialiseVectDg(p2, true);
-            d1v = SerialiserDouble.DeSerialiseVectDg(p3, true);
+                ptrUv, ptrPoint, ptrD1u, ptrD1v);
+            point = SerialiserDouble.DeSerialisePointDg(ptrPoint, true);
+            d1u = SerialiserDouble.DeSerialiseVectDg(ptrD1u, true);
+            d1v = SerialiserDouble.DeSerialiseVectDg(ptrD1v, true);
         }
         /// <summary>
         /// The outputs come back in the order point, d1u, d1v, d2u, d2v, d2uv. Changing the order
@@ -161,28 +160,27 @@ namespace ELBEZO
         public void GetJet2(T2DDg uv, out PointDg point, out VectDg d1u, out VectDg d1v, 
             out VectDg d2u, out VectDg d2v, out VectDg d2uv) 
         {
-            IntPtr p0 = SerialiserDouble.Serialise(uv);
-            IntPtr p1 = SerialiserDouble.Serialise(new PointDg());
-            IntPtr p2 = SerialiserDouble.Serialise(new VectDg());
-            IntPtr p3 = SerialiserDouble.Serialise(new VectDg());
-            IntPtr p4 = SerialiserDouble.Serialise(new VectDg());
-            IntPtr p5 = SerialiserDouble.Serialise(new VectDg());
-            IntPtr p6 = SerialiserDouble.Serialise(new VectDg());
+            IntPtr ptrUv = SerialiserDouble.Serialise(uv);
+            IntPtr ptrPoint = SerialiserDouble.Serialise(new PointDg());
+            IntPtr ptrD1u = SerialiserDouble.Serialise(new VectDg());
+            IntPtr ptrD1v = SerialiserDouble.Serialise(new VectDg());
+            IntPtr ptrD2u = SerialiserDouble.Serialise(new VectDg());
+            IntPtr ptrD2v = SerialiserDouble.Serialise(new VectDg());
+            IntPtr ptrD2uv = SerialiserDouble.Serialise(new VectDg());
             DgPi.DgPi_Voi_Ptr7_149(nameof(IBSplineSurface_DG), m_iNative, nameof(GetJet2),
-              p0, p1, p2, p3, p4, p5, p6);
-            point = SerialiserDouble.DeSerialisePointDg(p1, true);
-            d1u = SerialiserDouble.DeSerialiseVectDg(p2, true);
-            d1v = SerialiserDouble.DeSerialiseVectDg(p3, true);
-            d2u = SerialiserDouble.DeSerialiseVectDg(p4, true);
-            d2v = SerialiserDouble.DeSerialiseVectDg(p5, true);
-            d2uv = SerialiserDouble.DeSerialiseVectDg(p6, true);
+              ptrUv, ptrPoint, ptrD1u, ptrD1v, ptrD2u, ptrD2v, ptrD2uv);
+            point = SerialiserDouble.DeSerialisePointDg(ptrPoint, true);
+            d1u = SerialiserDouble.DeSerialiseVectDg(ptrD1u, true);
+            d1v = SerialiserDouble.DeSerialiseVectDg(ptrD1v, true);
+            d2u = SerialiserDouble.DeSerialiseVectDg(ptrD2u, true);
+            d2v = SerialiserDouble.DeSerialiseVectDg(ptrD2v, true);
+            d2uv = SerialiserDouble.DeSerialiseVectDg(ptrD2uv, true);
         }
         public VectDg GetJetN(T2DDg uv, int Nu, int Nv)
         {
-            IntPtr p = SerialiserDouble.Serialise(uv);
-            IntPtr p0 = DgPi.DgPi_Ptr_Int2Ptr1_104(nameof(IBSplineSurface_DG), m_iNative, nameof(GetJetN), 
-                Nu, Nv, p);
-            return SerialiserDouble.DeSerialiseVectDg(p0, true);  
+            IntPtr ptrUv = SerialiserDouble.Serialise(uv);
+            return SerialiserDouble.DeSerialiseVectDg(DgPi.DgPi_Ptr_Int2Ptr1_104(nameof(IBSplineSurface_DG), m_iNative, nameof(GetJetN), 
+                Nu, Nv, ptrUv), true);
         }
 
         /// <summary>
@@ -209,11 +207,7 @@ namespace ELBEZO
             DgPi.DgPi_Voi_Ptr3_43(nameof(IBSplineSurface_DG), m_iNative, nameof(ModifyPoint),
                 SerialiserDouble.Serialise(uv), SerialiserDouble.Serialise(point), p);
             ArrayExtensions.Deconstruct<int>(SerialiserDouble.DeSerialiseIntPtr<int>(p, 4, true),
-                out int i0, out int i1, out int i2, out int i3);
-            firstIndexU = i0;
-            lastIndexU = i1;
-            firstIndexV = i2;
-            lastIndexV = i3;
+                out firstIndexU, out lastIndexU, out firstIndexV, out lastIndexV);
         }
 
         public void SwapUV()
