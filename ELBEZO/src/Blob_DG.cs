@@ -46,38 +46,38 @@ namespace ELBEZO
             Marshal.FreeCoTaskMem(pData);
         }
         /// <summary>
-        /// p receives the byte count and p1 a handle to the native array; p2 points at the bytes
-        /// themselves.
+        /// sizeBuffer receives the byte count and arrayBuffer a handle to the native array; bytes
+        /// points at the bytes themselves.
         /// </summary>
         public byte[] GetData()
         {
-            IntPtr p = Marshal.AllocCoTaskMem(4);
-            IntPtr p1 = Marshal.AllocCoTaskMem(8);
-            IntPtr p2 = DgPi.DgPi_Ptr_Ptr2_123("IBlob_DG", m_iNative, "GetData", p, p1);
-            if (p2 == IntPtr.Zero || p == IntPtr.Zero)
+            IntPtr sizeBuffer = Marshal.AllocCoTaskMem(4);
+            IntPtr arrayBuffer = Marshal.AllocCoTaskMem(8);
+            IntPtr bytes = DgPi.DgPi_Ptr_Ptr2_123("IBlob_DG", m_iNative, "GetData", sizeBuffer, arrayBuffer);
+            if (bytes == IntPtr.Zero || sizeBuffer == IntPtr.Zero)
             {
-                Marshal.FreeCoTaskMem(p);
-                Marshal.FreeCoTaskMem(p1);
+                Marshal.FreeCoTaskMem(sizeBuffer);
+                Marshal.FreeCoTaskMem(arrayBuffer);
                 return null;
             }
             int[] len = new int[1];
-            Marshal.Copy(p, len, 0, 1);
-            Marshal.FreeCoTaskMem(p);
-            int i = len[0];
-            if (i < 1)
+            Marshal.Copy(sizeBuffer, len, 0, 1);
+            Marshal.FreeCoTaskMem(sizeBuffer);
+            int size = len[0];
+            if (size < 1)
             {
-                DgPi.DgPi_Voi_Ptr1_32("IBlob_DG", m_iNative, "SafeArrayUnaccessData", p1);
-                DgPi.DgPi_Voi_Ptr1_32("IBlob_DG", m_iNative, "SafeArrayDestroy", p1);
-                Marshal.FreeCoTaskMem(p1);
+                DgPi.DgPi_Voi_Ptr1_32("IBlob_DG", m_iNative, "SafeArrayUnaccessData", arrayBuffer);
+                DgPi.DgPi_Voi_Ptr1_32("IBlob_DG", m_iNative, "SafeArrayDestroy", arrayBuffer);
+                Marshal.FreeCoTaskMem(arrayBuffer);
                 return null;
             }
-            byte[] data = new byte[i];
-            Marshal.Copy(p2, data, 0, i);
-            // The data must be copied out before the native array is unlocked and destroyed, as p2
-            // points into it.
-            DgPi.DgPi_Voi_Ptr1_32("IBlob_DG", m_iNative, "SafeArrayUnaccessData", p1);
-            DgPi.DgPi_Voi_Ptr1_32("IBlob_DG", m_iNative, "SafeArrayDestroy", p1);
-            Marshal.FreeCoTaskMem(p1);
+            byte[] data = new byte[size];
+            Marshal.Copy(bytes, data, 0, size);
+            // The data must be copied out before the native array is unlocked and destroyed, as
+            // bytes points into it.
+            DgPi.DgPi_Voi_Ptr1_32("IBlob_DG", m_iNative, "SafeArrayUnaccessData", arrayBuffer);
+            DgPi.DgPi_Voi_Ptr1_32("IBlob_DG", m_iNative, "SafeArrayDestroy", arrayBuffer);
+            Marshal.FreeCoTaskMem(arrayBuffer);
             return data;
         }
         public void CopyBlob(IBlob_DG blob)
