@@ -35,7 +35,7 @@ namespace ELBEZO
 			// The crease angle is passed through unchanged; its unit and range are decided
 			// natively.
 			get => DgPi.DgPi_Dbl_Voi1_41 ( "ISTLDataContext_DG", m_iNative, "GetCreaseAngle" );
-			set => DgPi.DgPi_Voi_Dbl1_44 ( "ISTLDataContext_DG", m_iNative, "SetCreaseAngle", ( double ) value );
+			set => DgPi.DgPi_Voi_Dbl1_44 ( "ISTLDataContext_DG", m_iNative, "SetCreaseAngle", value );
 		}
 
 		public bool BuildTree

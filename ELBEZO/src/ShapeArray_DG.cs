@@ -27,7 +27,7 @@ namespace ELBEZO
 
 		public IBRepShape_DG GetAt ( int index )
 		{
-			var pBRepShape = DgPi.DgPi_Ptr_Int1_34 ( "IShapeArray_DG", m_iNative, "GetAt", ( int ) index );
+			var pBRepShape = DgPi.DgPi_Ptr_Int1_34 ( "IShapeArray_DG", m_iNative, "GetAt", index );
 			// A zero handle from the native side maps to null instead of a wrapper around nothing.
 			if ( pBRepShape == IntPtr.Zero ) { return null; }
 			return new BRepShape_DG ( pBRepShape );
@@ -38,7 +38,7 @@ namespace ELBEZO
 			// Null is rejected here; a non-null shape that is not a BRepShape_DG makes the as-cast
 			// null and throws on A().
 			if ( shape == null ) { throw new ArgumentNullException ( nameof ( shape ) ); }
-			DgPi.DgPi_Voi_Int1Ptr1_35 ( "IShapeArray_DG", m_iNative, "SetAt", ( int ) index, (shape as BRepShape_DG).A() ); 
+			DgPi.DgPi_Voi_Int1Ptr1_35 ( "IShapeArray_DG", m_iNative, "SetAt", index, (shape as BRepShape_DG).A() ); 
 		}
 
 		public void Add ( IBRepShape_DG shape )
@@ -50,7 +50,7 @@ namespace ELBEZO
 		public void InsertAt ( int indexAt, IBRepShape_DG shape )
 		{
 			if ( shape == null ) { throw new ArgumentNullException ( nameof ( shape ) ); }
-			DgPi.DgPi_Voi_Int1Ptr1_35 ( "IShapeArray_DG", m_iNative, "InsertAt", ( int ) indexAt, (shape as BRepShape_DG).A() ); 
+			DgPi.DgPi_Voi_Int1Ptr1_35 ( "IShapeArray_DG", m_iNative, "InsertAt", indexAt, (shape as BRepShape_DG).A() ); 
 		}
 
 		public int Find ( IBRepShape_DG shape )
@@ -63,7 +63,7 @@ namespace ELBEZO
 
 		public void RemoveAt ( int index )
 		{
-			DgPi.DgPi_Voi_Int1_14 ( "IShapeArray_DG", m_iNative, "RemoveAt", ( int ) index );
+			DgPi.DgPi_Voi_Int1_14 ( "IShapeArray_DG", m_iNative, "RemoveAt", index );
 		}
 
 		public void RemoveAll () => DgPi.DgPi_Voi_Voi1_15 ( "IShapeArray_DG", m_iNative, "RemoveAll" );

@@ -23,7 +23,7 @@ namespace ELBEZO
         /// unsigned number.
         /// </summary>
         public UInt64 GetVertexPosition(int corner) =>
-            (UInt64)DgPi.DgPi_Int_Int1_11("ISimplex_DG", m_iNative, "GetVertexPosition", (int)corner);
+            (UInt64)DgPi.DgPi_Int_Int1_11("ISimplex_DG", m_iNative, "GetVertexPosition", corner);
 
         public VectDg GetFaceNormal()
         {
@@ -46,7 +46,7 @@ namespace ELBEZO
 
         public VectDg GetNormal(int corner)
         {
-            var pNormal = DgPi.DgPi_Ptr_Int1_34("ISimplex_DG", m_iNative, "GetNormal", (int)corner);
+            var pNormal = DgPi.DgPi_Ptr_Int1_34("ISimplex_DG", m_iNative, "GetNormal", corner);
             var normal = SerialiserDouble.DeSerialiseVectDg(pNormal, true);
             return normal;
         }
@@ -58,21 +58,21 @@ namespace ELBEZO
         public void GetNormal(int corner, out double vx, out double vy, out double vz)
         {
             var pr = SerialiserDouble.Serialise(new double[3]);
-            DgPi.DgPi_Voi_Int1Ptr1_35("ISimplex_DG", m_iNative, "GetNormal1", (int)corner, pr);
+            DgPi.DgPi_Voi_Int1Ptr1_35("ISimplex_DG", m_iNative, "GetNormal1", corner, pr);
             (vx, vy, vz) = SerialiserDouble.DeSerialiseIntPtr<double>(pr, 3, true);
         }
 
         public int GetNormalIndex(int corner) =>
-            (int)DgPi.DgPi_Int_Int1_11("ISimplex_DG", m_iNative, "GetNormalIndex", (int)corner);
+            (int)DgPi.DgPi_Int_Int1_11("ISimplex_DG", m_iNative, "GetNormalIndex", corner);
 
         public void SetNormalIndex(int corner, int index)
         {
-            DgPi.DgPi_Voi_Int2_33("ISimplex_DG", m_iNative, "SetNormalIndex", (int)corner, (int)index);
+            DgPi.DgPi_Voi_Int2_33("ISimplex_DG", m_iNative, "SetNormalIndex", corner, index);
         }
 
         public IVertexSegment_DG GetEdge(int side)
         {
-            var pEdge = DgPi.DgPi_Ptr_Int1_34("ISimplex_DG", m_iNative, "GetEdge", (int)side);
+            var pEdge = DgPi.DgPi_Ptr_Int1_34("ISimplex_DG", m_iNative, "GetEdge", side);
             // A zero handle, for example an edge that does not exist, becomes null.
             if (pEdge == IntPtr.Zero)
             {
@@ -85,7 +85,7 @@ namespace ELBEZO
         public ISimplex_DG GetAdjacentSimplex(int side)
         {
             var pAdjacentSimplex =
-                DgPi.DgPi_Ptr_Int1_34("ISimplex_DG", m_iNative, "GetAdjacentSimplex", (int)side);
+                DgPi.DgPi_Ptr_Int1_34("ISimplex_DG", m_iNative, "GetAdjacentSimplex", side);
             // Null here means no neighbour across that side.
             if (pAdjacentSimplex == IntPtr.Zero)
             {

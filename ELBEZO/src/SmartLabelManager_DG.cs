@@ -39,7 +39,7 @@ namespace ELBEZO
 
         public ILabel_DG GetLabel(int index)
         {
-            var pLabel = DgPi.DgPi_Ptr_Int1_34("ISmartLabelManager_DG", m_iNative, "GetLabel", (int)index);
+            var pLabel = DgPi.DgPi_Ptr_Int1_34("ISmartLabelManager_DG", m_iNative, "GetLabel", index);
             if (pLabel == IntPtr.Zero)
             {
                 return null;

@@ -20,7 +20,7 @@ namespace ELBEZO
         public double Radius
         {
             get => DgPi.DgPi_Dbl_Voi1_41("ISphere_DG", m_iNative, "GetRadius");
-            set => DgPi.DgPi_Voi_Dbl1_44("ISphere_DG", m_iNative, "SetRadius", (double)value);
+            set => DgPi.DgPi_Voi_Dbl1_44("ISphere_DG", m_iNative, "SetRadius", value);
         }
 
         public PointDg Center
@@ -59,7 +59,7 @@ namespace ELBEZO
         /// Native argument order is radius first, then centre, the reverse of this signature.
         /// </summary>
         public void Init(PointDg center, double radius) =>
-            DgPi.DgPi_Voi_Dbl1Ptr1_51("ISphere_DG", m_iNative, "Init", (double)radius,
+            DgPi.DgPi_Voi_Dbl1Ptr1_51("ISphere_DG", m_iNative, "Init", radius,
                 SerialiserDouble.Serialise(center));
 
         public void Init(IFrame_DG frame, double radius)
@@ -67,7 +67,7 @@ namespace ELBEZO
             if (frame == null) { throw new ArgumentNullException(nameof(frame)); }
             // Uses the separate native entry Init1 so the frame overload does not clash with the
             // point overload.
-            DgPi.DgPi_Voi_Dbl1Ptr1_51("ISphere_DG", m_iNative, "Init1", (double)radius,
+            DgPi.DgPi_Voi_Dbl1Ptr1_51("ISphere_DG", m_iNative, "Init1", radius,
                 (frame as Frame_DG).A());
         }
 

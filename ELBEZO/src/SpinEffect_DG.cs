@@ -32,12 +32,12 @@ namespace ELBEZO
 		/// </summary>
 		public void Begin ( int durationMilliSeconds )
 		{
-			DgPi.DgPi_Voi_Int1_14 ( "ISpinEffect_DG", m_iNative, "Begin", ( int ) durationMilliSeconds );
+			DgPi.DgPi_Voi_Int1_14 ( "ISpinEffect_DG", m_iNative, "Begin", durationMilliSeconds );
 		}
 
 		public void End ( int durationMilliSeconds )
 		{
-			DgPi.DgPi_Voi_Int1_14 ( "ISpinEffect_DG", m_iNative, "End", ( int ) durationMilliSeconds );
+			DgPi.DgPi_Voi_Int1_14 ( "ISpinEffect_DG", m_iNative, "End", durationMilliSeconds );
 		}
 
 		#endregion

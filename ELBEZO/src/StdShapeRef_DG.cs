@@ -24,8 +24,8 @@ namespace ELBEZO
             // The handle is copied into a local before the call; the native call gets it by value,
             // so the local cannot change.
             var pCylinder = (cylinder as Entity_DG).A();
-            DgPi.DgPi_Voi_Dbl3Ptr1_100("IStdShapeRef_DG", m_iNative, "Cylinder", (double)baseRadius,
-                (double)topRadius, (double)height, pCylinder);
+            DgPi.DgPi_Voi_Dbl3Ptr1_100("IStdShapeRef_DG", m_iNative, "Cylinder", baseRadius,
+                topRadius, height, pCylinder);
             // The same handle is rewrapped in a new Entity_DG, so the caller's reference is
             // replaced with a new wrapper over the same native object.
             cylinder = pCylinder == IntPtr.Zero ? null : new Entity_DG(pCylinder);
@@ -35,8 +35,8 @@ namespace ELBEZO
         {
             if (disk == null) { throw new ArgumentNullException(nameof(disk)); }
             var pDisk = (disk as Entity_DG).A();
-            DgPi.DgPi_Voi_Dbl2Ptr1_128("IStdShapeRef_DG", m_iNative, "Disk", (double)innerRadius,
-                (double)outerRadius, pDisk);
+            DgPi.DgPi_Voi_Dbl2Ptr1_128("IStdShapeRef_DG", m_iNative, "Disk", innerRadius,
+                outerRadius, pDisk);
             disk = pDisk == IntPtr.Zero ? null : new Entity_DG(pDisk);
         }
 
@@ -45,7 +45,7 @@ namespace ELBEZO
             if (sphere == null) { throw new ArgumentNullException(nameof(sphere)); }
             var pSphere = (sphere as Entity_DG).A();
             // Radius goes first, then the target handle, following the native signature.
-            DgPi.DgPi_Voi_Dbl1Ptr1_51("IStdShapeRef_DG", m_iNative, "Sphere", (double)radius, pSphere);
+            DgPi.DgPi_Voi_Dbl1Ptr1_51("IStdShapeRef_DG", m_iNative, "Sphere", radius, pSphere);
             sphere = pSphere == IntPtr.Zero ? null : new Entity_DG(pSphere);
         }
 
@@ -53,8 +53,8 @@ namespace ELBEZO
         {
             if (box == null) { throw new ArgumentNullException(nameof(box)); }
             var pBox = (box as Entity_DG).A();
-            DgPi.DgPi_Voi_Dbl3Ptr1_100("IStdShapeRef_DG", m_iNative, "Box", (double)width, (double)height,
-                (double)length, pBox);
+            DgPi.DgPi_Voi_Dbl3Ptr1_100("IStdShapeRef_DG", m_iNative, "Box", width, height,
+                length, pBox);
             box = pBox == IntPtr.Zero ? null : new Entity_DG(pBox);
         }
 
@@ -62,8 +62,8 @@ namespace ELBEZO
         {
             if (torus == null) { throw new ArgumentNullException(nameof(torus)); }
             var pTorus = (torus as Entity_DG).A();
-            DgPi.DgPi_Voi_Dbl2Ptr1_128("IStdShapeRef_DG", m_iNative, "Torus", (double)radius,
-                (double)radiusTube, pTorus);
+            DgPi.DgPi_Voi_Dbl2Ptr1_128("IStdShapeRef_DG", m_iNative, "Torus", radius,
+                radiusTube, pTorus);
             torus = pTorus == IntPtr.Zero ? null : new Entity_DG(pTorus);
         }
 
@@ -82,8 +82,8 @@ namespace ELBEZO
         {
             if (obj == null) { throw new ArgumentNullException(nameof(obj)); }
             var pObj = (obj as Entity_DG).A();
-            DgPi.DgPi_Voi_Dbl2Ptr1_128("IStdShapeRef_DG", m_iNative, "Rectangle", (double)width,
-                (double)height, pObj);
+            DgPi.DgPi_Voi_Dbl2Ptr1_128("IStdShapeRef_DG", m_iNative, "Rectangle", width,
+                height, pObj);
             obj = pObj == IntPtr.Zero ? null : new Entity_DG(pObj);
         }
 
@@ -120,7 +120,7 @@ namespace ELBEZO
         {
             if (obj == null) { throw new ArgumentNullException(nameof(obj)); }
             var pObj = (obj as Entity_DG).A();
-            DgPi.DgPi_Voi_Dbl1Ptr1_51("IStdShapeRef_DG", m_iNative, "Circle", (double)radius, pObj);
+            DgPi.DgPi_Voi_Dbl1Ptr1_51("IStdShapeRef_DG", m_iNative, "Circle", radius, pObj);
             obj = pObj == IntPtr.Zero ? null : new Entity_DG(pObj);
         }
 
@@ -128,8 +128,8 @@ namespace ELBEZO
         {
             if (obj == null) { throw new ArgumentNullException(nameof(obj)); }
             var pObj = (obj as Entity_DG).A();
-            DgPi.DgPi_Voi_Dbl2Ptr1_128("IStdShapeRef_DG", m_iNative, "Arc", (double)radius,
-                (double)angle, pObj);
+            DgPi.DgPi_Voi_Dbl2Ptr1_128("IStdShapeRef_DG", m_iNative, "Arc", radius,
+                angle, pObj);
             obj = pObj == IntPtr.Zero ? null : new Entity_DG(pObj);
         }
 
@@ -138,7 +138,7 @@ namespace ELBEZO
             if (obj == null) { throw new ArgumentNullException(nameof(obj)); }
             var pObj = (obj as Entity_DG).A();
             // The a and b values are passed in order without validation.
-            DgPi.DgPi_Voi_Dbl2Ptr1_128("IStdShapeRef_DG", m_iNative, "Ellipse", (double)a, (double)b, pObj);
+            DgPi.DgPi_Voi_Dbl2Ptr1_128("IStdShapeRef_DG", m_iNative, "Ellipse", a, b, pObj);
             obj = pObj == IntPtr.Zero ? null : new Entity_DG(pObj);
         }
 

@@ -21,35 +21,35 @@ namespace ELBEZO
 		public IEntity_DG Cylinder ( double baseRadius, double topRadius, double height )
 		{
 			// The three dimensions are passed in signature order: base radius, top radius, height.
-			var pCylinder = DgPi.DgPi_Ptr_Dbl3_121 ( "IStdShape_DG", m_iNative, "Cylinder", ( double ) baseRadius, ( double ) topRadius, ( double ) height );
+			var pCylinder = DgPi.DgPi_Ptr_Dbl3_121 ( "IStdShape_DG", m_iNative, "Cylinder", baseRadius, topRadius, height );
 			if ( pCylinder == IntPtr.Zero ) { return null; }
 			return new Entity_DG ( pCylinder );
 		}
 
 		public IEntity_DG Disk ( double innerRadius, double outerRadius )
 		{
-			var pDisk = DgPi.DgPi_Ptr_Dbl2_122 ( "IStdShape_DG", m_iNative, "Disk", ( double ) innerRadius, ( double ) outerRadius );
+			var pDisk = DgPi.DgPi_Ptr_Dbl2_122 ( "IStdShape_DG", m_iNative, "Disk", innerRadius, outerRadius );
 			if ( pDisk == IntPtr.Zero ) {return null;}
 			return new Entity_DG ( pDisk );
 		}
 
 		public IEntity_DG Sphere ( double radius )
 		{
-			var pSphere = DgPi.DgPi_Ptr_Dbl1_59 ( "IStdShape_DG", m_iNative, "Sphere", ( double ) radius );
+			var pSphere = DgPi.DgPi_Ptr_Dbl1_59 ( "IStdShape_DG", m_iNative, "Sphere", radius );
 			if ( pSphere == IntPtr.Zero ) { return null; }
 			return new Entity_DG ( pSphere );
 		}
 
 		public IEntity_DG Box ( double width, double height, double length )
 		{
-			var pBox = DgPi.DgPi_Ptr_Dbl3_121 ( "IStdShape_DG", m_iNative, "Box", ( double ) width, ( double ) height, ( double ) length );
+			var pBox = DgPi.DgPi_Ptr_Dbl3_121 ( "IStdShape_DG", m_iNative, "Box", width, height, length );
 			if ( pBox == IntPtr.Zero ) { return null;}
 			return new Entity_DG ( pBox );
 		}
 
 		public IEntity_DG Torus ( double radius, double radiusTube )
 		{
-			var pTorus = DgPi.DgPi_Ptr_Dbl2_122 ( "IStdShape_DG", m_iNative, "Torus", ( double ) radius, ( double ) radiusTube );
+			var pTorus = DgPi.DgPi_Ptr_Dbl2_122 ( "IStdShape_DG", m_iNative, "Torus", radius, radiusTube );
 			if ( pTorus == IntPtr.Zero ) { return null; }
 			return new Entity_DG ( pTorus );
 		}
@@ -64,7 +64,7 @@ namespace ELBEZO
 
 		public IEntity_DG Rectangle ( double width, double height )
 		{
-			var pRectangle = DgPi.DgPi_Ptr_Dbl2_122 ( "IStdShape_DG", m_iNative, "Rectangle", ( double ) width, ( double ) height );
+			var pRectangle = DgPi.DgPi_Ptr_Dbl2_122 ( "IStdShape_DG", m_iNative, "Rectangle", width, height );
 			if ( pRectangle == IntPtr.Zero ) { return null; }
 			return new Entity_DG ( pRectangle );
 		}
@@ -94,7 +94,7 @@ namespace ELBEZO
 
 		public IEntity_DG Circle ( double radius )
 		{
-			var pCircle = DgPi.DgPi_Ptr_Dbl1_59 ( "IStdShape_DG", m_iNative, "Circle", ( double ) radius );
+			var pCircle = DgPi.DgPi_Ptr_Dbl1_59 ( "IStdShape_DG", m_iNative, "Circle", radius );
 			if ( pCircle == IntPtr.Zero ) { return null; }
 			return new Entity_DG ( pCircle );
 		}
@@ -102,14 +102,14 @@ namespace ELBEZO
 		public IEntity_DG Arc ( double radius, double angle )
 		{
 			// The angle is passed through unchanged; its unit is decided natively.
-			var pArc = DgPi.DgPi_Ptr_Dbl2_122 ( "IStdShape_DG", m_iNative, "Arc", ( double ) radius, ( double ) angle );
+			var pArc = DgPi.DgPi_Ptr_Dbl2_122 ( "IStdShape_DG", m_iNative, "Arc", radius, angle );
 			if ( pArc == IntPtr.Zero ) { return null; }
 			return new Entity_DG ( pArc );
 		}
 
 		public IEntity_DG Ellipse ( double a, double b )
 		{
-			var pEllipse = DgPi.DgPi_Ptr_Dbl2_122 ( "IStdShape_DG", m_iNative, "Ellipse", ( double ) a, ( double ) b );
+			var pEllipse = DgPi.DgPi_Ptr_Dbl2_122 ( "IStdShape_DG", m_iNative, "Ellipse", a, b );
 			if ( pEllipse == IntPtr.Zero ) { return null; }
 			return new Entity_DG ( pEllipse );
 		}

@@ -26,7 +26,7 @@ namespace ELBEZO
 		public IElement_DG GetElement ( int index, bool segment )
 		{
 			var pElement = DgPi.DgPi_Ptr_Int2_109 ( "IStrip_DG", m_iNative, "GetElement",
-				( int ) index, Convert.ToInt32 ( segment ) );
+				index, Convert.ToInt32 ( segment ) );
 			if ( pElement == IntPtr.Zero ) { return null; }
 			return new Element_DG ( pElement );
 		}
@@ -35,7 +35,7 @@ namespace ELBEZO
 
 		public void Break ( int index )
 		{
-			DgPi.DgPi_Voi_Int1_14 ( "IStrip_DG", m_iNative, "Break", ( int ) index );
+			DgPi.DgPi_Voi_Int1_14 ( "IStrip_DG", m_iNative, "Break", index );
 		}
 
 		/// <summary>
@@ -43,13 +43,13 @@ namespace ELBEZO
 		/// </summary>
 		public void Delete ( int index, bool segment )
 		{
-			DgPi.DgPi_Voi_Int2_33 ( "IStrip_DG", m_iNative, "Delete", ( int ) index,
+			DgPi.DgPi_Voi_Int2_33 ( "IStrip_DG", m_iNative, "Delete", index,
 				Convert.ToInt32 ( segment ) );
 		}
 
 		public void SetType ( int index, SegmentType_DG type )
 		{
-			DgPi.DgPi_Voi_Int2_33 ( "IStrip_DG", m_iNative, "SetType", ( int ) index, ( int ) type );
+			DgPi.DgPi_Voi_Int2_33 ( "IStrip_DG", m_iNative, "SetType", index, ( int ) type );
 		}
 
 		public void CloseLoop () => DgPi.DgPi_Voi_Voi1_15 ( "IStrip_DG", m_iNative, "CloseLoop" );
@@ -57,8 +57,8 @@ namespace ELBEZO
 		public void Add ( double x, double y, bool tail )
 		{
 			// Tail is sent first as 0 or 1, then x and y.
-			DgPi.DgPi_Voi_Int1Dbl2_72 ( "IStrip_DG", m_iNative, "Add", Convert.ToInt32 ( tail ), ( double ) x,
-				( double ) y );
+			DgPi.DgPi_Voi_Int1Dbl2_72 ( "IStrip_DG", m_iNative, "Add", Convert.ToInt32 ( tail ), x,
+				y );
 		}
 
 		public void Clear () => DgPi.DgPi_Voi_Voi1_15 ( "IStrip_DG", m_iNative, "Clear" );
