@@ -85,11 +85,8 @@ namespace ELBEZO
             DgPi.DgPi_Voi_Int1Ptr1_35("IRectangularTrimmedSurface_DG",
               m_iNative, "GetTrimRange", u ? 1 : 0, iRange);
 
-            var (umin, umax) = SerialiserDouble.DeSerialiseIntPtr<double>(iRange,
+            (min, max) = SerialiserDouble.DeSerialiseIntPtr<double>(iRange,
             2, freeMemory: true);
-
-            min = umin;
-            max = umax;
         }
 
         /// <summary>

@@ -32,8 +32,7 @@ namespace ELBEZO
 			var pRange = DgPi.DgPi_Ptr_Int1_34 ( "ISetR1_DG", m_iNative, "GetRange", index );
 			// The returned native block is handed to the deserialiser with true, and the range is
 			// rebuilt as a managed value.
-			var range = SerialiserDouble.DeSerialiseRangeDg ( pRange, true );
-			return range;
+			return SerialiserDouble.DeSerialiseRangeDg ( pRange, true );
 		}
 
 		public IEnumerator GetEnumerator () => new SetR1Enum ( this );

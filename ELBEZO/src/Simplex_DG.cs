@@ -28,8 +28,7 @@ namespace ELBEZO
         public VectDg GetFaceNormal()
         {
             var pFaceNormal = DgPi.DgPi_Ptr_Voi1_0("ISimplex_DG", m_iNative, "GetFaceNormal");
-            var faceNormal = SerialiserDouble.DeSerialiseVectDg(pFaceNormal, true);
-            return faceNormal;
+            return SerialiserDouble.DeSerialiseVectDg(pFaceNormal, true);
         }
 
         /// <summary>
@@ -47,8 +46,7 @@ namespace ELBEZO
         public VectDg GetNormal(int corner)
         {
             var pNormal = DgPi.DgPi_Ptr_Int1_34("ISimplex_DG", m_iNative, "GetNormal", corner);
-            var normal = SerialiserDouble.DeSerialiseVectDg(pNormal, true);
-            return normal;
+            return SerialiserDouble.DeSerialiseVectDg(pNormal, true);
         }
 
         /// <summary>

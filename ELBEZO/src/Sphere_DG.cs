@@ -28,8 +28,7 @@ namespace ELBEZO
             get
             {
                 var pCenter = DgPi.DgPi_Ptr_Voi1_0("ISphere_DG", m_iNative, "GetCenter");
-                var center = SerialiserDouble.DeSerialisePointDg(pCenter, true);
-                return center;
+                return SerialiserDouble.DeSerialisePointDg(pCenter, true);
             }
             set
             {

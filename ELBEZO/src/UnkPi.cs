@@ -137,14 +137,7 @@ namespace ELBEZO
         // static
         public static IUnk GetImplementation (string typeName, IntPtr iNative)
         {
-             UnkPi implObj = GetImplementationObject (typeName, iNative);
-
-             if (implObj != null)
-             {
-                 return (IUnk)(implObj);
-             }
-
-           return null;
+             return GetImplementationObject (typeName, iNative);
         }
 
         // static

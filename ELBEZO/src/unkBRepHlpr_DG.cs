@@ -73,8 +73,7 @@ namespace ELBEZO {
             // into it; its contents are then read back as exactly three doubles.
             var pPtSer = SerialiserDouble.Serialise<double>(new double[3]);
             DgPi.DgPi_Voi_Ptr1_32("IBRepVertex_DG", m_iNative, nameof(GetPosition), pPtSer);
-            var pPt = SerialiserDouble.DeSerialiseIntPtr<double>(pPtSer, 3, true)!;
-            (x, y, z) = pPt;
+            (x, y, z) = SerialiserDouble.DeSerialiseIntPtr<double>(pPtSer, 3, true);
         }
         public void SetPosition(double x, double y, double z) {
             DgPi.DgPi_Voi_Dbl3_42("IBRepVertex_DG", m_iNative, nameof(SetPosition), x, y, z);
@@ -111,8 +110,7 @@ namespace ELBEZO {
         }
         public bool AddEdge(IBRepEdge_DG edge) {
             _ = edge ?? throw new ArgumentNullException(nameof(edge));
-            var res = DgPi.DgPi_Int_Ptr1_39("IBRepWire_DG", m_iNative, nameof(AddEdge), (edge as BRepEdge_DG)!.A());
-            return res != 0;
+            return DgPi.DgPi_Int_Ptr1_39("IBRepWire_DG", m_iNative, nameof(AddEdge), (edge as BRepEdge_DG)!.A()) != 0;
         }
         public IBRepEdge_DG? AddVertex(IBRepVertex_DG vertex) {
             _ = vertex ?? throw new ArgumentNullException(nameof(vertex));
@@ -124,8 +122,7 @@ namespace ELBEZO {
             return new BRepEdge_DG(res);
         }
         public bool IsClosed() {
-            var res = DgPi.DgPi_Int_Voi1_31("IBRepWire_DG", m_iNative, nameof(IsClosed));
-            return res != 0;
+            return DgPi.DgPi_Int_Voi1_31("IBRepWire_DG", m_iNative, nameof(IsClosed)) != 0;
         }
         public IBRepEdge_DG? CloseWire() {
             var res = DgPi.DgPi_Ptr_Voi1_0("IBRepWire_DG", m_iNative, nameof(CloseWire));

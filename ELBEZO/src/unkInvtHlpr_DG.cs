@@ -60,8 +60,7 @@ namespace ELBEZO {
         }
         public bool IsFaceReversed(int indexFace) {
             // Nonzero from the native side reads as true.
-            var res = DgPi.DgPi_Int_Int1_11("IBRepShell_DG", m_iNative, nameof(IsFaceReversed), indexFace);
-            return res != 0;
+            return DgPi.DgPi_Int_Int1_11("IBRepShell_DG", m_iNative, nameof(IsFaceReversed), indexFace) != 0;
         }
         public void SwapExternalSide() {
             DgPi.DgPi_Voi_Voi1_15("IBRepShell_DG", m_iNative, nameof(SwapExternalSide));
