@@ -388,21 +388,21 @@ namespace ELBEZO {
       return dataPtr;
     }
     
-    private static double[] SerialiseCore(PlaneDg line, int extraDoubles) {
+    private static double[] SerialiseCore(PlaneDg plane, int extraDoubles) {
       double[] d = new double[6 + extraDoubles];
       int j = 0;
-      d[j++] = line.Origin[0];
-      d[j++] = line.Origin[1]; d[j++] = line.Origin[2];
-      d[j++] = line.Normal[0];
-      d[j++] = line.Normal[1]; d[j++] = line.Normal[2];
+      d[j++] = plane.Origin[0];
+      d[j++] = plane.Origin[1]; d[j++] = plane.Origin[2];
+      d[j++] = plane.Normal[0];
+      d[j++] = plane.Normal[1]; d[j++] = plane.Normal[2];
       return d;
     }
 
     /// <summary>
-    /// The parameter is a plane despite its name. Only the six plane values are copied.
+    /// Only the six plane values are copied.
     /// </summary>
-    public static IntPtr Serialise(PlaneDg line, int extraDoubles = 0) {
-      double[] d = SerialiseCore(line, extraDoubles);
+    public static IntPtr Serialise(PlaneDg plane, int extraDoubles = 0) {
+      double[] d = SerialiseCore(plane, extraDoubles);
       IntPtr dataPtr = Marshal.AllocCoTaskMem(sizeof(Double) * d.Length);
       Marshal.Copy(d, 0, dataPtr, 6);
       return dataPtr;
