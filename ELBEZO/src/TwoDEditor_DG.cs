@@ -15,9 +15,9 @@ namespace ELBEZO
             get
             {
                 // A zero handle means no object is being edited, and null is returned.
-                IntPtr obj = DgPi.DgPi_Ptr_Voi1_0("I2DEditor_DG", m_iNative, "GetEditableObject");
-                if (obj == IntPtr.Zero) return null;
-                return new Entity_DG(obj);
+                IntPtr pEntity = DgPi.DgPi_Ptr_Voi1_0("I2DEditor_DG", m_iNative, "GetEditableObject");
+                if (pEntity == IntPtr.Zero) return null;
+                return new Entity_DG(pEntity);
             }
             // The value must be an Entity_DG instance; null or another implementation fails the
             // cast.
@@ -37,9 +37,9 @@ namespace ELBEZO
         public IContext_DG GetContext()
         {
             // A zero handle yields null rather than a wrapper.
-            IntPtr obj = DgPi.DgPi_Ptr_Voi1_0("I2DEditor_DG", m_iNative, "GetContext");
-            if (obj == IntPtr.Zero) return null;
-            return new Context_DG(obj);
+            IntPtr pContext = DgPi.DgPi_Ptr_Voi1_0("I2DEditor_DG", m_iNative, "GetContext");
+            if (pContext == IntPtr.Zero) return null;
+            return new Context_DG(pContext);
         }
     }
 }

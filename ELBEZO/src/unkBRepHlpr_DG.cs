@@ -71,9 +71,9 @@ namespace ELBEZO {
         public void GetPosition(out double x, out double y, out double z) {
             // A three-double buffer is serialised first so the native side can write x, y and z
             // into it; its contents are then read back as exactly three doubles.
-            var pPtSer = SerialiserDouble.Serialise<double>(new double[3]);
-            DgPi.DgPi_Voi_Ptr1_32("IBRepVertex_DG", m_iNative, nameof(GetPosition), pPtSer);
-            (x, y, z) = SerialiserDouble.DeSerialiseIntPtr<double>(pPtSer, 3, true);
+            var pPosition = SerialiserDouble.Serialise<double>(new double[3]);
+            DgPi.DgPi_Voi_Ptr1_32("IBRepVertex_DG", m_iNative, nameof(GetPosition), pPosition);
+            (x, y, z) = SerialiserDouble.DeSerialiseIntPtr<double>(pPosition, 3, true);
         }
         public void SetPosition(double x, double y, double z) {
             DgPi.DgPi_Voi_Dbl3_42("IBRepVertex_DG", m_iNative, nameof(SetPosition), x, y, z);
