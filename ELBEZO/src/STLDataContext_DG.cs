@@ -8,7 +8,7 @@ namespace ELBEZO
 	/// </summary>
 	internal class STLDataContext_DG : UnkPi, ISTLDataContext_DG, IUnk
 	{
-		#region Private Constructors
+		#region Constructors
 
 		public STLDataContext_DG ( IntPtr iNative ) : base ( iNative )
 		{

@@ -10,7 +10,7 @@ namespace ELBEZO
 	/// </summary>
 	internal class SetR1_DG : UnkPi, ISetR1_DG, IUnk
 	{
-		#region Private Constructors
+		#region Constructors
 
 		public SetR1_DG ( IntPtr iNative ) : base ( iNative )
 		{

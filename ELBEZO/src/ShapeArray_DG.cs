@@ -8,7 +8,7 @@ namespace ELBEZO
 	/// </summary>
 	internal class ShapeArray_DG : UnkPi, IShapeArray_DG, IUnk
 	{
-		#region Private Constructors
+		#region Constructors
 
 		public ShapeArray_DG ( IntPtr iNative ) : base ( iNative )
 		{

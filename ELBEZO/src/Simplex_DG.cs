@@ -8,7 +8,7 @@ namespace ELBEZO
     /// </summary>
     internal class Simplex_DG : UnkPi, ISimplex_DG, IUnk
     {
-        #region Private Constructors
+        #region Constructors
 
         public Simplex_DG(IntPtr iNative) : base(iNative)
         {

@@ -7,7 +7,7 @@ namespace ELBEZO
     /// </summary>
     internal class SmartLabelManager_DG : UnkPi, ISmartLabelManager_DG, IUnk
     {
-        #region Private Constructors
+        #region Constructors
 
         public SmartLabelManager_DG(IntPtr iNative) : base(iNative)
         {

@@ -7,7 +7,7 @@ namespace ELBEZO
     /// </summary>
     internal class Sphere_DG : UnkPi, ISphere_DG, IUnk
     {
-        #region Private Constructors
+        #region Constructors
 
         public Sphere_DG(IntPtr iNative) : base(iNative)
         {

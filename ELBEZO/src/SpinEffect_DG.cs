@@ -7,7 +7,7 @@ namespace ELBEZO
 	/// </summary>
 	internal class SpinEffect_DG : UnkPi, ISpinEffect_DG, IUnk
 	{
-		#region Private Constructors
+		#region Constructors
 
 		public SpinEffect_DG ( IntPtr iNative ) : base ( iNative )
 		{

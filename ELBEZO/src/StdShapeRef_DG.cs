@@ -7,7 +7,7 @@ namespace ELBEZO
     /// </summary>
     internal class StdShapeRef_DG : UnkPi, IStdShapeRef_DG, IUnk
     {
-        #region Private Constructors
+        #region Constructors
 
         public StdShapeRef_DG(IntPtr iNative) : base(iNative)
         {

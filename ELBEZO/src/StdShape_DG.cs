@@ -8,7 +8,7 @@ namespace ELBEZO
 	/// </summary>
 	internal class StdShape_DG : UnkPi, IStdShape_DG, IUnk
 	{
-		#region Private Constructors
+		#region Constructors
 
 		public StdShape_DG ( IntPtr iNative ) : base ( iNative )
 		{

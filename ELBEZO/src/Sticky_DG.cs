@@ -7,7 +7,7 @@ namespace ELBEZO
 	/// </summary>
 	internal class Sticky_DG : UnkPi, ISticky_DG, IUnk
 	{
-		#region Private Constructors
+		#region Constructors
 
 		public Sticky_DG ( IntPtr iNative ) : base ( iNative )
 		{

@@ -7,7 +7,7 @@ namespace ELBEZO
 	/// </summary>
 	internal class Strip_DG : UnkPi, IStrip_DG, IUnk
 	{
-		#region Private Constructors
+		#region Constructors
 
 		public Strip_DG ( IntPtr iNative ) : base ( iNative )
 		{
