@@ -15,8 +15,7 @@ namespace ELBEZO
         public bool Visible { get => DgPi_Int_Voi1_31("IEntity2d_DG", m_iNative, "GetVisible") != 0; set => DgPi_Voi_Int1_14("IEntity2d_DG", m_iNative, "SetVisible", (value ? 1 : 0)); }
         public string GetPrimaryInterfaceType()
         {
-            var sz = DgPi_Str_Voi1_13("IEntity2d_DG", m_iNative, "GetPrimaryInterfaceType");
-            return sz;
+            return DgPi_Str_Voi1_13("IEntity2d_DG", m_iNative, "GetPrimaryInterfaceType");
         }
         public IUnk GetPrimaryInterface()
         {

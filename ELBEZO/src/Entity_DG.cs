@@ -175,8 +175,7 @@ namespace ELBEZO
         public string GetEntityPath(IEntity_DG entity)
         {
             if(entity == null) throw new System.ArgumentNullException(nameof(entity));
-            var sz = DgPi_Str_Ptr1_38("IEntity_DG", m_iNative, "GetEntityPath", (entity as Entity_DG).A());
-            return sz;
+            return DgPi_Str_Ptr1_38("IEntity_DG", m_iNative, "GetEntityPath", (entity as Entity_DG).A());
         }
         public void RemoveAt(int index)
         {

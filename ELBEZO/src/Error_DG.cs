@@ -13,14 +13,12 @@ namespace ELBEZO
         public int Count => (int)DgPi_Int_Voi1_31("IError_DG", m_iNative, "GetCount");
         public string GetError()
         {
-            var sz = DgPi_Str_Voi1_13("IError_DG", m_iNative, "GetError");
-            return sz;
+            return DgPi_Str_Voi1_13("IError_DG", m_iNative, "GetError");
         }
         public string GetErrorEx(int index)
         {
             // The index is not range-checked here; Count gives the valid bound.
-            var sz = DgPi_Str_Int1_28("IError_DG", m_iNative, "GetErrorEx", index);
-            return sz;
+            return DgPi_Str_Int1_28("IError_DG", m_iNative, "GetErrorEx", index);
         }
    }
 }
