@@ -217,7 +217,7 @@ class Curve_DG : UnkPi, ICurve_DG
         // Both buffers are read and released with true only after the call returns, since the
         // native side writes into them.
         nint[] pp = SerialiserDouble.DeSerialiseIntPtr<nint>(pout, 2, true);
-        haveTangentialIntersection = SerialiserDouble.DeSerialiseIntPtr<int>(btang, 1, true)[0]!=0?true:false;
+        haveTangentialIntersection = SerialiserDouble.DeSerialiseIntPtr<int>(btang, 1, true)[0]!=0;
         // A zero slot means the native side created no array, so the out value is null rather than
         // a wrapper around a null pointer.
         paramsThis = pp[0] == IntPtr.Zero ? null : new ArrayDouble_DG(pp[0]);

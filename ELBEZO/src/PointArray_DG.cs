@@ -44,7 +44,7 @@ namespace ELBEZO
         /// <returns>True if empty, else false.</returns>
         public bool IsEmpty()
         {
-            return Count == 0 ? true : false;
+            return Count == 0;
         }
 
         /// <summary>
