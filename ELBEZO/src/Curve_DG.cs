@@ -176,8 +176,8 @@ class Curve_DG : UnkPi, ICurve_DG
         if (curve == null) {
             throw new ArgumentNullException("curve");
         }
-        // The default tolerance is 1e-08, the same value used by the set-based overload below.
-        return GetIntersection(curve, 1e-08, out paramsThis, out paramsCurve, out haveTangentialIntersection);
+        // The default tolerance is Cs.Tol2, the same value used by the set-based overload below.
+        return GetIntersection(curve, Cs.Tol2, out paramsThis, out paramsCurve, out haveTangentialIntersection);
     }
 
 
@@ -237,8 +237,8 @@ class Curve_DG : UnkPi, ICurve_DG
         if (curve == null) {
             throw new ArgumentNullException("curve");
         }
-        // Uses the same 1e-08 default tolerance as the array-based overload.
-        return GetIntersection(curve, 1e-08, out paramsThis, out paramsCurve, out flagsTangential);
+        // Uses the same Cs.Tol2 default tolerance as the array-based overload.
+        return GetIntersection(curve, Cs.Tol2, out paramsThis, out paramsCurve, out flagsTangential);
     }
      
     /// <summary>Finds the intersections of both curves with a specified tolerance.</summary>
