@@ -61,7 +61,7 @@ namespace ELBEZO
         {
             // The native int is cast straight to EDim_DG; a value with no named member still gives
             // an enum value, with no check.
-            return (EDim_DG)(int)DgPi.DgPi_Int_Voi1_31("IGeometry_DG", m_iNative, "GetDimension");
+            return (EDim_DG)DgPi.DgPi_Int_Voi1_31("IGeometry_DG", m_iNative, "GetDimension");
         }
     }
 }
