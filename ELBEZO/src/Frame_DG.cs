@@ -203,50 +203,50 @@ namespace ELBEZO
         /// </summary>
         public PointDg ToLocal(PointDg point)
         {
-            IntPtr pPointOut = SerialiserDouble.Serialise(point);
-            return SerialiserDouble.DeSerialisePointDg(DgPi.DgPi_Ptr_Ptr1_36("IFrame_DG", m_iNative, "ToLocal", pPointOut), true);
+            IntPtr pPoint = SerialiserDouble.Serialise(point);
+            return SerialiserDouble.DeSerialisePointDg(DgPi.DgPi_Ptr_Ptr1_36("IFrame_DG", m_iNative, "ToLocal", pPoint), true);
         }
 
         public PointDg ToGlobal(PointDg point)
         {
-            IntPtr pPointOut = SerialiserDouble.Serialise(point);
-            return SerialiserDouble.DeSerialisePointDg(DgPi.DgPi_Ptr_Ptr1_36("IFrame_DG", m_iNative, "ToGlobal", pPointOut), true);
+            IntPtr pPoint = SerialiserDouble.Serialise(point);
+            return SerialiserDouble.DeSerialisePointDg(DgPi.DgPi_Ptr_Ptr1_36("IFrame_DG", m_iNative, "ToGlobal", pPoint), true);
         }
         
         public VectDg ToLocal(VectDg vect)
         {
-            IntPtr pVectOut = SerialiserDouble.Serialise(vect);
-            return SerialiserDouble.DeSerialiseVectDg(DgPi.DgPi_Ptr_Ptr1_36("IFrame_DG", m_iNative, "ToLocalVector", pVectOut), true);
+            IntPtr pVect = SerialiserDouble.Serialise(vect);
+            return SerialiserDouble.DeSerialiseVectDg(DgPi.DgPi_Ptr_Ptr1_36("IFrame_DG", m_iNative, "ToLocalVector", pVect), true);
         }
 
         public VectDg ToGlobal(VectDg vect)
         {
-            IntPtr pVectOut = SerialiserDouble.Serialise(vect);
-            return SerialiserDouble.DeSerialiseVectDg(DgPi.DgPi_Ptr_Ptr1_36("IFrame_DG", m_iNative, "ToGlobalVector", pVectOut), true);
+            IntPtr pVect = SerialiserDouble.Serialise(vect);
+            return SerialiserDouble.DeSerialiseVectDg(DgPi.DgPi_Ptr_Ptr1_36("IFrame_DG", m_iNative, "ToGlobalVector", pVect), true);
         }
 
         public LineDg ToLocal(LineDg line)
         {
-            IntPtr pRayOut = SerialiserDouble.Serialise(line);
-            return SerialiserDouble.DeSerialiseLineDg(DgPi.DgPi_Ptr_Ptr1_36("IFrame_DG", m_iNative, "ToLocalLineDg", pRayOut), true);
+            IntPtr pLine = SerialiserDouble.Serialise(line);
+            return SerialiserDouble.DeSerialiseLineDg(DgPi.DgPi_Ptr_Ptr1_36("IFrame_DG", m_iNative, "ToLocalLineDg", pLine), true);
         }
 
         public LineDg ToGlobal(LineDg line)
         {
-            IntPtr pRayOut = SerialiserDouble.Serialise(line);
-            return SerialiserDouble.DeSerialiseLineDg(DgPi.DgPi_Ptr_Ptr1_36("IFrame_DG", m_iNative, "ToGlobalLineDg", pRayOut), true);
+            IntPtr pLine = SerialiserDouble.Serialise(line);
+            return SerialiserDouble.DeSerialiseLineDg(DgPi.DgPi_Ptr_Ptr1_36("IFrame_DG", m_iNative, "ToGlobalLineDg", pLine), true);
         }
 
         public PlaneDg ToLocal(PlaneDg plane)
         {
-            IntPtr pPlaneOut = SerialiserDouble.Serialise(plane);
-            return SerialiserDouble.DeSerialisePlaneDg(DgPi.DgPi_Ptr_Ptr1_36("IFrame_DG", m_iNative, "ToLocalPlaneDg", pPlaneOut), true);
+            IntPtr pPlane = SerialiserDouble.Serialise(plane);
+            return SerialiserDouble.DeSerialisePlaneDg(DgPi.DgPi_Ptr_Ptr1_36("IFrame_DG", m_iNative, "ToLocalPlaneDg", pPlane), true);
         }
 
         public PlaneDg ToGlobal(PlaneDg plane)
         {
-            IntPtr pPlaneOut = SerialiserDouble.Serialise(plane);
-            return SerialiserDouble.DeSerialisePlaneDg(DgPi.DgPi_Ptr_Ptr1_36("IFrame_DG", m_iNative, "ToGlobalPlaneDg", pPlaneOut), true);
+            IntPtr pPlane = SerialiserDouble.Serialise(plane);
+            return SerialiserDouble.DeSerialisePlaneDg(DgPi.DgPi_Ptr_Ptr1_36("IFrame_DG", m_iNative, "ToGlobalPlaneDg", pPlane), true);
         }
 
         /// <summary>
