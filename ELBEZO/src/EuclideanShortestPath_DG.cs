@@ -37,11 +37,11 @@ namespace ELBEZO
         {
             // A zeroed buffer of three doubles is allocated for the native call to fill with x, y
             // and z.
-            var iNative = SerialiserDouble.Serialise(new double[3]);
-            DgPi_Voi_Int1Ptr1_35("IEuclideanShortestPath_DG", m_iNative, "GetInputPoint", i, iNative);
+            var buffer = SerialiserDouble.Serialise(new double[3]);
+            DgPi_Voi_Int1Ptr1_35("IEuclideanShortestPath_DG", m_iNative, "GetInputPoint", i, buffer);
             // Reads back exactly three doubles in x, y, z order; the true flag is passed on to the
             // deserialiser.
-            ArrayExtensions.Deconstruct(SerialiserDouble.DeSerialiseIntPtr<double>(iNative, 3, true), out x, out y, out z);
+            ArrayExtensions.Deconstruct(SerialiserDouble.DeSerialiseIntPtr<double>(buffer, 3, true), out x, out y, out z);
         }
         public void AddInputPoint(double x, double y, double z)
         {
