@@ -209,7 +209,7 @@ namespace ELBEZO
             {
                 return;
             }
-            if (m_adaptor.GetViewType() == 3)
+            if (m_adaptor.GetViewType() == (int)ViewType_DG.e3D)
             {
                 contextMenu.Items.Clear();
                 // The designer's list, as the menu was before the overlay.
@@ -226,7 +226,7 @@ namespace ELBEZO
                                                                  aboutToolStripMenuItem});
                 contextMenu.Size = new Size(181, 208);
             }
-            else if(m_adaptor.GetViewType() == 2)
+            else if(m_adaptor.GetViewType() == (int)ViewType_DG.e2D)
             {
                 contextMenu.Items.Clear();
                 // Overlay items are created fresh on every rebuild. Tag holds the command id that
@@ -329,7 +329,7 @@ namespace ELBEZO
         /// </summary>
         private void UpdateOverlayMenu()
         {
-            if (m_adaptor.GetViewType() != 2)
+            if (m_adaptor.GetViewType() != (int)ViewType_DG.e2D)
                 return;
 
             RebuildMenu();
@@ -357,7 +357,7 @@ namespace ELBEZO
         {
             // The overlay menu is refreshed before the press is forwarded, so it reflects the
             // state at the moment of the click.
-            if (m_adaptor.GetViewType() == 2)
+            if (m_adaptor.GetViewType() == (int)ViewType_DG.e2D)
             {
                 UpdateOverlayMenu();
             }
@@ -676,7 +676,7 @@ namespace ELBEZO
         {
             // In overlay view the check marks below do not apply; the items are rebuilt and
             // enabled instead.
-            if (m_adaptor.GetViewType() == 2)
+            if (m_adaptor.GetViewType() == (int)ViewType_DG.e2D)
             {
                 UpdateOverlayMenu();
                 return;
