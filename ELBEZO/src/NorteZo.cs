@@ -234,47 +234,47 @@ namespace ELBEZO
                 // overlay editor is idle, and Exit is always added.
                 if (m_adaptor.Is(DgPiAdaptorNet.EBool.eOverlayEditorIdle))
                 {
-                    bool bSelection = m_adaptor.Is(DgPiAdaptorNet.EBool.eSelectionEmpty);
+                    bool bSelectionEmpty = m_adaptor.Is(DgPiAdaptorNet.EBool.eSelectionEmpty);
                     // An empty selection offers New Strip and Close Loop. A non-empty one offers
                     // Delete and Break.
-                    if (bSelection)
+                    if (bSelectionEmpty)
                     {
-                            var newStrip = new ToolStripMenuItem();
-                            newStrip.Name = "miNewStrip";
-                            newStrip.Size = new Size(154, 22);
-                            newStrip.Text = "New Strip";
-                            newStrip.Tag = 3313;
-                            newStrip.Click += OnOverlayMenuCommand;
-                            contextMenu.Items.Add(newStrip);
+                            var miNewStrip = new ToolStripMenuItem();
+                            miNewStrip.Name = "miNewStrip";
+                            miNewStrip.Size = new Size(154, 22);
+                            miNewStrip.Text = "New Strip";
+                            miNewStrip.Tag = 3313;
+                            miNewStrip.Click += OnOverlayMenuCommand;
+                            contextMenu.Items.Add(miNewStrip);
                     }
                     else
                     {
-                        var brk = new ToolStripMenuItem();
-                        brk.Name = "miDelete";
-                        brk.Size = new Size(154, 22);
-                        brk.Text = "Delete";
-                        brk.Tag = 3307;
-                        brk.Click += OnOverlayMenuCommand;
-                        contextMenu.Items.Add(brk);
+                        var miDelete = new ToolStripMenuItem();
+                        miDelete.Name = "miDelete";
+                        miDelete.Size = new Size(154, 22);
+                        miDelete.Text = "Delete";
+                        miDelete.Tag = 3307;
+                        miDelete.Click += OnOverlayMenuCommand;
+                        contextMenu.Items.Add(miDelete);
 
-                        var mib = new ToolStripMenuItem();
-                        mib.Name = "miBreak";
-                        mib.Size = new Size(154, 22);
-                        mib.Text = "Break";
-                        mib.Tag = 3308;
-                        mib.Click += OnOverlayMenuCommand;
-                        contextMenu.Items.Add(mib);
+                        var miBreak = new ToolStripMenuItem();
+                        miBreak.Name = "miBreak";
+                        miBreak.Size = new Size(154, 22);
+                        miBreak.Text = "Break";
+                        miBreak.Tag = 3308;
+                        miBreak.Click += OnOverlayMenuCommand;
+                        contextMenu.Items.Add(miBreak);
                     }
 
-                    if (bSelection)
+                    if (bSelectionEmpty)
                     {
-                        var mic = new ToolStripMenuItem();
-                        mic.Name = "miCloseLoop";
-                        mic.Size = new Size(154, 22);
-                        mic.Text = "Close Loop";
-                        mic.Tag = 3309;
-                        mic.Click += OnOverlayMenuCommand;
-                        contextMenu.Items.Add(mic);
+                        var miCloseLoop = new ToolStripMenuItem();
+                        miCloseLoop.Name = "miCloseLoop";
+                        miCloseLoop.Size = new Size(154, 22);
+                        miCloseLoop.Text = "Close Loop";
+                        miCloseLoop.Tag = 3309;
+                        miCloseLoop.Click += OnOverlayMenuCommand;
+                        contextMenu.Items.Add(miCloseLoop);
                     }
                 }
 
@@ -333,22 +333,22 @@ namespace ELBEZO
                 return;
 
             RebuildMenu();
-            foreach (var val in contextMenu.Items)
+            foreach (var item in contextMenu.Items)
             {
                 // Separators and other non-menu items are skipped.
-                if (val == null || !(val is ToolStripMenuItem))
+                if (item == null || !(item is ToolStripMenuItem))
                     continue;
-                ToolStripMenuItem mi = val as ToolStripMenuItem;
-                if(mi.Tag != null && mi.Tag != null && mi.Tag is int)
+                ToolStripMenuItem mi = item as ToolStripMenuItem;
+                if(mi.Tag != null && mi.Tag is int)
                 {
                     int tag = 0;
                     if(mi.Tag != null)
                     {
                         tag = (int)mi.Tag;
                     }
-                    int bret = m_adaptor.OnUpdateCommand(0, tag);
+                    int state = m_adaptor.OnUpdateCommand(0, tag);
                     // Only a return of exactly 1 enables the item.
-                    mi.Enabled = (bret == 1);
+                    mi.Enabled = (state == 1);
                 }              
             }
         }
