@@ -56,9 +56,9 @@ namespace ELBEZO
 
             m_adaptor.SetDesignMode(IsDesignModeDg());
 
-            string modulesPathDesign = DynaModuleNorteZo.GetBinPath();
+            string modulesPath = DynaModuleNorteZo.GetBinPath();
             // Reading Handle forces the window handle to exist before the engine is bound to it.
-            m_adaptor.Setup(this.Handle, modulesPathDesign);
+            m_adaptor.Setup(this.Handle, modulesPath);
             // Pushes values assigned before setup, such as designer-serialized properties, into
             // the adaptor that now exists.
             StoreDesignProperties();
@@ -800,7 +800,7 @@ namespace ELBEZO
             // for async update in explorer show
             if (this.m_eventMgr == null)
                 return;
-            m_eventMgr.RegisterNotifyExplorerCallback((DgPi.NotifyExplorerCallBackType)Explorer.OnEvent);
+            m_eventMgr.RegisterNotifyExplorerCallback(Explorer.OnEvent);
         }
 
         private void OnMenuSurface(object sender, EventArgs e)
