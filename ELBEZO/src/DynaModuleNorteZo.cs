@@ -45,8 +45,7 @@ namespace ELBEZO
                 string path = GetAdaptorPath();
                 // NativeLibrary.Load throws if the file is missing, which includes an empty bin
                 // path when the registry lookup failed.
-                IntPtr intPtr = NativeLibrary.Load(path);
-                return intPtr;
+                return NativeLibrary.Load(path);
             }
             return IntPtr.Zero;
         }
@@ -55,8 +54,7 @@ namespace ELBEZO
         {
             string strBinPath = GetBinPath();
             string strModuleName = "DgPiAdaptor.dll";
-            string strPath = Path.Combine(strBinPath, strModuleName);
-            return strPath;
+            return Path.Combine(strBinPath, strModuleName);
         }
         public static Assembly? MyResolveEventHandler(object sender, ResolveEventArgs args)
         {
@@ -79,11 +77,9 @@ namespace ELBEZO
                 Setup();
             if (m_TeltaliaModulesStartOK)
                 return;
-            string strSerialised = string.Empty;
-            IntPtr ptr = IntPtr.Zero;
             // Called only once per process; the flag is set after the call, so an exception here
             // leaves the next call free to retry.
-            DgPi.DgPi_Voi_Voi1_15(strSerialised, ptr, "StartTELTALIA");
+            DgPi.DgPi_Voi_Voi1_15(string.Empty, IntPtr.Zero, "StartTELTALIA");
             m_TeltaliaModulesStartOK = true;
         }
         public static string GetBinPath()
@@ -92,16 +88,16 @@ namespace ELBEZO
             if (m_strBinPathDM != string.Empty)
                 return m_strBinPathDM;
             RegistryKey? key = Registry.LocalMachine;
-            RegistryKey? key2 = key.OpenSubKey("SOFTWARE\\Classes\\CLSID\\{1BF74BAF-DAB3-4A68-A6EC-409E7AAA24BB}\\InprocServer32");
-            if (key2 == null)
+            RegistryKey? keyServer = key.OpenSubKey("SOFTWARE\\Classes\\CLSID\\{1BF74BAF-DAB3-4A68-A6EC-409E7AAA24BB}\\InprocServer32");
+            if (keyServer == null)
             {
                 // Falls back to the 32-bit registry view when the native view has no entry.
-                key2 = key.OpenSubKey("SOFTWARE\\WOW6432Node\\Classes\\CLSID\\{1BF74BAF-DAB3-4A68-A6EC-409E7AAA24BB}\\InprocServer32");
-                if (key2 == null)
+                keyServer = key.OpenSubKey("SOFTWARE\\WOW6432Node\\Classes\\CLSID\\{1BF74BAF-DAB3-4A68-A6EC-409E7AAA24BB}\\InprocServer32");
+                if (keyServer == null)
                     return string.Empty;
             }
-            string strPath = (string?)key2.GetValue(string.Empty) ?? string.Empty;
-            key2.Dispose();
+            string strPath = (string?)keyServer.GetValue(string.Empty) ?? string.Empty;
+            keyServer.Dispose();
             if ((strPath == null) || (strPath == string.Empty))
                 return string.Empty;
             // The trailing backslash lets callers append a file name by concatenation, as
