@@ -216,7 +216,7 @@ namespace ELBEZO
         /// <summary>
         /// Requires m_selectedEntity to be non-null. The only caller checks HasSelected first.
         /// </summary>
-        private string GetActionButtonText(bool bSelected)
+        private string GetActionButtonText(bool bCurrent)
         {
             string type = m_selectedEntity.GeometryType;
 
@@ -227,13 +227,13 @@ namespace ELBEZO
 
             if (type == "ViewPoint")
             {
-                if (!bSelected)
+                if (!bCurrent)
                     return "Make default";
                 else
                     return "Make not default";
             }
 
-            if (!bSelected)
+            if (!bCurrent)
                 return "Set current";
             else
                 return "Make not current";
@@ -248,9 +248,9 @@ namespace ELBEZO
             }
 
             bnSetCurrent.Enabled = !IsMultipleSelect;
-            bool bSelected = m_view.IsCurrent(m_selectedEntity);
+            bool bCurrent = m_view.IsCurrent(m_selectedEntity);
 
-            bnSetCurrent.Text = GetActionButtonText(bSelected);
+            bnSetCurrent.Text = GetActionButtonText(bCurrent);
         }
 
         private void UpdatePage()
@@ -311,11 +311,11 @@ namespace ELBEZO
             EntityControlsGroupBox.Enabled = HasSelection;
             bnGoTo.Enabled = HasSelected && !IsMultipleSelect;
             cbVisible.Enabled = HasSelected;
-            bool curObject = HasSelection && siblingsCount > 1 && !IsMultipleSelect;
+            bool canMove = HasSelection && siblingsCount > 1 && !IsMultipleSelect;
 
-            lblChangePosition.Enabled = curObject;
-            bnUp.Enabled = curObject;
-            bnDown.Enabled = curObject;
+            lblChangePosition.Enabled = canMove;
+            bnUp.Enabled = canMove;
+            bnDown.Enabled = canMove;
 
             // Still true when nothing is selected or when the selection reports no type.
             if (empty)
