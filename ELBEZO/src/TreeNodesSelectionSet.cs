@@ -33,8 +33,8 @@ namespace ELBEZO
             IEnumerator enumer = GetEnumerator();
             while (enumer.MoveNext())
             {
-                var t = enumer.Current as TreeNode;
-                IEntity_DG? iEntity = t?.Tag as IEntity_DG;
+                var node = enumer.Current as TreeNode;
+                IEntity_DG? iEntity = node?.Tag as IEntity_DG;
                 
 				if (iEntity is not null)
                 {
