@@ -20,12 +20,6 @@ namespace ELBEZO
         {
             long retVal;
             if (obj == null) throw new System.ArgumentNullException("obj");
-            // Unreachable after the throw above, so a null argument always throws instead of
-            // returning false.
-            if (obj == null)
-            {
-                return false;
-            }
             retVal = DgPi.DgPi_Int_Ptr1_39("IObject_DG", m_iNative, "IsSameInstance", (((obj) as Object_DG).A()));
             return (retVal != 0);
         }
@@ -33,10 +27,6 @@ namespace ELBEZO
         {
             long retVal;
             if (obj == null) throw new System.ArgumentNullException("obj");
-            if (obj == null)
-            {
-                return ThreeState_DG.Unknown;
-            }
             retVal = DgPi.DgPi_Int_Ptr2_45("IObject_DG", m_iNative, "IsSame", (((obj) as Object_DG).A()), (filterOrNull != null) ? ((filterOrNull) as Dictionary_DG).A() : IntPtr.Zero);
             // The native result is cast to ThreeState_DG, giving true, false or unknown without
             // validation.
@@ -51,10 +41,6 @@ namespace ELBEZO
         public void Copy(IObject_DG obj, IDictionary_DG filterOrNull) // long
         {
             if (obj == null) throw new System.ArgumentNullException("obj");
-            if (obj == null)
-            {
-                return;
-            }
             // A null filter is sent as a null handle, which the kernel treats as copy without
             // filtering.
             DgPi.DgPi_Voi_Ptr2_50("IObject_DG", m_iNative, "Copy", (((obj) as Object_DG).A()), (filterOrNull != null) ? ((filterOrNull) as Dictionary_DG).A() : IntPtr.Zero);
