@@ -19,11 +19,9 @@ namespace ELBEZO
 
         public int GetEntityCount() // long
         {
-            long retVal;
             // The native count arrives as a long and is narrowed to int, so a count above
             // int.MaxValue would wrap.
-            retVal = DgPi.DgPi_Int_Voi1_31("IModel2d_DG", m_iNative, "GetEntityCount");
-            return (int)retVal;
+            return (int)DgPi.DgPi_Int_Voi1_31("IModel2d_DG", m_iNative, "GetEntityCount");
         }
         public IEntity2d_DG GetEntityAt(int index) // long
         {
@@ -60,11 +58,9 @@ namespace ELBEZO
         }
         public bool RemoveEntity(IEntity2d_DG entity) // long
         {
-            long retVal;
             if (entity == null) throw new System.ArgumentNullException("entity");
-            retVal = DgPi.DgPi_Int_Ptr1_39("IModel2d_DG", m_iNative, "RemoveEntity", (((entity) as Entity2d_DG).A()));
             // The kernel reports success as nonzero; zero means the entity was not removed.
-            return (retVal != 0);
+            return DgPi.DgPi_Int_Ptr1_39("IModel2d_DG", m_iNative, "RemoveEntity", (((entity) as Entity2d_DG).A())) != 0;
         }
         public void RemoveAll() // long
         {
@@ -72,10 +68,8 @@ namespace ELBEZO
         }
         public int Find(IEntity2d_DG entity) // long
         {
-            long retVal;
             if (entity == null) throw new System.ArgumentNullException("entity");
-            retVal = DgPi.DgPi_Int_Ptr1_39("IModel2d_DG", m_iNative, "Find", (((entity) as Entity2d_DG).A()));
-            return (int)retVal;
+            return (int)DgPi.DgPi_Int_Ptr1_39("IModel2d_DG", m_iNative, "Find", (((entity) as Entity2d_DG).A()));
         }
         public IEntity2d_DG FindEntity(IDictionary_DG query) // long
         {
@@ -92,9 +86,8 @@ namespace ELBEZO
         {
             // The native rectangle is read and released in one step, since the true flag hands the
             // buffer to the deserialiser.
-            IntPtr pinrect = DgPi.DgPi_Ptr_Voi1_0("IModel2d_DG", m_iNative, "GetBoundingRectangle");
-            RectangleDg ret = SerialiserDouble.DeSerialiseRectangleDg(pinrect, true);
-            return ret;
+            IntPtr pRect = DgPi.DgPi_Ptr_Voi1_0("IModel2d_DG", m_iNative, "GetBoundingRectangle");
+            return SerialiserDouble.DeSerialiseRectangleDg(pRect, true);
         }
         public void Copy(IModel2d_DG model) // long
         {

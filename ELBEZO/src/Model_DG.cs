@@ -30,9 +30,7 @@ namespace ELBEZO
         }
         public int GetEntityCount() // long
         {
-            long retVal;
-            retVal = DgPi.DgPi_Int_Voi1_31("IModel_DG", m_iNative, "GetEntityCount");
-            return (int)retVal;
+            return (int)DgPi.DgPi_Int_Voi1_31("IModel_DG", m_iNative, "GetEntityCount");
         }
         public IEntity_DG GetEntityAt(int index) // long
         {
@@ -164,13 +162,11 @@ namespace ELBEZO
         }
         public bool RemoveEntity(IEntity_DG entity) // long
         {
-            long retVal;
             if (entity == null) throw new System.ArgumentNullException("entity");
             // Unlike the other members, a foreign implementation is not cast; it sends a null
             // handle and lets the kernel report failure as false.
             IntPtr p = ((entity is Entity_DG) ? (((entity) as Entity_DG).A()) : IntPtr.Zero);
-            retVal = DgPi.DgPi_Int_Ptr1_39("IModel_DG", m_iNative, "RemoveEntity", p);
-            return (retVal != 0);
+            return DgPi.DgPi_Int_Ptr1_39("IModel_DG", m_iNative, "RemoveEntity", p) != 0;
         }
         public void RemoveEntities(IEntityArray_DG entities) // long
         {
@@ -179,11 +175,9 @@ namespace ELBEZO
         }
         public int RemoveEntities1(string geometryType, bool topLevelOnly) // long
         {
-            long retVal;
             // Returns the number of removed entities as reported natively, narrowed from long to
             // int.
-            retVal = DgPi.DgPi_Int_Str1Int1_40("IModel_DG", m_iNative, "RemoveEntities1", geometryType, (topLevelOnly == true) ? (int)1 : (int)0);
-            return (int)retVal;
+            return (int)DgPi.DgPi_Int_Str1Int1_40("IModel_DG", m_iNative, "RemoveEntities1", geometryType, (topLevelOnly == true) ? (int)1 : (int)0);
         }
         public void RemoveAll(bool includingDescendantsFromParents) // long
         {
@@ -191,10 +185,8 @@ namespace ELBEZO
         }
         public int Find(IEntity_DG entity) // long
         {
-            long retVal;
             if (entity == null) throw new System.ArgumentNullException("entity");
-            retVal = DgPi.DgPi_Int_Ptr1_39("IModel_DG", m_iNative, "Find", (((entity) as Entity_DG).A()));
-            return (int)retVal;
+            return (int)DgPi.DgPi_Int_Ptr1_39("IModel_DG", m_iNative, "Find", (((entity) as Entity_DG).A()));
         }
         public IEntityArray_DG Find(IDictionary_DG query) // long
         {
@@ -226,56 +218,42 @@ namespace ELBEZO
         }
         public BoxDg GetBoundingBox() // long
         {
-            IntPtr pinrect = DgPi.DgPi_Ptr_Voi1_0("IModel_DG", m_iNative, "GetBoundingBox");
+            IntPtr pBox = DgPi.DgPi_Ptr_Voi1_0("IModel_DG", m_iNative, "GetBoundingBox");
             // The box buffer is released by the deserialiser because of the true flag, so the
             // pointer must not be used again.
-            BoxDg ret = SerialiserDouble.DeSerialiseBoxDg(pinrect, true);
-            return ret;
+            return SerialiserDouble.DeSerialiseBoxDg(pBox, true);
         }
         public bool Load(string filePath) // long
         {
-            long retVal;
-            retVal = DgPi.DgPi_Int_Str1_8("IModel_DG", m_iNative, "Load", filePath);
-            return (retVal != 0);
+            return DgPi.DgPi_Int_Str1_8("IModel_DG", m_iNative, "Load", filePath) != 0;
         }
         public bool Load(string filePath, IDictionary_DG options) // long
         {
-            long retVal;
             if (options == null) throw new System.ArgumentNullException("options");
             // The options overload calls LoadEx; options are required here even though the plain
             // Load exists for the no-options case.
-            retVal = DgPi.DgPi_Int_Str1Ptr1_92("IModel_DG", m_iNative, "LoadEx", filePath, (((options) as Dictionary_DG).A()));
-            return (retVal != 0);
+            return DgPi.DgPi_Int_Str1Ptr1_92("IModel_DG", m_iNative, "LoadEx", filePath, (((options) as Dictionary_DG).A())) != 0;
         }
         public bool LoadFromMemory(IBlob_DG data, CADFormat_DG format) // long
         {
-            long retVal;
             if (data == null) throw new System.ArgumentNullException("data");
-            retVal = DgPi.DgPi_Int_Int1Ptr1_60("IModel_DG", m_iNative, "LoadFromMemory", (int)format, (((data) as Blob_DG).A()));
-            return (retVal != 0);
+            return DgPi.DgPi_Int_Int1Ptr1_60("IModel_DG", m_iNative, "LoadFromMemory", (int)format, (((data) as Blob_DG).A())) != 0;
         }
         public bool LoadFromMemory(byte[] data, CADFormat_DG format) // long
         {
-            IntPtr p2 = IntPtr.Zero;
             // The byte array is copied into native memory and its length passed separately, so
             // data must not be null or the Length read throws.
-            p2 = SerialiserDouble.Serialise<byte>(data);
-            long retVal;
-            retVal = DgPi.DgPi_Int_Int2Ptr1_147("IModel_DG", m_iNative, "LoadFromMemory1", (int)format, data.Length, p2);
-            return (retVal != 0);
+            IntPtr pData = SerialiserDouble.Serialise<byte>(data);
+            return DgPi.DgPi_Int_Int2Ptr1_147("IModel_DG", m_iNative, "LoadFromMemory1", (int)format, data.Length, pData) != 0;
         }
         public bool Save(string filePath) // long
         {
-            long retVal;
-            retVal = DgPi.DgPi_Int_Str1_8("IModel_DG", m_iNative, "Save", filePath);
-            return (retVal != 0);
+            return DgPi.DgPi_Int_Str1_8("IModel_DG", m_iNative, "Save", filePath) != 0;
         }
         public bool Save(string filePath, IDictionary_DG options) // long
         {
-            long retVal;
             if (options == null) throw new System.ArgumentNullException("options");
-            retVal = DgPi.DgPi_Int_Str1Ptr1_92("IModel_DG", m_iNative, "SaveEx", filePath, (((options) as Dictionary_DG).A()));
-            return (retVal != 0);
+            return DgPi.DgPi_Int_Str1Ptr1_92("IModel_DG", m_iNative, "SaveEx", filePath, (((options) as Dictionary_DG).A())) != 0;
         }
         public IBlob_DG SaveToMemory(CADFormat_DG format) // long
         {
@@ -292,21 +270,16 @@ namespace ELBEZO
             IntPtr p = DgPi.DgPi_Ptr_Int1_34("IModel_DG", m_iNative, "SaveToMemory1", (int)format);
             // The returned native byte buffer is copied into a managed array and freed by passing
             // true.
-            byte[] res = SerialiserDouble.DeSerialiseInteropArray<byte>(p, true);
-            return res;
+            return SerialiserDouble.DeSerialiseInteropArray<byte>(p, true);
         }
         public CADFormat_DG DetectFormat(string filePath) // long
         {
-            long retVal;
-            retVal = DgPi.DgPi_Int_Str1_8("IModel_DG", m_iNative, "DetectFormat", filePath);
             // The raw native value is cast straight to CADFormat_DG with no range check.
-            return (CADFormat_DG)retVal;
+            return (CADFormat_DG)DgPi.DgPi_Int_Str1_8("IModel_DG", m_iNative, "DetectFormat", filePath);
         }
         public bool IsPersistModified() // long
         {
-            long retVal;
-            retVal = DgPi.DgPi_Int_Voi1_31("IModel_DG", m_iNative, "IsPersistModified");
-            return (retVal != 0);
+            return DgPi.DgPi_Int_Voi1_31("IModel_DG", m_iNative, "IsPersistModified") != 0;
         }
         public void SetPersistModified(bool modified) // long
         {
@@ -353,10 +326,8 @@ namespace ELBEZO
         /// </summary>
         public int FindEntity(IEntity_DG entity, bool includeDescendents)
         {
-            long retVal;
             if (entity == null) throw new System.ArgumentNullException("entity");
-            retVal = DgPi.DgPi_Int_Int1Ptr1_60("IModel_DG", m_iNative, "FindEntity", (includeDescendents == true) ? (int)1 : (int)0, (((entity) as Entity_DG).A()));
-            return (int)retVal;
+            return (int)DgPi.DgPi_Int_Int1Ptr1_60("IModel_DG", m_iNative, "FindEntity", (includeDescendents == true) ? (int)1 : (int)0, (((entity) as Entity_DG).A()));
         }
         public void SwapEntities(int index)
         {
@@ -370,10 +341,8 @@ namespace ELBEZO
         }
         public bool Replicate(IEntity_DG entity)
         {
-            long retVal;
             if (entity == null) throw new System.ArgumentNullException("entity");
-            retVal = DgPi.DgPi_Int_Ptr1_39("IModel_DG", m_iNative, "Replicate", (((entity) as Entity_DG).A()));
-            return (retVal != 0);
+            return DgPi.DgPi_Int_Ptr1_39("IModel_DG", m_iNative, "Replicate", (((entity) as Entity_DG).A())) != 0;
         }
         public double GetModelUnitSize()
         {

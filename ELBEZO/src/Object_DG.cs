@@ -18,25 +18,19 @@ namespace ELBEZO
       
         public bool IsSameInstance(IObject_DG obj) // long
         {
-            long retVal;
             if (obj == null) throw new System.ArgumentNullException("obj");
-            retVal = DgPi.DgPi_Int_Ptr1_39("IObject_DG", m_iNative, "IsSameInstance", (((obj) as Object_DG).A()));
-            return (retVal != 0);
+            return DgPi.DgPi_Int_Ptr1_39("IObject_DG", m_iNative, "IsSameInstance", (((obj) as Object_DG).A())) != 0;
         }
         public ThreeState_DG IsSame(IObject_DG obj, IDictionary_DG filterOrNull) // long
         {
-            long retVal;
             if (obj == null) throw new System.ArgumentNullException("obj");
-            retVal = DgPi.DgPi_Int_Ptr2_45("IObject_DG", m_iNative, "IsSame", (((obj) as Object_DG).A()), (filterOrNull != null) ? ((filterOrNull) as Dictionary_DG).A() : IntPtr.Zero);
             // The native result is cast to ThreeState_DG, giving true, false or unknown without
             // validation.
-            return (ThreeState_DG)retVal;
+            return (ThreeState_DG)DgPi.DgPi_Int_Ptr2_45("IObject_DG", m_iNative, "IsSame", (((obj) as Object_DG).A()), (filterOrNull != null) ? ((filterOrNull) as Dictionary_DG).A() : IntPtr.Zero);
         }
         public int GetHash() // long
         {
-            long retVal;
-            retVal = DgPi.DgPi_Int_Voi1_31("IObject_DG", m_iNative, "GetHash");
-            return (int)retVal;
+            return (int)DgPi.DgPi_Int_Voi1_31("IObject_DG", m_iNative, "GetHash");
         }
         public void Copy(IObject_DG obj, IDictionary_DG filterOrNull) // long
         {
@@ -57,11 +51,9 @@ namespace ELBEZO
         }
         public bool Execute(string operation, IDictionary_DG context) // long
         {
-            long retVal;
             // A null context is allowed and passed as a null handle; nonzero means the operation
             // succeeded.
-            retVal = DgPi.DgPi_Int_Str1Ptr1_92("IObject_DG", m_iNative, "Execute", operation, (context != null) ? ((context) as Dictionary_DG).A() : IntPtr.Zero);
-            return (retVal != 0);
+            return DgPi.DgPi_Int_Str1Ptr1_92("IObject_DG", m_iNative, "Execute", operation, (context != null) ? ((context) as Dictionary_DG).A() : IntPtr.Zero) != 0;
         }
     }
 }

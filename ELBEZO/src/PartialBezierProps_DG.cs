@@ -19,24 +19,18 @@ namespace ELBEZO
         {
             get
             {
-                long retVal;
-                retVal = DgPi.DgPi_Int_Voi1_31("IPartialBezierProps_DG", m_iNative, "GetDegree");
-                return (int)retVal;
+                return (int)DgPi.DgPi_Int_Voi1_31("IPartialBezierProps_DG", m_iNative, "GetDegree");
             }
             // The degree is sent unchecked; any limit is enforced by the kernel.
             set => DgPi.DgPi_Voi_Int1_14("IPartialBezierProps_DG", m_iNative, "SetDegree", value);
         }
         public int GetPoleCount() // long
         {
-            long retVal;
-            retVal = DgPi.DgPi_Int_Voi1_31("IPartialBezierProps_DG", m_iNative, "GetPoleCount");
-            return (int)retVal;
+            return (int)DgPi.DgPi_Int_Voi1_31("IPartialBezierProps_DG", m_iNative, "GetPoleCount");
         }
         public bool IsClosed() // long
         {
-            long retVal;
-            retVal = DgPi.DgPi_Int_Voi1_31("IPartialBezierProps_DG", m_iNative, "IsClosed");
-            return (retVal != 0);
+            return DgPi.DgPi_Int_Voi1_31("IPartialBezierProps_DG", m_iNative, "IsClosed") != 0;
         }
         public void Reverse() // long
         {

@@ -19,23 +19,17 @@ namespace ELBEZO
         {
             get
             {
-                long retVal;
-                retVal = DgPi.DgPi_Int_Voi1_31("IPartialSplineProps_DG", m_iNative, "GetDegree");
-                return (int)retVal;
+                return (int)DgPi.DgPi_Int_Voi1_31("IPartialSplineProps_DG", m_iNative, "GetDegree");
             }
             set => DgPi.DgPi_Voi_Int1_14("IPartialSplineProps_DG", m_iNative, "SetDegree", value);
         }
         public int GetKnotCount() // long
         {
-            long retVal;
-            retVal = DgPi.DgPi_Int_Voi1_31("IPartialSplineProps_DG", m_iNative, "GetKnotCount");
-            return (int)retVal;
+            return (int)DgPi.DgPi_Int_Voi1_31("IPartialSplineProps_DG", m_iNative, "GetKnotCount");
         }
         public double GetKnot(int index) // long
         {
-            double retVal;
-            retVal = DgPi.DgPi_Dbl_Int1_47("IPartialSplineProps_DG", m_iNative, "GetKnot", index);
-            return retVal;
+            return DgPi.DgPi_Dbl_Int1_47("IPartialSplineProps_DG", m_iNative, "GetKnot", index);
         }
         public IArrayDouble_DG GetKnots() // long
         {
@@ -60,9 +54,7 @@ namespace ELBEZO
         }
         public int GetMultiplicity(int indexKnot) // long
         {
-            long retVal;
-            retVal = DgPi.DgPi_Int_Int1_11("IPartialSplineProps_DG", m_iNative, "GetMultiplicity", indexKnot);
-            return (int)retVal;
+            return (int)DgPi.DgPi_Int_Int1_11("IPartialSplineProps_DG", m_iNative, "GetMultiplicity", indexKnot);
         }
         public IArrayInt_DG GetMultiplicities() // long
         {
@@ -79,21 +71,15 @@ namespace ELBEZO
         }
         public int GetPoleCount() // long
         {
-            long retVal;
-            retVal = DgPi.DgPi_Int_Voi1_31("IPartialSplineProps_DG", m_iNative, "GetPoleCount");
-            return (int)retVal;
+            return (int)DgPi.DgPi_Int_Voi1_31("IPartialSplineProps_DG", m_iNative, "GetPoleCount");
         }
         public bool IsClosed() // long
         {
-            long retVal;
-            retVal = DgPi.DgPi_Int_Voi1_31("IPartialSplineProps_DG", m_iNative, "IsClosed");
-            return (retVal != 0);
+            return DgPi.DgPi_Int_Voi1_31("IPartialSplineProps_DG", m_iNative, "IsClosed") != 0;
         }
         public bool IsPeriodic() // long
         {
-            long retVal;
-            retVal = DgPi.DgPi_Int_Voi1_31("IPartialSplineProps_DG", m_iNative, "IsPeriodic");
-            return (retVal != 0);
+            return DgPi.DgPi_Int_Voi1_31("IPartialSplineProps_DG", m_iNative, "IsPeriodic") != 0;
         }
         public void SetPeriodic(bool periodic) // long
         {
@@ -101,15 +87,11 @@ namespace ELBEZO
         }
         public bool IsRational() // long
         {
-            long retVal;
-            retVal = DgPi.DgPi_Int_Voi1_31("IPartialSplineProps_DG", m_iNative, "IsRational");
-            return (retVal != 0);
+            return DgPi.DgPi_Int_Voi1_31("IPartialSplineProps_DG", m_iNative, "IsRational") != 0;
         }
         public double GetEndParameter(bool first) // long
         {
-            double retVal;
-            retVal = DgPi.DgPi_Dbl_Int1_47("IPartialSplineProps_DG", m_iNative, "GetEndParameter", (first == true) ? (int)1 : (int)0);
-            return retVal;
+            return DgPi.DgPi_Dbl_Int1_47("IPartialSplineProps_DG", m_iNative, "GetEndParameter", (first == true) ? (int)1 : (int)0);
         }
         public void InsertKnot(double u, int multiplicity, double tolerance, bool add) // long
         {
@@ -141,9 +123,7 @@ namespace ELBEZO
         }
         public int GetEndKnotIndex(bool first) // long
         {
-            long retVal;
-            retVal = DgPi.DgPi_Int_Int1_11("IPartialSplineProps_DG", m_iNative, "GetEndKnotIndex", (first == true) ? (int)1 : (int)0);
-            return (int)retVal;
+            return (int)DgPi.DgPi_Int_Int1_11("IPartialSplineProps_DG", m_iNative, "GetEndKnotIndex", (first == true) ? (int)1 : (int)0);
         }
         public IArrayDouble_DG GetKnotSequence() // long
         {
@@ -151,9 +131,7 @@ namespace ELBEZO
         }
         public int GetKnotDistributionType() // long
         {
-            long retVal;
-            retVal = DgPi.DgPi_Int_Voi1_31("IPartialSplineProps_DG", m_iNative, "GetKnotDistributionType");
-            return (int)retVal;
+            return (int)DgPi.DgPi_Int_Voi1_31("IPartialSplineProps_DG", m_iNative, "GetKnotDistributionType");
         }
         public void FindParameter(double u, double tolerance, out int i0, out int i1, bool withKnotRepetition) // long
         {
