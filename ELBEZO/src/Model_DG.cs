@@ -134,7 +134,7 @@ namespace ELBEZO
         {
             IntPtr retVal;
             // Booleans cross the boundary as 1 or 0.
-            retVal = DgPi.DgPi_Ptr_Int1_34("IModel_DG", m_iNative, "GetEntityArray", (includeDescendents == true) ? (int)1 : (int)0);
+            retVal = DgPi.DgPi_Ptr_Int1_34("IModel_DG", m_iNative, "GetEntityArray", includeDescendents ? 1 : 0);
             if (retVal == IntPtr.Zero)
             {
                 return null;
@@ -144,7 +144,7 @@ namespace ELBEZO
         public IEntityArray_DG GetEntities(string path, bool includeDescendents) // long
         {
             IntPtr retVal;
-            retVal = DgPi.DgPi_Ptr_Str1Int1_116("IModel_DG", m_iNative, "GetEntities", path, (includeDescendents == true) ? (int)1 : (int)0);
+            retVal = DgPi.DgPi_Ptr_Str1Int1_116("IModel_DG", m_iNative, "GetEntities", path, includeDescendents ? 1 : 0);
             if (retVal == IntPtr.Zero)
             {
                 return null;
@@ -177,11 +177,11 @@ namespace ELBEZO
         {
             // Returns the number of removed entities as reported natively, narrowed from long to
             // int.
-            return (int)DgPi.DgPi_Int_Str1Int1_40("IModel_DG", m_iNative, "RemoveEntities1", geometryType, (topLevelOnly == true) ? (int)1 : (int)0);
+            return (int)DgPi.DgPi_Int_Str1Int1_40("IModel_DG", m_iNative, "RemoveEntities1", geometryType, topLevelOnly ? 1 : 0);
         }
         public void RemoveAll(bool includingDescendantsFromParents) // long
         {
-            DgPi.DgPi_Voi_Int1_14("IModel_DG", m_iNative, "RemoveAll", (includingDescendantsFromParents == true) ? (int)1 : (int)0);
+            DgPi.DgPi_Voi_Int1_14("IModel_DG", m_iNative, "RemoveAll", includingDescendantsFromParents ? 1 : 0);
         }
         public int Find(IEntity_DG entity) // long
         {
@@ -283,7 +283,7 @@ namespace ELBEZO
         }
         public void SetPersistModified(bool modified) // long
         {
-            DgPi.DgPi_Voi_Int1_14("IModel_DG", m_iNative, "SetPersistModified", (modified == true) ? (int)1 : (int)0);
+            DgPi.DgPi_Voi_Int1_14("IModel_DG", m_iNative, "SetPersistModified", modified ? 1 : 0);
         }
         public void Copy(IModel_DG model) // long
         {
@@ -327,7 +327,7 @@ namespace ELBEZO
         public int FindEntity(IEntity_DG entity, bool includeDescendents)
         {
             if (entity == null) throw new System.ArgumentNullException("entity");
-            return (int)DgPi.DgPi_Int_Int1Ptr1_60("IModel_DG", m_iNative, "FindEntity", (includeDescendents == true) ? (int)1 : (int)0, (((entity) as Entity_DG).A()));
+            return (int)DgPi.DgPi_Int_Int1Ptr1_60("IModel_DG", m_iNative, "FindEntity", includeDescendents ? 1 : 0, (((entity) as Entity_DG).A()));
         }
         public void SwapEntities(int index)
         {

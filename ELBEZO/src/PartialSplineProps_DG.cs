@@ -83,7 +83,7 @@ namespace ELBEZO
         }
         public void SetPeriodic(bool periodic) // long
         {
-            DgPi.DgPi_Voi_Int1_14("IPartialSplineProps_DG", m_iNative, "SetPeriodic", (periodic == true) ? (int)1 : (int)0);
+            DgPi.DgPi_Voi_Int1_14("IPartialSplineProps_DG", m_iNative, "SetPeriodic", periodic ? 1 : 0);
         }
         public bool IsRational() // long
         {
@@ -91,19 +91,19 @@ namespace ELBEZO
         }
         public double GetEndParameter(bool first) // long
         {
-            return DgPi.DgPi_Dbl_Int1_47("IPartialSplineProps_DG", m_iNative, "GetEndParameter", (first == true) ? (int)1 : (int)0);
+            return DgPi.DgPi_Dbl_Int1_47("IPartialSplineProps_DG", m_iNative, "GetEndParameter", first ? 1 : 0);
         }
         public void InsertKnot(double u, int multiplicity, double tolerance, bool add) // long
         {
             // Native order is multiplicity, add flag, u, tolerance, not the C# parameter order.
-            DgPi.DgPi_Voi_Int2Dbl2_86("IPartialSplineProps_DG", m_iNative, "InsertKnot", multiplicity, (add == true) ? (int)1 : (int)0, u, tolerance);
+            DgPi.DgPi_Voi_Int2Dbl2_86("IPartialSplineProps_DG", m_iNative, "InsertKnot", multiplicity, add ? 1 : 0, u, tolerance);
         }
         public void InsertKnots(IArrayDouble_DG knots, IArrayInt_DG multiplicities, double tolerance, bool add) // long
         {
             if (knots == null) throw new System.ArgumentNullException("knots");
             if (multiplicities == null) throw new System.ArgumentNullException("multiplicities");
             // Both arrays are required and passed by native handle after the flag and tolerance.
-            DgPi.DgPi_Voi_Int1Dbl1Ptr2_80("IPartialSplineProps_DG", m_iNative, "InsertKnots", (add == true) ? (int)1 : (int)0, tolerance, (((knots) as ArrayDouble_DG).A()), (((multiplicities) as ArrayInt_DG).A()));
+            DgPi.DgPi_Voi_Int1Dbl1Ptr2_80("IPartialSplineProps_DG", m_iNative, "InsertKnots", add ? 1 : 0, tolerance, (((knots) as ArrayDouble_DG).A()), (((multiplicities) as ArrayInt_DG).A()));
         }
         public void RemoveKnot(int index, int multiplicity, double tolerance) // long
         {
@@ -123,7 +123,7 @@ namespace ELBEZO
         }
         public int GetEndKnotIndex(bool first) // long
         {
-            return (int)DgPi.DgPi_Int_Int1_11("IPartialSplineProps_DG", m_iNative, "GetEndKnotIndex", (first == true) ? (int)1 : (int)0);
+            return (int)DgPi.DgPi_Int_Int1_11("IPartialSplineProps_DG", m_iNative, "GetEndKnotIndex", first ? 1 : 0);
         }
         public IArrayDouble_DG GetKnotSequence() // long
         {
@@ -139,7 +139,7 @@ namespace ELBEZO
             // Allocates a native two-int buffer for the kernel to fill with the bracketing
             // indices.
             p = SerialiserDouble.Serialise<int>(new int[2]);
-            DgPi.DgPi_Voi_Int1Dbl2Ptr1_120("IPartialSplineProps_DG", m_iNative, "FindParameter", (withKnotRepetition == true) ? (int)1 : (int)0, u, tolerance, p);
+            DgPi.DgPi_Voi_Int1Dbl2Ptr1_120("IPartialSplineProps_DG", m_iNative, "FindParameter", withKnotRepetition ? 1 : 0, u, tolerance, p);
             (i0, i1) = SerialiserDouble.DeSerialiseIntPtr<int>(p, 2, true);
         }
     }
