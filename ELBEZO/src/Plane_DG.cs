@@ -109,7 +109,7 @@ namespace ELBEZO
             Marshal.FreeCoTaskMem(iPoint1);
             Marshal.FreeCoTaskMem(iPoint2);
 
-            return result != 0 ? true : false;
+            return result != 0;
         }
 
         /// <summary>
@@ -190,7 +190,7 @@ namespace ELBEZO
             positionLine = SerialiserDouble.DeSerialiseIntPtr<double>(iPositionLine,
               1, freeMemory: true)[0];
 
-            return result != 0 ? true : false;
+            return result != 0;
         }
 
         /// <summary>

@@ -27,7 +27,7 @@ namespace ELBEZO
             {
                 // The native int is turned into a bool, any nonzero value meaning true.
                 return DgPi.DgPi_Int_Voi1_31("IPointSetGeometry_DG", m_iNative,
-                  "GetColorPerVertex") != 0 ? true : false;
+                  "GetColorPerVertex") != 0;
             }
 
             set

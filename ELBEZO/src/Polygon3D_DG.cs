@@ -80,7 +80,7 @@ namespace ELBEZO
         public bool IsClosed()
         {
             return DgPi.DgPi_Int_Voi1_31("IPolygon3D_DG", m_iNative,
-              "IsClosed") != 0 ? true : false;
+              "IsClosed") != 0;
         }
     }
 }
