@@ -97,9 +97,7 @@ namespace ELBEZO
             double retVal = DgPi.DgPi_Dbl_Ptr2_61("ILine_DG", m_iNative, "GetDistanceLine", (line as Line_DG).A(), pParams);
             // Slot 0 holds the parameter on this line and slot 1 the parameter on the other line,
             // in that order.
-            var (p0, p1) = SerialiserDouble.DeSerialiseIntPtr<double>(pParams, 2, true);
-            paramNearestThis = p0;
-            paramNearestLine = p1;
+            (paramNearestThis, paramNearestLine) = SerialiserDouble.DeSerialiseIntPtr<double>(pParams, 2, true);
             return retVal;
         }
 
@@ -110,9 +108,7 @@ namespace ELBEZO
             IntPtr pPoint = SerialiserDouble.Serialise(new PointDg());
             // The tolerance goes first in the call's signature, ahead of the pointers.
             long value = DgPi.DgPi_Int_Dbl1Ptr3_137("ILine_DG", m_iNative, "GetLineIntersection", tolerance, (line as Line_DG).A(), pParams, pPoint);
-            var (p0, p1) = SerialiserDouble.DeSerialiseIntPtr<double>(pParams, 2, true);
-            paramThis = p0;
-            paramLine = p1;
+            (paramThis, paramLine) = SerialiserDouble.DeSerialiseIntPtr<double>(pParams, 2, true);
             intersection = SerialiserDouble.DeSerialisePointDg(pPoint, true);
             // Only a native result of exactly 1 counts as an intersection; other nonzero codes
             // give false, unlike the != 0 checks elsewhere.

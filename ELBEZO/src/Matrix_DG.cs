@@ -16,9 +16,7 @@ namespace ELBEZO
             // The two-int buffer is filled as rows then columns.
             IntPtr pSize = SerialiserDouble.Serialise(new int[2] { 0, 0 });
             DgPi.DgPi_Voi_Ptr1_32("IMatrix_DG", m_iNative, "GetSize", pSize);
-            var (p0, p1) = SerialiserDouble.DeSerialiseIntPtr<int>(pSize, 2, true);
-            rows = p0;
-            columns = p1;
+            (rows, columns) = SerialiserDouble.DeSerialiseIntPtr<int>(pSize, 2, true);
         }
 
         public void SetSize(int rows, int columns)

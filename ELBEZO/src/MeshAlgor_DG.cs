@@ -33,10 +33,7 @@ internal class MeshAlgor_DG : UnkPi, IMeshAlgor_DG
         // is passed for that buffer.
         IntPtr pDefaults = SerialiserDouble.Serialise<float>(new float[3]);
         DgPi.DgPi_Voi_Ptr1_32("IMeshAlgor_DG", m_iNative, "GetDefaults", pDefaults);
-        (float a, float b, float c) = SerialiserDouble.DeSerialiseIntPtr<float>(pDefaults, 3, true);
-        Radius = a;
-        minDist = b;
-        creaseDegrees = c;
+        (Radius, minDist, creaseDegrees) = SerialiserDouble.DeSerialiseIntPtr<float>(pDefaults, 3, true);
     }
 }
 
@@ -117,9 +114,7 @@ internal class MeshTexture_DG : UnkPi, IMeshTexture_DG
     {
         IntPtr pCoords = SerialiserDouble.Serialise<float>(new float[2]);
         DgPi.DgPi_Voi_Int1Ptr1_35("IMeshTexture_DG", m_iNative, "GetTextureCoordinates", idVertex, pCoords);
-        (float a, float b) = SerialiserDouble.DeSerialiseIntPtr<float>(pCoords, 2, true);
-        textureCoordX = a;
-        textureCoordY = b;
+        (textureCoordX, textureCoordY) = SerialiserDouble.DeSerialiseIntPtr<float>(pCoords, 2, true);
     }
 
     public void Copy(IMeshTexture_DG texture)
@@ -165,10 +160,7 @@ internal class Mesh_DG : UnkPi, IMesh_DG
     {
         IntPtr pPosition = SerialiserDouble.Serialise<double>(new double[3]);
         DgPi.DgPi_Voi_Int1Ptr1_35("IMesh_DG", m_iNative, "GetVertexPosition1", (long)vertex, pPosition);
-        (double a, double b, double c) = SerialiserDouble.DeSerialiseIntPtr<double>(pPosition, 3, true);
-        x = a;
-        y = b;
-        z = c;
+        (x, y, z) = SerialiserDouble.DeSerialiseIntPtr<double>(pPosition, 3, true);
     }
 
     public VectDg GetNormal(ulong vertex)
@@ -180,20 +172,14 @@ internal class Mesh_DG : UnkPi, IMesh_DG
     {
         IntPtr pNormal = SerialiserDouble.Serialise<double>(new double[3]);
         DgPi.DgPi_Voi_Int1Ptr1_35("IMesh_DG", m_iNative, "GetNormal1", (long)vertex, pNormal);
-        (double a, double b, double c) = SerialiserDouble.DeSerialiseIntPtr<double>(pNormal, 3, true);
-        vx = a;
-        vy = b;
-        vz = c;
+        (vx, vy, vz) = SerialiserDouble.DeSerialiseIntPtr<double>(pNormal, 3, true);
     }
 
     public void GetSimplexVertices(ulong simplex, out ulong vert0, out ulong vert1, out ulong vert2)
     {
         IntPtr pVertices = SerialiserDouble.Serialise<ulong>(new ulong[3]);
         DgPi.DgPi_Voi_Int1Ptr1_35("IMesh_DG", m_iNative, "GetSimplexVertices", (long)simplex, pVertices);
-        (ulong a, ulong b, ulong c) = SerialiserDouble.DeSerialiseIntPtr<ulong>(pVertices, 3, true);
-        vert0 = a;
-        vert1 = b;
-        vert2 = c;
+        (vert0, vert1, vert2) = SerialiserDouble.DeSerialiseIntPtr<ulong>(pVertices, 3, true);
     }
 
     public bool IsValid()
