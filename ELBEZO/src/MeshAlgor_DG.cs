@@ -277,10 +277,10 @@ internal class Mesh_DG : UnkPi, IMesh_DG
         // Colour is exchanged as four floats in R, G, B, A order, each 0 to 1.
         IntPtr pColor = SerialiserDouble.Serialise<float>(new float[4]);
         DgPi.DgPi_Voi_Int1Ptr1_35("IMesh_DG", m_iNative, "GetVertexColor", (long)vertex, pColor);
-        (float a, float b, float c, float d) = SerialiserDouble.DeSerialiseIntPtr<float>(pColor, 4, true);
+        (float r, float g, float b, float a) = SerialiserDouble.DeSerialiseIntPtr<float>(pColor, 4, true);
         // Alpha comes last in the buffer but first in FromArgb; the cast truncates, so 0.5 gives
         // 127.
-        return Color.FromArgb((int)(d * 255), (int)(a * 255), (int)(b * 255), (int)(c * 255));
+        return Color.FromArgb((int)(a * 255), (int)(r * 255), (int)(g * 255), (int)(b * 255));
     }
 
     public void SetVertexColor(ulong vertex, Color color)
