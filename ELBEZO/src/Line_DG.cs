@@ -199,10 +199,10 @@ namespace ELBEZO
         {
             // A zero handle means the native clone failed, and it maps to null instead of a
             // wrapper around nothing.
-            IntPtr i = DgPi.DgPi_Ptr_Voi1_0("ILine_DG", m_iNative, "Clone");
-            if (i == IntPtr.Zero)
+            IntPtr pClone = DgPi.DgPi_Ptr_Voi1_0("ILine_DG", m_iNative, "Clone");
+            if (pClone == IntPtr.Zero)
                 return null;
-            return new Line_DG(i);
+            return new Line_DG(pClone);
         }
 
         public PointDg GetPointProjection(PointDg point)

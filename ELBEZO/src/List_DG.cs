@@ -20,10 +20,10 @@ namespace ELBEZO
         {
             // Positions above Int64.MaxValue wrap negative in this cast; the bits are kept as they
             // are.
-            IntPtr nu = DgPi.DgPi_Ptr_Int1_34("IList_DG", m_iNative, "GetAt", (Int64)position);
-            if (nu == IntPtr.Zero)
+            IntPtr ret = DgPi.DgPi_Ptr_Int1_34("IList_DG", m_iNative, "GetAt", (Int64)position);
+            if (ret == IntPtr.Zero)
                 return null;
-            return new UnkPi(nu);
+            return new UnkPi(ret);
         }
 
         public void SetAt(UInt64 position, IUnk val)
@@ -47,11 +47,11 @@ namespace ELBEZO
         {
             // The position goes in a one-element buffer because the native GetNext moves it
             // forward in place; it is read back before the returned item is checked.
-            IntPtr arr = SerialiserDouble.Serialise(new UInt64[1] { position });
-            IntPtr ret = DgPi.DgPi_Ptr_Ptr1_36("IList_DG", m_iNative, "GetNext", arr);
+            IntPtr pPosition = SerialiserDouble.Serialise(new UInt64[1] { position });
+            IntPtr ret = DgPi.DgPi_Ptr_Ptr1_36("IList_DG", m_iNative, "GetNext", pPosition);
             // The position is updated even when no item comes back, so the caller sees where the
             // walk ended.
-            position = SerialiserDouble.DeSerialiseIntPtr<UInt64>(arr, 1, true)[0];
+            position = SerialiserDouble.DeSerialiseIntPtr<UInt64>(pPosition, 1, true)[0];
 
             if (ret == IntPtr.Zero)
                 return null;
@@ -60,9 +60,9 @@ namespace ELBEZO
 
         public IUnk GetPrev(ref UInt64 position)
         {
-            IntPtr arr = SerialiserDouble.Serialise(new UInt64[1] { position });
-            IntPtr ret = DgPi.DgPi_Ptr_Ptr1_36("IList_DG", m_iNative, "GetPrev", arr);
-            position = SerialiserDouble.DeSerialiseIntPtr<UInt64>(arr, 1, true)[0];
+            IntPtr pPosition = SerialiserDouble.Serialise(new UInt64[1] { position });
+            IntPtr ret = DgPi.DgPi_Ptr_Ptr1_36("IList_DG", m_iNative, "GetPrev", pPosition);
+            position = SerialiserDouble.DeSerialiseIntPtr<UInt64>(pPosition, 1, true)[0];
 
             if (ret == IntPtr.Zero)
                 return null;

@@ -12,9 +12,9 @@ internal class Metrics_DG : UnkPi, IMetrics_DG
     public double DistPoint(PointDg point, out PointDg pointNearest)
     {
         IntPtr pPointNearest = SerialiserDouble.Serialise(new PointDg());
-        double a = DgPi.DgPi_Dbl_Ptr2_61("IMetrics_DG", m_iNative, "DistPoint", SerialiserDouble.Serialise(point), pPointNearest);
+        double dist = DgPi.DgPi_Dbl_Ptr2_61("IMetrics_DG", m_iNative, "DistPoint", SerialiserDouble.Serialise(point), pPointNearest);
         pointNearest = SerialiserDouble.DeSerialisePointDg(pPointNearest, true);
-        return a;
+        return dist;
     }
 
     public double Dist(IMetrics_DG metricObjectOther, out PointDg pointThis, out PointDg pointOther)
@@ -22,10 +22,10 @@ internal class Metrics_DG : UnkPi, IMetrics_DG
         if (metricObjectOther == null) throw new ArgumentNullException(nameof(metricObjectOther));
         IntPtr pPointThis = SerialiserDouble.Serialise(new PointDg());
         IntPtr pPointOther = SerialiserDouble.Serialise(new PointDg());
-        double a = DgPi.DgPi_Dbl_Ptr3_93("IMetrics_DG", m_iNative, "Dist", (metricObjectOther as Metrics_DG)!.A(), pPointThis, pPointOther);
+        double dist = DgPi.DgPi_Dbl_Ptr3_93("IMetrics_DG", m_iNative, "Dist", (metricObjectOther as Metrics_DG)!.A(), pPointThis, pPointOther);
         pointThis = SerialiserDouble.DeSerialisePointDg(pPointThis, true);
         pointOther = SerialiserDouble.DeSerialisePointDg(pPointOther, true);
-        return a;
+        return dist;
     }
 
     public double Dist(IMetrics_DG metricObjectOther, MetrDistContext_DG context, out IMapUnkn_DG nearestThisToOtherMap)
@@ -35,11 +35,11 @@ internal class Metrics_DG : UnkPi, IMetrics_DG
         // includeChildren, needAll, tolerance, precision.
         IntPtr pContext = SerialiserDouble.Serialise<double>(new[] { System.Convert.ToDouble(context.includeChildren), System.Convert.ToDouble(context.needAll), context.tolerance, context.precision });
         IntPtr pMap = SerialiserDouble.Serialise(new IntPtr[1]);
-        double a = DgPi.DgPi_Dbl_Ptr3_93("IMetrics_DG", m_iNative, "Dist1", (metricObjectOther as Metrics_DG)!.A(), pContext, pMap);
+        double dist = DgPi.DgPi_Dbl_Ptr3_93("IMetrics_DG", m_iNative, "Dist1", (metricObjectOther as Metrics_DG)!.A(), pContext, pMap);
         var result = SerialiserDouble.DeSerialiseIntPtr<IntPtr>(pMap, 1, true);
         // The map is null when the native side leaves the slot at zero.
         nearestThisToOtherMap = result[0] == IntPtr.Zero ? null : new MapUnkn_DG(result[0]);
-        return a;
+        return dist;
     }
 
     public bool IsCloserThan(IMetrics_DG metricObjectOther, double distance, MetrIsCloserThanContext_DG context)
