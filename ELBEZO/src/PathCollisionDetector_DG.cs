@@ -62,7 +62,7 @@ namespace ELBEZO
         public double Detect(PathDetectorContext_DG context)
         {
             // The context is packed by hand as one 4-byte int flag followed by two 8-byte doubles,
-            // 12 bytes in all, so the native side must read this exact layout.
+            // 20 bytes in all, so the native side must read this exact layout.
             IntPtr iContext = Marshal.AllocCoTaskMem(4 + (2 * 8));
 
             // The bool travels as an int, 1 for true and 0 for false, at offset 0.

@@ -3,7 +3,7 @@ namespace ELBEZO
     using System;
 
     /// <summary>
-    /// ICloudPoint_DG interface to hide implementation.
+    /// IPointCloud_DG interface to hide implementation.
     /// </summary>
     internal class PointCloud_DG : UnkPi, IPointCloud_DG
     {
