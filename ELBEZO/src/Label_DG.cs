@@ -33,7 +33,7 @@ namespace ELBEZO
                 Font_DG fontDg = new Font_DG(ret);
                 // A new System.Drawing.Font is built each time from face name and size only; style
                 // flags are not carried across.
-                return new System.Drawing.Font(fontDg.FaceName, (float)fontDg.Size);
+                return new System.Drawing.Font(fontDg.FaceName, fontDg.Size);
             }
             set
             {
