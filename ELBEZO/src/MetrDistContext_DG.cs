@@ -7,7 +7,7 @@ namespace ELBEZO {
   public class MetrDistContext_DG {
     public bool includeChildren;
     public bool needAll;
-    public double tolerance = 1e-8;
+    public double tolerance = Cs.Tol2;
     public double precision = 1e-8;
   }
 }
