@@ -40,19 +40,19 @@ namespace ELBEZO
             // null.
             if (val == null)
                 return;
-            DgPi.DgPi_Voi_Int1Ptr1_35("IArray_DG", m_iNative, "SetAt", index, (val as UnkPi).A());
+            DgPi.DgPi_Voi_Int1Ptr1_35("IArray_DG", m_iNative, "SetAt", index, (val as UnkPi).Handle());
         }
         public void InsertAt(int indexAt, IUnk val)
         {
             if (val == null)
                 throw new ArgumentNullException("val");
-            DgPi.DgPi_Voi_Int1Ptr1_35("IArray_DG", m_iNative, "InsertAt", indexAt, (val as UnkPi).A());
+            DgPi.DgPi_Voi_Int1Ptr1_35("IArray_DG", m_iNative, "InsertAt", indexAt, (val as UnkPi).Handle());
         }
         public void Add(IUnk val)
         {
             if (val == null)
                 throw new ArgumentNullException("val");
-            DgPi.DgPi_Voi_Ptr1_32("IArray_DG", m_iNative, "Add", (val as UnkPi).A());
+            DgPi.DgPi_Voi_Ptr1_32("IArray_DG", m_iNative, "Add", (val as UnkPi).Handle());
         }
         public void RemoveAt(int index)
         {
@@ -67,19 +67,19 @@ namespace ELBEZO
             if (val == null)
                 throw new ArgumentNullException("val");
             // The value must be an UnkPi, since its native pointer is what gets compared.
-            return (int)DgPi.DgPi_Int_Ptr1_39("IArray_DG", m_iNative, "Find", (val as UnkPi).A());
+            return (int)DgPi.DgPi_Int_Ptr1_39("IArray_DG", m_iNative, "Find", (val as UnkPi).Handle());
         }
         public void Copy(IArray_DG iArray)
         {
             if (iArray == null)
                 throw new ArgumentNullException("iArray");
-            DgPi.DgPi_Voi_Ptr1_32("IArray_DG", m_iNative, "Copy", (iArray as Array_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IArray_DG", m_iNative, "Copy", (iArray as Array_DG).Handle());
         }
         public void Append(IArray_DG iArray)
         {
             if (iArray == null)
                 throw new ArgumentNullException("iArray");
-            DgPi.DgPi_Voi_Ptr1_32("IArray_DG", m_iNative, "Append", (iArray as Array_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IArray_DG", m_iNative, "Append", (iArray as Array_DG).Handle());
         }
         #endregion
 

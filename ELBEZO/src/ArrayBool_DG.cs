@@ -28,12 +28,12 @@ namespace ELBEZO
         {
             if (iArray == null) throw new ArgumentNullException("iArray");
             // The argument must be an ArrayBool_DG; other implementations fail the cast.
-            DgPi.DgPi_Voi_Ptr1_32("IArrayBool_DG", m_iNative, "Copy", ((ArrayBool_DG)iArray).A());
+            DgPi.DgPi_Voi_Ptr1_32("IArrayBool_DG", m_iNative, "Copy", ((ArrayBool_DG)iArray).Handle());
         }
         public void Append(IArrayBool_DG iArray)
         {
             if (iArray == null) throw new ArgumentNullException("iArray");
-            DgPi.DgPi_Voi_Ptr1_32("IArrayBool_DG", m_iNative, "Append", ((ArrayBool_DG)iArray).A());
+            DgPi.DgPi_Voi_Ptr1_32("IArrayBool_DG", m_iNative, "Append", ((ArrayBool_DG)iArray).Handle());
         }
         public IEnumerator GetEnumerator()
         {

@@ -28,12 +28,12 @@ namespace ELBEZO
         {
             if (iArray == null) throw new ArgumentNullException("iArray");
             // The argument must be an ArrayDouble_DG; other implementations fail the cast.
-            DgPi.DgPi_Voi_Ptr1_32("IArrayDouble_DG", m_iNative, "Copy", ((ArrayDouble_DG)iArray).A());
+            DgPi.DgPi_Voi_Ptr1_32("IArrayDouble_DG", m_iNative, "Copy", ((ArrayDouble_DG)iArray).Handle());
         }
         public void Append(IArrayDouble_DG iArray)
         {
             if (iArray == null) throw new ArgumentNullException("iArray");
-            DgPi.DgPi_Voi_Ptr1_32("IArrayDouble_DG", m_iNative, "Append", ((ArrayDouble_DG)iArray).A());
+            DgPi.DgPi_Voi_Ptr1_32("IArrayDouble_DG", m_iNative, "Append", ((ArrayDouble_DG)iArray).Handle());
         }
         public IEnumerator GetEnumerator()
         {

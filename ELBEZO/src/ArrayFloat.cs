@@ -68,13 +68,13 @@ namespace ELBEZO
                 throw new ArgumentNullException("iArray");
             // Only another ArrayFloat_DG can be passed; any other implementation of the interface
             // gives null from the cast and fails when A is called.
-            DgPi.DgPi_Voi_Ptr1_32("IArrayFloat_DG", m_iNative, "Copy", (iArray as ArrayFloat_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IArrayFloat_DG", m_iNative, "Copy", (iArray as ArrayFloat_DG).Handle());
         }
         public void Append(IArrayFloat_DG iArray)
         {
             if (iArray == null)
                 throw new ArgumentNullException("iArray");
-            DgPi.DgPi_Voi_Ptr1_32("IArrayFloat_DG", m_iNative, "Append", (iArray as ArrayFloat_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IArrayFloat_DG", m_iNative, "Append", (iArray as ArrayFloat_DG).Handle());
         }
         #endregion
 

@@ -63,13 +63,13 @@ namespace ELBEZO
             if (iArray == null)
                 throw new ArgumentNullException("iArray");
             // The argument must really be an ArrayInt_DG, or the cast gives null and A fails.
-            DgPi.DgPi_Voi_Ptr1_32("IArrayInt_DG", m_iNative, "Copy", (iArray as ArrayInt_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IArrayInt_DG", m_iNative, "Copy", (iArray as ArrayInt_DG).Handle());
         }
         public void Append(IArrayInt_DG iArray)
         {
             if (iArray == null)
                 throw new ArgumentNullException("iArray");
-            DgPi.DgPi_Voi_Ptr1_32("IArrayInt_DG", m_iNative, "Append", (iArray as ArrayInt_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IArrayInt_DG", m_iNative, "Append", (iArray as ArrayInt_DG).Handle());
         }
         #endregion
 

@@ -65,13 +65,13 @@ namespace ELBEZO
                 throw new ArgumentNullException("iArray");
             // Copy replaces this array's contents with the other's, while Append adds them to the
             // end; both need an ArrayString_DG.
-            DgPi.DgPi_Voi_Ptr1_32("IArrayString_DG", m_iNative, "Copy", (iArray as ArrayString_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IArrayString_DG", m_iNative, "Copy", (iArray as ArrayString_DG).Handle());
         }
         public void Append(IArrayString_DG iArray)
         {
             if (iArray == null)
                 throw new ArgumentNullException("iArray");
-            DgPi.DgPi_Voi_Ptr1_32("IArrayString_DG", m_iNative, "Append", (iArray as ArrayString_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IArrayString_DG", m_iNative, "Append", (iArray as ArrayString_DG).Handle());
         }
         #endregion
 

@@ -19,7 +19,7 @@ namespace ELBEZO
 			}
 			// The shape must be a BRepShape_DG; the direction vector is serialised and sent
 			// alongside it.
-			nint extrusion = DgPi.DgPi_Ptr_Ptr2_123("IBRepBuilderEx_DG", m_iNative, "Extrude", (shape as BRepShape_DG).A(), SerialiserDouble.Serialise(direction));
+			nint extrusion = DgPi.DgPi_Ptr_Ptr2_123("IBRepBuilderEx_DG", m_iNative, "Extrude", (shape as BRepShape_DG).Handle(), SerialiserDouble.Serialise(direction));
 			if (extrusion == IntPtr.Zero)
 			{
 				return null;
@@ -38,7 +38,7 @@ namespace ELBEZO
 			}
 			// Booleans go across as 64-bit 0 or 1 and the join type as its integer value, matching
 			// the three integer slots of this native signature.
-			nint evolved = DgPi.DgPi_Ptr_Int3Ptr2_138("IBRepBuilderEx_DG", m_iNative, "Evolve", (int)join, Convert.ToInt64(global), Convert.ToInt64(solid), (baseWire as BRepWire_DG).A(), (profile as BRepWire_DG).A());
+			nint evolved = DgPi.DgPi_Ptr_Int3Ptr2_138("IBRepBuilderEx_DG", m_iNative, "Evolve", (int)join, Convert.ToInt64(global), Convert.ToInt64(solid), (baseWire as BRepWire_DG).Handle(), (profile as BRepWire_DG).Handle());
 			if (evolved == IntPtr.Zero)
 			{
 				return null;
@@ -57,7 +57,7 @@ namespace ELBEZO
 			}
 			// Same native signature as Evolve, but the base is a face, so the argument must be a
 			// BRepFace_DG.
-			nint evolved = DgPi.DgPi_Ptr_Int3Ptr2_138("IBRepBuilderEx_DG", m_iNative, "EvolveFace", (int)join, Convert.ToInt64(global), Convert.ToInt64(solid), (baseFace as BRepFace_DG).A(), (profile as BRepWire_DG).A());
+			nint evolved = DgPi.DgPi_Ptr_Int3Ptr2_138("IBRepBuilderEx_DG", m_iNative, "EvolveFace", (int)join, Convert.ToInt64(global), Convert.ToInt64(solid), (baseFace as BRepFace_DG).Handle(), (profile as BRepWire_DG).Handle());
 			if (evolved == IntPtr.Zero)
 			{
 				return null;
@@ -76,7 +76,7 @@ namespace ELBEZO
 			}
 			// Spine comes first and profile second; swapping them would send the handles in the
 			// wrong order.
-			nint pipe = DgPi.DgPi_Ptr_Ptr2_123("IBRepBuilderEx_DG", m_iNative, "CreatePipe", (spine as BRepWire_DG).A(), (profile as BRepShape_DG).A());
+			nint pipe = DgPi.DgPi_Ptr_Ptr2_123("IBRepBuilderEx_DG", m_iNative, "CreatePipe", (spine as BRepWire_DG).Handle(), (profile as BRepShape_DG).Handle());
 			if (pipe == IntPtr.Zero)
 			{
 				return null;

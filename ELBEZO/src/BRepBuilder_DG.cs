@@ -48,9 +48,9 @@ namespace ELBEZO
                 throw new ArgumentNullException("line");
 
             // The cast assumes the argument is this library's Line_DG; any other implementation of
-            // the interface gives null here and the following A() call throws
+            // the interface gives null here and the following Handle() call throws
             // NullReferenceException instead of ArgumentNullException.
-            System.IntPtr p = DgPi.DgPi_Ptr_Ptr1_36("IBRepBuilder_DG", m_iNative, "CreateEdge2", (line as Line_DG).A());
+            System.IntPtr p = DgPi.DgPi_Ptr_Ptr1_36("IBRepBuilder_DG", m_iNative, "CreateEdge2", (line as Line_DG).Handle());
             return p == System.IntPtr.Zero ? null : new BRepEdge_DG(p);
         }
 
@@ -71,7 +71,7 @@ namespace ELBEZO
 
             // Argument order after the method name follows the native signature: line first, then
             // vertex0 and vertex1.
-            System.IntPtr p = DgPi.DgPi_Ptr_Ptr3_124("IBRepBuilder_DG", m_iNative, "CreateEdge3", (line as Line_DG).A(), (vertex0 as BRepVertex_DG).A(), (vertex1 as BRepVertex_DG).A());
+            System.IntPtr p = DgPi.DgPi_Ptr_Ptr3_124("IBRepBuilder_DG", m_iNative, "CreateEdge3", (line as Line_DG).Handle(), (vertex0 as BRepVertex_DG).Handle(), (vertex1 as BRepVertex_DG).Handle());
             return p == System.IntPtr.Zero ? null : new BRepEdge_DG(p);
         }
 
@@ -80,7 +80,7 @@ namespace ELBEZO
             if (circle == null)
                 throw new ArgumentNullException("circle");
 
-            System.IntPtr p = DgPi.DgPi_Ptr_Ptr1_36("IBRepBuilder_DG", m_iNative, "CreateEdge4", (circle as Circle_DG).A());
+            System.IntPtr p = DgPi.DgPi_Ptr_Ptr1_36("IBRepBuilder_DG", m_iNative, "CreateEdge4", (circle as Circle_DG).Handle());
             return p == System.IntPtr.Zero ? null : new BRepEdge_DG(p);
         }
 
@@ -95,7 +95,7 @@ namespace ELBEZO
             if (vertex1 == null)
                 throw new ArgumentNullException("vertex1");
 
-            System.IntPtr p = DgPi.DgPi_Ptr_Ptr3_124("IBRepBuilder_DG", m_iNative, "CreateEdge5", (circle as Circle_DG).A(), (vertex0 as BRepVertex_DG).A(), (vertex1 as BRepVertex_DG).A());
+            System.IntPtr p = DgPi.DgPi_Ptr_Ptr3_124("IBRepBuilder_DG", m_iNative, "CreateEdge5", (circle as Circle_DG).Handle(), (vertex0 as BRepVertex_DG).Handle(), (vertex1 as BRepVertex_DG).Handle());
             return p == System.IntPtr.Zero ? null : new BRepEdge_DG(p);
         }
 
@@ -104,7 +104,7 @@ namespace ELBEZO
             if (curve == null)
                 throw new ArgumentNullException("curve");
 
-            System.IntPtr p = DgPi.DgPi_Ptr_Ptr1_36("IBRepBuilder_DG", m_iNative, "CreateEdge6", (curve as Curve_DG).A());
+            System.IntPtr p = DgPi.DgPi_Ptr_Ptr1_36("IBRepBuilder_DG", m_iNative, "CreateEdge6", (curve as Curve_DG).Handle());
             return p == System.IntPtr.Zero ? null : new BRepEdge_DG(p);
         }
 
@@ -119,7 +119,7 @@ namespace ELBEZO
             if (vertex1 == null)
                 throw new ArgumentNullException("vertex1");
 
-            System.IntPtr p = DgPi.DgPi_Ptr_Ptr3_124("IBRepBuilder_DG", m_iNative, "CreateEdge7", (curve as Curve_DG).A(), (vertex0 as BRepVertex_DG).A(), (vertex1 as BRepVertex_DG).A());
+            System.IntPtr p = DgPi.DgPi_Ptr_Ptr3_124("IBRepBuilder_DG", m_iNative, "CreateEdge7", (curve as Curve_DG).Handle(), (vertex0 as BRepVertex_DG).Handle(), (vertex1 as BRepVertex_DG).Handle());
             return p == System.IntPtr.Zero ? null : new BRepEdge_DG(p);
         }
 
@@ -135,7 +135,7 @@ namespace ELBEZO
             if (surface == null)
                 throw new ArgumentNullException("surface");
 
-            System.IntPtr p = DgPi.DgPi_Ptr_Ptr2_123("IBRepBuilder_DG", m_iNative, "CreateEdge8", (curveUV as Curve2d_DG).A(), (surface as UVSurface_DG).A());
+            System.IntPtr p = DgPi.DgPi_Ptr_Ptr2_123("IBRepBuilder_DG", m_iNative, "CreateEdge8", (curveUV as Curve2d_DG).Handle(), (surface as UVSurface_DG).Handle());
             return p == System.IntPtr.Zero ? null : new BRepEdge_DG(p);
         }
 
@@ -150,7 +150,7 @@ namespace ELBEZO
             if (surface == null)
                 throw new ArgumentNullException("surface");
 
-            System.IntPtr p = DgPi.DgPi_Ptr_Ptr3_124("IBRepBuilder_DG", m_iNative, "CreateEdge9", (curveUV as Curve2d_DG).A(), (surface as UVSurface_DG).A(), SerialiserDouble.Serialise(rangeCurveUVParam));
+            System.IntPtr p = DgPi.DgPi_Ptr_Ptr3_124("IBRepBuilder_DG", m_iNative, "CreateEdge9", (curveUV as Curve2d_DG).Handle(), (surface as UVSurface_DG).Handle(), SerialiserDouble.Serialise(rangeCurveUVParam));
             return p == System.IntPtr.Zero ? null : new BRepEdge_DG(p);
         }
 
@@ -166,7 +166,7 @@ namespace ELBEZO
             if (surface == null)
                 throw new ArgumentNullException("surface");
 
-            System.IntPtr p = DgPi.DgPi_Ptr_Ptr4_125("IBRepBuilder_DG", m_iNative, "CreateEdge10", (curveUV as Curve2d_DG).A(), (surface as UVSurface_DG).A(), SerialiserDouble.Serialise(end0), SerialiserDouble.Serialise(end1));
+            System.IntPtr p = DgPi.DgPi_Ptr_Ptr4_125("IBRepBuilder_DG", m_iNative, "CreateEdge10", (curveUV as Curve2d_DG).Handle(), (surface as UVSurface_DG).Handle(), SerialiserDouble.Serialise(end0), SerialiserDouble.Serialise(end1));
             return p == System.IntPtr.Zero ? null : new BRepEdge_DG(p);
         }
 
@@ -184,7 +184,7 @@ namespace ELBEZO
             if (vertex1 == null)
                 throw new ArgumentNullException("vertex1");
 
-            System.IntPtr p = DgPi.DgPi_Ptr_Ptr4_125("IBRepBuilder_DG", m_iNative, "CreateEdge11", (curveUV as Curve2d_DG).A(), (surface as UVSurface_DG).A(), (vertex0 as BRepVertex_DG).A(), (vertex1 as BRepVertex_DG).A());
+            System.IntPtr p = DgPi.DgPi_Ptr_Ptr4_125("IBRepBuilder_DG", m_iNative, "CreateEdge11", (curveUV as Curve2d_DG).Handle(), (surface as UVSurface_DG).Handle(), (vertex0 as BRepVertex_DG).Handle(), (vertex1 as BRepVertex_DG).Handle());
             return p == System.IntPtr.Zero ? null : new BRepEdge_DG(p);
         }
 
@@ -200,7 +200,7 @@ namespace ELBEZO
             if (surface == null)
                 throw new ArgumentNullException("surface");
 
-            System.IntPtr p = DgPi.DgPi_Ptr_Ptr5_134("IBRepBuilder_DG", m_iNative, "CreateEdge12", (curveUV as Curve2d_DG).A(), (surface as UVSurface_DG).A(), SerialiserDouble.Serialise(end0), SerialiserDouble.Serialise(end1), SerialiserDouble.Serialise(rangeCurveUVParam));
+            System.IntPtr p = DgPi.DgPi_Ptr_Ptr5_134("IBRepBuilder_DG", m_iNative, "CreateEdge12", (curveUV as Curve2d_DG).Handle(), (surface as UVSurface_DG).Handle(), SerialiserDouble.Serialise(end0), SerialiserDouble.Serialise(end1), SerialiserDouble.Serialise(rangeCurveUVParam));
             return p == System.IntPtr.Zero ? null : new BRepEdge_DG(p);
         }
 
@@ -218,7 +218,7 @@ namespace ELBEZO
             if (vertex1 == null)
                 throw new ArgumentNullException("vertex1");
 
-            System.IntPtr p = DgPi.DgPi_Ptr_Ptr5_134("IBRepBuilder_DG", m_iNative, "CreateEdge13", (curveUV as Curve2d_DG).A(), (surface as UVSurface_DG).A(), (vertex0 as BRepVertex_DG).A(), (vertex1 as BRepVertex_DG).A(), SerialiserDouble.Serialise(rangeCurveUVParam));
+            System.IntPtr p = DgPi.DgPi_Ptr_Ptr5_134("IBRepBuilder_DG", m_iNative, "CreateEdge13", (curveUV as Curve2d_DG).Handle(), (surface as UVSurface_DG).Handle(), (vertex0 as BRepVertex_DG).Handle(), (vertex1 as BRepVertex_DG).Handle(), SerialiserDouble.Serialise(rangeCurveUVParam));
             return p == System.IntPtr.Zero ? null : new BRepEdge_DG(p);
         }
 
@@ -252,7 +252,7 @@ namespace ELBEZO
             if (points == null)
                 throw new ArgumentNullException("points");
 
-            System.IntPtr p = DgPi.DgPi_Ptr_Int1Ptr1_101("IBRepBuilder_DG", m_iNative, "CreateWire3", closed ? 1 : 0, (points as PointArray_DG).A());
+            System.IntPtr p = DgPi.DgPi_Ptr_Int1Ptr1_101("IBRepBuilder_DG", m_iNative, "CreateWire3", closed ? 1 : 0, (points as PointArray_DG).Handle());
             return p == System.IntPtr.Zero ? null : new BRepWire_DG(p);
         }
 
@@ -264,7 +264,7 @@ namespace ELBEZO
             if (vertex1 == null)
                 throw new ArgumentNullException("vertex1");
 
-            System.IntPtr p = DgPi.DgPi_Ptr_Ptr2_123("IBRepBuilder_DG", m_iNative, "CreateWire4", (vertex0 as BRepVertex_DG).A(), (vertex1 as BRepVertex_DG).A());
+            System.IntPtr p = DgPi.DgPi_Ptr_Ptr2_123("IBRepBuilder_DG", m_iNative, "CreateWire4", (vertex0 as BRepVertex_DG).Handle(), (vertex1 as BRepVertex_DG).Handle());
             return p == System.IntPtr.Zero ? null : new BRepWire_DG(p);
         }
 
@@ -279,7 +279,7 @@ namespace ELBEZO
             if (vertex2 == null)
                 throw new ArgumentNullException("vertex2");
 
-            System.IntPtr p = DgPi.DgPi_Ptr_Int1Ptr3_135("IBRepBuilder_DG", m_iNative, "CreateWire5", closed ? 1 : 0, (vertex0 as BRepVertex_DG).A(), (vertex1 as BRepVertex_DG).A(), (vertex2 as BRepVertex_DG).A());
+            System.IntPtr p = DgPi.DgPi_Ptr_Int1Ptr3_135("IBRepBuilder_DG", m_iNative, "CreateWire5", closed ? 1 : 0, (vertex0 as BRepVertex_DG).Handle(), (vertex1 as BRepVertex_DG).Handle(), (vertex2 as BRepVertex_DG).Handle());
             return p == System.IntPtr.Zero ? null : new BRepWire_DG(p);
         }
 
@@ -292,7 +292,7 @@ namespace ELBEZO
             if (vertices == null)
                 throw new ArgumentNullException("vertices");
 
-            System.IntPtr p = DgPi.DgPi_Ptr_Int1Ptr1_101("IBRepBuilder_DG", m_iNative, "CreateWire6", closed ? 1 : 0, (vertices as ShapeArray_DG).A());
+            System.IntPtr p = DgPi.DgPi_Ptr_Int1Ptr1_101("IBRepBuilder_DG", m_iNative, "CreateWire6", closed ? 1 : 0, (vertices as ShapeArray_DG).Handle());
             return p == System.IntPtr.Zero ? null : new BRepWire_DG(p);
         }
 
@@ -307,7 +307,7 @@ namespace ELBEZO
             if (plane == null)
                 throw new ArgumentNullException("plane");
 
-            System.IntPtr p = DgPi.DgPi_Ptr_Ptr1_36("IBRepBuilder_DG", m_iNative, "CreateFace1", (plane as Plane_DG).A());
+            System.IntPtr p = DgPi.DgPi_Ptr_Ptr1_36("IBRepBuilder_DG", m_iNative, "CreateFace1", (plane as Plane_DG).Handle());
             return p == System.IntPtr.Zero ? null : new BRepFace_DG(p);
         }
 
@@ -316,7 +316,7 @@ namespace ELBEZO
             if (cylinder == null)
                 throw new ArgumentNullException("cylinder");
 
-            System.IntPtr p = DgPi.DgPi_Ptr_Ptr1_36("IBRepBuilder_DG", m_iNative, "CreateFace2", (cylinder as Cylinder_DG).A());
+            System.IntPtr p = DgPi.DgPi_Ptr_Ptr1_36("IBRepBuilder_DG", m_iNative, "CreateFace2", (cylinder as Cylinder_DG).Handle());
             return p == System.IntPtr.Zero ? null : new BRepFace_DG(p);
         }
 
@@ -325,7 +325,7 @@ namespace ELBEZO
             if (cone == null)
                 throw new ArgumentNullException("cone");
 
-            System.IntPtr p = DgPi.DgPi_Ptr_Ptr1_36("IBRepBuilder_DG", m_iNative, "CreateFace3", (cone as Cone_DG).A());
+            System.IntPtr p = DgPi.DgPi_Ptr_Ptr1_36("IBRepBuilder_DG", m_iNative, "CreateFace3", (cone as Cone_DG).Handle());
             return p == System.IntPtr.Zero ? null : new BRepFace_DG(p);
         }
 
@@ -334,7 +334,7 @@ namespace ELBEZO
             if (sphere == null)
                 throw new ArgumentNullException("sphere");
 
-            System.IntPtr p = DgPi.DgPi_Ptr_Ptr1_36("IBRepBuilder_DG", m_iNative, "CreateFace4", (sphere as Sphere_DG).A());
+            System.IntPtr p = DgPi.DgPi_Ptr_Ptr1_36("IBRepBuilder_DG", m_iNative, "CreateFace4", (sphere as Sphere_DG).Handle());
             return p == System.IntPtr.Zero ? null : new BRepFace_DG(p);
         }
 
@@ -343,7 +343,7 @@ namespace ELBEZO
             if (torus == null)
                 throw new ArgumentNullException("torus");
 
-            System.IntPtr p = DgPi.DgPi_Ptr_Ptr1_36("IBRepBuilder_DG", m_iNative, "CreateFace5", (torus as Torus_DG).A());
+            System.IntPtr p = DgPi.DgPi_Ptr_Ptr1_36("IBRepBuilder_DG", m_iNative, "CreateFace5", (torus as Torus_DG).Handle());
             return p == System.IntPtr.Zero ? null : new BRepFace_DG(p);
         }
 
@@ -352,7 +352,7 @@ namespace ELBEZO
             if (surface == null)
                 throw new ArgumentNullException("surface");
 
-            System.IntPtr p = DgPi.DgPi_Ptr_Ptr1_36("IBRepBuilder_DG", m_iNative, "CreateFace6", (surface as UVSurface_DG).A());
+            System.IntPtr p = DgPi.DgPi_Ptr_Ptr1_36("IBRepBuilder_DG", m_iNative, "CreateFace6", (surface as UVSurface_DG).Handle());
             return p == System.IntPtr.Zero ? null : new BRepFace_DG(p);
         }
 
@@ -361,7 +361,7 @@ namespace ELBEZO
             if (wire == null)
                 throw new ArgumentNullException("wire");
 
-            System.IntPtr p = DgPi.DgPi_Ptr_Ptr1_36("IBRepBuilder_DG", m_iNative, "CreateFace7", (wire as BRepWire_DG).A());
+            System.IntPtr p = DgPi.DgPi_Ptr_Ptr1_36("IBRepBuilder_DG", m_iNative, "CreateFace7", (wire as BRepWire_DG).Handle());
             return p == System.IntPtr.Zero ? null : new BRepFace_DG(p);
         }
 
@@ -377,7 +377,7 @@ namespace ELBEZO
             if (wire == null)
                 throw new ArgumentNullException("wire");
 
-            System.IntPtr p = DgPi.DgPi_Ptr_Int1Ptr2_126("IBRepBuilder_DG", m_iNative, "CreateFace8", inside ? 1 : 0, (sphere as Sphere_DG).A(), (wire as BRepWire_DG).A());
+            System.IntPtr p = DgPi.DgPi_Ptr_Int1Ptr2_126("IBRepBuilder_DG", m_iNative, "CreateFace8", inside ? 1 : 0, (sphere as Sphere_DG).Handle(), (wire as BRepWire_DG).Handle());
             return p == System.IntPtr.Zero ? null : new BRepFace_DG(p);
         }
 
@@ -389,7 +389,7 @@ namespace ELBEZO
             if (wire == null)
                 throw new ArgumentNullException("wire");
 
-            System.IntPtr p = DgPi.DgPi_Ptr_Int1Ptr2_126("IBRepBuilder_DG", m_iNative, "CreateFace9", inside ? 1 : 0, (torus as Torus_DG).A(), (wire as BRepWire_DG).A());
+            System.IntPtr p = DgPi.DgPi_Ptr_Int1Ptr2_126("IBRepBuilder_DG", m_iNative, "CreateFace9", inside ? 1 : 0, (torus as Torus_DG).Handle(), (wire as BRepWire_DG).Handle());
             return p == System.IntPtr.Zero ? null : new BRepFace_DG(p);
         }
 
@@ -441,7 +441,7 @@ namespace ELBEZO
             if (shapeBeingAdded == null)
                 throw new ArgumentNullException("shapeBeingAdded");
 
-            DgPi.DgPi_Voi_Ptr2_50("IBRepBuilder_DG", m_iNative, "Add", (shapeTo as BRepShape_DG).A(), (shapeBeingAdded as BRepShape_DG).A());
+            DgPi.DgPi_Voi_Ptr2_50("IBRepBuilder_DG", m_iNative, "Add", (shapeTo as BRepShape_DG).Handle(), (shapeBeingAdded as BRepShape_DG).Handle());
         }
 
         public void Remove(IBRepShape_DG shapeFrom, IBRepShape_DG shapeToRemove)
@@ -452,7 +452,7 @@ namespace ELBEZO
             if (shapeToRemove == null)
                 throw new ArgumentNullException("shapeToRemove");
 
-            DgPi.DgPi_Voi_Ptr2_50("IBRepBuilder_DG", m_iNative, "Remove", (shapeFrom as BRepShape_DG).A(), (shapeToRemove as BRepShape_DG).A());
+            DgPi.DgPi_Voi_Ptr2_50("IBRepBuilder_DG", m_iNative, "Remove", (shapeFrom as BRepShape_DG).Handle(), (shapeToRemove as BRepShape_DG).Handle());
         }
 
         public void ModifyVertex(IBRepVertex_DG vertex, PointDg position)
@@ -460,7 +460,7 @@ namespace ELBEZO
             if (vertex == null)
                 throw new ArgumentNullException("vertex");
 
-            DgPi.DgPi_Voi_Ptr2_50("IBRepBuilder_DG", m_iNative, "ModifyVertex", (vertex as BRepVertex_DG).A(), SerialiserDouble.Serialise(position));
+            DgPi.DgPi_Voi_Ptr2_50("IBRepBuilder_DG", m_iNative, "ModifyVertex", (vertex as BRepVertex_DG).Handle(), SerialiserDouble.Serialise(position));
         }
 
         /// <summary>
@@ -475,7 +475,7 @@ namespace ELBEZO
             if (edge == null)
                 throw new ArgumentNullException("edge");
 
-            DgPi.DgPi_Voi_Dbl1Ptr2_73("IBRepBuilder_DG", m_iNative, "ModifyVertex1", position, (vertex as BRepVertex_DG).A(), (edge as BRepEdge_DG).A());
+            DgPi.DgPi_Voi_Dbl1Ptr2_73("IBRepBuilder_DG", m_iNative, "ModifyVertex1", position, (vertex as BRepVertex_DG).Handle(), (edge as BRepEdge_DG).Handle());
         }
 
         public void ModifyVertex(IBRepVertex_DG vertex, double position, IBRepEdge_DG edge, IBRepFace_DG face)
@@ -489,7 +489,7 @@ namespace ELBEZO
             if (face == null)
                 throw new ArgumentNullException("face");
 
-            DgPi.DgPi_Voi_Dbl1Ptr3_84("IBRepBuilder_DG", m_iNative, "ModifyVertex2", position, (vertex as BRepVertex_DG).A(), (edge as BRepEdge_DG).A(), (face as BRepFace_DG).A());
+            DgPi.DgPi_Voi_Dbl1Ptr3_84("IBRepBuilder_DG", m_iNative, "ModifyVertex2", position, (vertex as BRepVertex_DG).Handle(), (edge as BRepEdge_DG).Handle(), (face as BRepFace_DG).Handle());
         }
 
         /// <summary>
@@ -503,7 +503,7 @@ namespace ELBEZO
             if (face == null)
                 throw new ArgumentNullException("face");
 
-            DgPi.DgPi_Voi_Ptr3_43("IBRepBuilder_DG", m_iNative, "ModifyVertex3", (vertex as BRepVertex_DG).A(), SerialiserDouble.Serialise(uv), (face as BRepFace_DG).A());
+            DgPi.DgPi_Voi_Ptr3_43("IBRepBuilder_DG", m_iNative, "ModifyVertex3", (vertex as BRepVertex_DG).Handle(), SerialiserDouble.Serialise(uv), (face as BRepFace_DG).Handle());
         }
 
         public void ModifyEdge(IBRepEdge_DG edge, ICurve2d_DG curve, IBRepFace_DG face)
@@ -517,7 +517,7 @@ namespace ELBEZO
             if (face == null)
                 throw new ArgumentNullException("face");
 
-            DgPi.DgPi_Voi_Ptr3_43("IBRepBuilder_DG", m_iNative, "ModifyEdge", (edge as BRepEdge_DG).A(), (curve as Curve2d_DG).A(), (face as BRepFace_DG).A());
+            DgPi.DgPi_Voi_Ptr3_43("IBRepBuilder_DG", m_iNative, "ModifyEdge", (edge as BRepEdge_DG).Handle(), (curve as Curve2d_DG).Handle(), (face as BRepFace_DG).Handle());
         }
 
         /// <summary>
@@ -538,7 +538,7 @@ namespace ELBEZO
             if (face == null)
                 throw new ArgumentNullException("face");
 
-            DgPi.DgPi_Voi_Ptr4_136("IBRepBuilder_DG", m_iNative, "ModifyEdge1", (edge as BRepEdge_DG).A(), (curve1 as Curve2d_DG).A(), (curve2 as Curve2d_DG).A(), (face as BRepFace_DG).A());
+            DgPi.DgPi_Voi_Ptr4_136("IBRepBuilder_DG", m_iNative, "ModifyEdge1", (edge as BRepEdge_DG).Handle(), (curve1 as Curve2d_DG).Handle(), (curve2 as Curve2d_DG).Handle(), (face as BRepFace_DG).Handle());
         }
 
         /// <summary>
@@ -552,7 +552,7 @@ namespace ELBEZO
             if (surface == null)
                 throw new ArgumentNullException("surface");
 
-            DgPi.DgPi_Voi_Int1Ptr2_71("IBRepBuilder_DG", m_iNative, "ModifyFace", naturalBounds ? 1 : 0, (face as BRepFace_DG).A(), (surface as UVSurface_DG).A());
+            DgPi.DgPi_Voi_Int1Ptr2_71("IBRepBuilder_DG", m_iNative, "ModifyFace", naturalBounds ? 1 : 0, (face as BRepFace_DG).Handle(), (surface as UVSurface_DG).Handle());
         }
 
         /// <summary>
@@ -566,7 +566,7 @@ namespace ELBEZO
             if (surface == null)
                 throw new ArgumentNullException("surface");
 
-            DgPi.DgPi_Voi_Ptr4_136("IBRepBuilder_DG", m_iNative, "ModifyFace1", (face as BRepFace_DG).A(), (surface as UVSurface_DG).A(), SerialiserDouble.Serialise(rangeU), SerialiserDouble.Serialise(rangeV));
+            DgPi.DgPi_Voi_Ptr4_136("IBRepBuilder_DG", m_iNative, "ModifyFace1", (face as BRepFace_DG).Handle(), (surface as UVSurface_DG).Handle(), SerialiserDouble.Serialise(rangeU), SerialiserDouble.Serialise(rangeV));
         }
     }
 }

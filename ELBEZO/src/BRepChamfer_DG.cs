@@ -21,7 +21,7 @@ namespace ELBEZO
             if (shape == null)
                 throw new ArgumentNullException("shape");
 
-            System.IntPtr p = DgPi.DgPi_Ptr_Dbl1Ptr1_131("IBRepChamfer_DG", m_iNative, "BuildAll", distance, (shape as BRepShape_DG).A());
+            System.IntPtr p = DgPi.DgPi_Ptr_Dbl1Ptr1_131("IBRepChamfer_DG", m_iNative, "BuildAll", distance, (shape as BRepShape_DG).Handle());
             return p == System.IntPtr.Zero ? null : new BRepShape_DG(p);
         }
 
@@ -30,7 +30,7 @@ namespace ELBEZO
             if (shape == null)
                 throw new ArgumentNullException("shape");
 
-            DgPi.DgPi_Voi_Ptr1_32("IBRepChamfer_DG", m_iNative, "Init", (shape as BRepShape_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IBRepChamfer_DG", m_iNative, "Init", (shape as BRepShape_DG).Handle());
         }
 
         public void Add(double distance, IBRepEdge_DG edge)
@@ -38,7 +38,7 @@ namespace ELBEZO
             if (edge == null)
                 throw new ArgumentNullException("edge");
 
-            DgPi.DgPi_Voi_Dbl1Ptr1_51("IBRepChamfer_DG", m_iNative, "Add", distance, (edge as BRepEdge_DG).A());
+            DgPi.DgPi_Voi_Dbl1Ptr1_51("IBRepChamfer_DG", m_iNative, "Add", distance, (edge as BRepEdge_DG).Handle());
         }
 
         public void Add(double distanceLeft, double distanceRight, IBRepEdge_DG edge)
@@ -46,7 +46,7 @@ namespace ELBEZO
             if (edge == null)
                 throw new ArgumentNullException("edge");
 
-            DgPi.DgPi_Voi_Dbl2Ptr1_128("IBRepChamfer_DG", m_iNative, "Add1", distanceLeft, distanceRight, (edge as BRepEdge_DG).A());
+            DgPi.DgPi_Voi_Dbl2Ptr1_128("IBRepChamfer_DG", m_iNative, "Add1", distanceLeft, distanceRight, (edge as BRepEdge_DG).Handle());
         }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace ELBEZO
             if (edge == null)
                 throw new ArgumentNullException("edge");
 
-            DgPi.DgPi_Voi_Dbl2Ptr1_128("IBRepChamfer_DG", m_iNative, "Add2", distance, angle, (edge as BRepEdge_DG).A());
+            DgPi.DgPi_Voi_Dbl2Ptr1_128("IBRepChamfer_DG", m_iNative, "Add2", distance, angle, (edge as BRepEdge_DG).Handle());
         }
 
         /// <summary>

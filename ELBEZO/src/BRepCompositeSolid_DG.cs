@@ -31,7 +31,7 @@ namespace ELBEZO
             if (solid == null)
                 throw new ArgumentNullException("solid");
 
-            DgPi.DgPi_Voi_Ptr1_32("IBRepCompositeSolid_DG", m_iNative, "AddSolid", (solid as BRepSolid_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IBRepCompositeSolid_DG", m_iNative, "AddSolid", (solid as BRepSolid_DG).Handle());
         }
 
         public IBRepSolid_DG AddNewSolid()
@@ -45,7 +45,7 @@ namespace ELBEZO
             if (solid == null)
                 throw new ArgumentNullException("solid");
 
-            DgPi.DgPi_Voi_Ptr1_32("IBRepCompositeSolid_DG", m_iNative, "RemoveSolid", (solid as BRepSolid_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IBRepCompositeSolid_DG", m_iNative, "RemoveSolid", (solid as BRepSolid_DG).Handle());
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace ELBEZO
             if (shape == null)
                 throw new ArgumentNullException("shape");
 
-            DgPi.DgPi_Voi_Ptr1_32("IBRepCompound_DG", m_iNative, "AddShape", (shape as BRepShape_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IBRepCompound_DG", m_iNative, "AddShape", (shape as BRepShape_DG).Handle());
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace ELBEZO
             if (shape == null)
                 throw new ArgumentNullException("shape");
 
-            DgPi.DgPi_Voi_Ptr1_32("IBRepCompound_DG", m_iNative, "RemoveShape", (shape as BRepShape_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IBRepCompound_DG", m_iNative, "RemoveShape", (shape as BRepShape_DG).Handle());
         }
 
         public IEnumerator GetEnumerator()

@@ -12,9 +12,9 @@ internal class BRepDraftAngle_DG : UnkPi, IBRepDraftAngle_DG
     public void Init(IBRepShape_DG shape)
     {
         if (shape == null) throw new ArgumentNullException("shape");
-        // A shape that is not a BRepShape_DG makes the cast null, and calling A() on it throws
+        // A shape that is not a BRepShape_DG makes the cast null, and calling Handle() on it throws
         // NullReferenceException.
-        DgPi.DgPi_Voi_Ptr1_32("IBRepDraftAngle_DG", m_iNative, "Init", (shape as BRepShape_DG).A());
+        DgPi.DgPi_Voi_Ptr1_32("IBRepDraftAngle_DG", m_iNative, "Init", (shape as BRepShape_DG).Handle());
     }
 
     public Boolean Add(IBRepFace_DG face, VectDg direction, Double angle, IPlane_DG neutralPlane)
@@ -24,7 +24,7 @@ internal class BRepDraftAngle_DG : UnkPi, IBRepDraftAngle_DG
         // The angle goes first because the native entry point takes doubles before pointers,
         // whatever the managed parameter order.
         return DgPi.DgPi_Int_Dbl1Ptr3_137("IBRepDraftAngle_DG", m_iNative, "Add",
-        angle, (face as BRepFace_DG).A(), SerialiserDouble.Serialise(direction), (neutralPlane as Plane_DG).A()) != 0;
+        angle, (face as BRepFace_DG).Handle(), SerialiserDouble.Serialise(direction), (neutralPlane as Plane_DG).Handle()) != 0;
     }
 
     public IBRepShape_DG? Build()

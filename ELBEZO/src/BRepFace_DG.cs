@@ -18,9 +18,9 @@ internal class BRepFace_DG : UnkPi, IBRepFace_DG
 
     private void SurfaceSet(IUVSurface_DG? value)
     {
-        // Setting Surface to null, or to a non-UVSurface_DG, throws on the A() call, although the
+        // Setting Surface to null, or to a non-UVSurface_DG, throws on the Handle() call, although the
         // property type allows null.
-        DgPi.DgPi_Voi_Ptr1_32("IBRepFace_DG", m_iNative, "SetSurface", (value as UVSurface_DG).A());
+        DgPi.DgPi_Voi_Ptr1_32("IBRepFace_DG", m_iNative, "SetSurface", (value as UVSurface_DG).Handle());
     }
 
     public Boolean IsSurfaceReversed()
@@ -47,7 +47,7 @@ internal class BRepFace_DG : UnkPi, IBRepFace_DG
     public void AddWire(IBRepWire_DG wire)
     {
         if (wire == null) throw new ArgumentNullException("wire");
-        DgPi.DgPi_Voi_Ptr1_32("IBRepFace_DG", m_iNative, "AddWire", (wire as BRepWire_DG).A());
+        DgPi.DgPi_Voi_Ptr1_32("IBRepFace_DG", m_iNative, "AddWire", (wire as BRepWire_DG).Handle());
     }
 
     /// <summary>
@@ -58,7 +58,7 @@ internal class BRepFace_DG : UnkPi, IBRepFace_DG
     {
         if (uvLoop == null) throw new ArgumentNullException("uvLoop");
         IntPtr _res = DgPi.DgPi_Ptr_Ptr1_36("IBRepFace_DG",
-        m_iNative, "AddWire1", (uvLoop as _2DPointArray_DG).A());
+        m_iNative, "AddWire1", (uvLoop as _2DPointArray_DG).Handle());
         return _res == IntPtr.Zero ? null : new BRepWire_DG(_res);
     }
 
@@ -71,7 +71,7 @@ internal class BRepFace_DG : UnkPi, IBRepFace_DG
     public void RemoveWire(IBRepWire_DG wire)
     {
         if (wire == null) throw new ArgumentNullException("wire");
-        DgPi.DgPi_Voi_Ptr1_32("IBRepFace_DG", m_iNative, "RemoveWire", (wire as BRepWire_DG).A());
+        DgPi.DgPi_Voi_Ptr1_32("IBRepFace_DG", m_iNative, "RemoveWire", (wire as BRepWire_DG).Handle());
     }
 
     public IShapeArray_DG? GetWires()
@@ -154,20 +154,20 @@ internal class BRepFace_DG : UnkPi, IBRepFace_DG
     {
         if (vertex == null) throw new ArgumentNullException("vertex");
         return SerialiserDouble.DeSerialiseT2DDg(DgPi.DgPi_Ptr_Ptr1_36("IBRepFace_DG",
-        m_iNative, "GetVertexUV", (vertex as BRepVertex_DG).A()), true);
+        m_iNative, "GetVertexUV", (vertex as BRepVertex_DG).Handle()), true);
     }
 
     public T2DDg GetEdgeUV(IBRepEdge_DG edge, Double ratioAlongEdge)
     {
         if (edge == null) throw new ArgumentNullException("edge");
         return SerialiserDouble.DeSerialiseT2DDg(DgPi.DgPi_Ptr_Dbl1Ptr1_131("IBRepFace_DG",
-        m_iNative, "GetEdgeUV", ratioAlongEdge, (edge as BRepEdge_DG).A()), true);
+        m_iNative, "GetEdgeUV", ratioAlongEdge, (edge as BRepEdge_DG).Handle()), true);
     }
 
     public Int32 FindWire(IBRepWire_DG wire)
     {
         if (wire == null) throw new ArgumentNullException("wire");
-        return (Int32)DgPi.DgPi_Int_Ptr1_39("IBRepFace_DG", m_iNative, "FindWire", (wire as BRepWire_DG).A());
+        return (Int32)DgPi.DgPi_Int_Ptr1_39("IBRepFace_DG", m_iNative, "FindWire", (wire as BRepWire_DG).Handle());
     }
 
     /// <summary>
@@ -179,7 +179,7 @@ internal class BRepFace_DG : UnkPi, IBRepFace_DG
         if (edge == null) throw new ArgumentNullException("edge");
         // The one-element Int32 buffer receives the edge's index inside its wire.
         IntPtr indexBuffer = SerialiserDouble.Serialise(new Int32[1]);
-        Int64 _res = DgPi.DgPi_Int_Ptr2_45("IBRepFace_DG", m_iNative, "FindEdge", (edge as BRepEdge_DG).A(), indexBuffer);
+        Int64 _res = DgPi.DgPi_Int_Ptr2_45("IBRepFace_DG", m_iNative, "FindEdge", (edge as BRepEdge_DG).Handle(), indexBuffer);
         // ElementAt(0) throws if deserialisation yields no elements.
         idxEdgeInWire = SerialiserDouble.DeSerialiseIntPtr<Int32>(indexBuffer,1,true).ElementAt(0);
         return (Int32)_res;
@@ -189,7 +189,7 @@ internal class BRepFace_DG : UnkPi, IBRepFace_DG
     {
         if (vertex == null) throw new ArgumentNullException("vertex");
         IntPtr indexBuffer = SerialiserDouble.Serialise(new Int32[1]);
-        Int64 _res = DgPi.DgPi_Int_Ptr2_45("IBRepFace_DG", m_iNative, "FindVertex", (vertex as BRepVertex_DG).A(), indexBuffer);
+        Int64 _res = DgPi.DgPi_Int_Ptr2_45("IBRepFace_DG", m_iNative, "FindVertex", (vertex as BRepVertex_DG).Handle(), indexBuffer);
         idxVertexInWire = SerialiserDouble.DeSerialiseIntPtr<Int32>(indexBuffer,1,true).ElementAt(0);
         return (Int32)_res;
     }

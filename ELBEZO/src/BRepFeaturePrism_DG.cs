@@ -17,8 +17,8 @@ internal class BRepFeaturePrism_DG : UnkPi, IBRepFeaturePrism_DG
         // Fuse is sent as 1 or 0 ahead of the four pointers, which are the three shapes and then
         // the serialised offset vector.
         DgPi.DgPi_Voi_Int1Ptr4_148("IBRepFeaturePrism_DG",
-        m_iNative, "Init", fuse ? 1 : 0, (workpiece as BRepGeometry_DG).A(),
-        (shapeBase as BRepShape_DG).A(), (sketchFace as BRepFace_DG).A(), SerialiserDouble.Serialise(offset));
+        m_iNative, "Init", fuse ? 1 : 0, (workpiece as BRepGeometry_DG).Handle(),
+        (shapeBase as BRepShape_DG).Handle(), (sketchFace as BRepFace_DG).Handle(), SerialiserDouble.Serialise(offset));
     }
 
     public void Add(IBRepEdge_DG edge, IBRepFace_DG faceAlong)
@@ -26,7 +26,7 @@ internal class BRepFeaturePrism_DG : UnkPi, IBRepFeaturePrism_DG
         if (edge == null) throw new ArgumentNullException("edge");
         if (faceAlong == null) throw new ArgumentNullException("faceAlong");
         DgPi.DgPi_Voi_Ptr2_50("IBRepFeaturePrism_DG",
-        m_iNative, "Add", (edge as BRepEdge_DG).A(), (faceAlong as BRepFace_DG).A());
+        m_iNative, "Add", (edge as BRepEdge_DG).Handle(), (faceAlong as BRepFace_DG).Handle());
     }
 
     public void Perform(Double length)
@@ -39,7 +39,7 @@ internal class BRepFeaturePrism_DG : UnkPi, IBRepFeaturePrism_DG
     public void Perform(IBRepShape_DG shapeUntil)
     {
         if (shapeUntil == null) throw new ArgumentNullException("shapeUntil");
-        DgPi.DgPi_Voi_Ptr1_32("IBRepFeaturePrism_DG", m_iNative, "Perform1", (shapeUntil as BRepShape_DG).A());
+        DgPi.DgPi_Voi_Ptr1_32("IBRepFeaturePrism_DG", m_iNative, "Perform1", (shapeUntil as BRepShape_DG).Handle());
     }
 
     public void Perform(IBRepShape_DG shapeFrom, IBRepShape_DG shapeUntil)
@@ -47,7 +47,7 @@ internal class BRepFeaturePrism_DG : UnkPi, IBRepFeaturePrism_DG
         if (shapeFrom == null) throw new ArgumentNullException("shapeFrom");
         if (shapeUntil == null) throw new ArgumentNullException("shapeUntil");
         DgPi.DgPi_Voi_Ptr2_50("IBRepFeaturePrism_DG",
-        m_iNative, "Perform2", (shapeFrom as BRepShape_DG).A(), (shapeUntil as BRepShape_DG).A());
+        m_iNative, "Perform2", (shapeFrom as BRepShape_DG).Handle(), (shapeUntil as BRepShape_DG).Handle());
     }
 
     public void PerformUntilEnd()
@@ -59,7 +59,7 @@ internal class BRepFeaturePrism_DG : UnkPi, IBRepFeaturePrism_DG
     {
         if (faceUntil == null) throw new ArgumentNullException("faceUntil");
         // The parameter is named faceUntil but is typed as a shape, and it must be a BRepShape_DG.
-        DgPi.DgPi_Voi_Ptr1_32("IBRepFeaturePrism_DG", m_iNative, "PerformFromEnd", (faceUntil as BRepShape_DG).A());
+        DgPi.DgPi_Voi_Ptr1_32("IBRepFeaturePrism_DG", m_iNative, "PerformFromEnd", (faceUntil as BRepShape_DG).Handle());
     }
 
     public void PerformThruAll()
@@ -71,6 +71,6 @@ internal class BRepFeaturePrism_DG : UnkPi, IBRepFeaturePrism_DG
     {
         if (shapeUntil == null) throw new ArgumentNullException("shapeUntil");
         DgPi.DgPi_Voi_Dbl1Ptr1_51("IBRepFeaturePrism_DG",
-        m_iNative, "PerformUntilHeight", length, (shapeUntil as BRepShape_DG).A());
+        m_iNative, "PerformUntilHeight", length, (shapeUntil as BRepShape_DG).Handle());
     }
 }

@@ -17,7 +17,7 @@ internal class BRepFillet_DG : UnkPi, IBRepFillet_DG
     {
         if (shape == null) throw new ArgumentNullException("shape");
         IntPtr _res = DgPi.DgPi_Ptr_Int1Dbl1Ptr1_139("IBRepFillet_DG", m_iNative,
-        "BuildAll", Rational0_Angular1_Polinomial2, radius, (shape as BRepShape_DG).A());
+        "BuildAll", Rational0_Angular1_Polinomial2, radius, (shape as BRepShape_DG).Handle());
         return _res == IntPtr.Zero ? null : new BRepShape_DG(_res);
     }
 
@@ -25,7 +25,7 @@ internal class BRepFillet_DG : UnkPi, IBRepFillet_DG
     {
         if (shape == null) throw new ArgumentNullException("shape");
         DgPi.DgPi_Voi_Int1Ptr1_35("IBRepFillet_DG",
-        m_iNative, "Init", Rational0_Angular1_Polinomial2, (shape as BRepShape_DG).A());
+        m_iNative, "Init", Rational0_Angular1_Polinomial2, (shape as BRepShape_DG).Handle());
     }
 
     public void SetContinuity(Continuity_DG internalContinuity, Double toleranceAngular)
@@ -38,7 +38,7 @@ internal class BRepFillet_DG : UnkPi, IBRepFillet_DG
     public void Add(Double radius, IBRepEdge_DG edge)
     {
         if (edge == null) throw new ArgumentNullException("edge");
-        DgPi.DgPi_Voi_Dbl1Ptr1_51("IBRepFillet_DG", m_iNative, "Add", radius, (edge as BRepEdge_DG).A());
+        DgPi.DgPi_Voi_Dbl1Ptr1_51("IBRepFillet_DG", m_iNative, "Add", radius, (edge as BRepEdge_DG).Handle());
     }
 
     public void Add(Double radius0, Double radius1, IBRepEdge_DG edge)
@@ -46,7 +46,7 @@ internal class BRepFillet_DG : UnkPi, IBRepFillet_DG
         if (edge == null) throw new ArgumentNullException("edge");
         // Two radii give a fillet that varies from radius0 to radius1 along the edge. It uses the
         // same native name "Add" as the other overloads.
-        DgPi.DgPi_Voi_Dbl2Ptr1_128("IBRepFillet_DG", m_iNative, "Add", radius0, radius1, (edge as BRepEdge_DG).A());
+        DgPi.DgPi_Voi_Dbl2Ptr1_128("IBRepFillet_DG", m_iNative, "Add", radius0, radius1, (edge as BRepEdge_DG).Handle());
     }
 
     /// <summary>
@@ -58,7 +58,7 @@ internal class BRepFillet_DG : UnkPi, IBRepFillet_DG
         if (UandR == null) throw new ArgumentNullException("UandR");
         if (edge == null) throw new ArgumentNullException("edge");
         DgPi.DgPi_Voi_Ptr2_50("IBRepFillet_DG",
-        m_iNative, "Add", (UandR as _2DPointArray_DG).A(), (edge as BRepEdge_DG).A());
+        m_iNative, "Add", (UandR as _2DPointArray_DG).Handle(), (edge as BRepEdge_DG).Handle());
     }
 
     public IBRepShape_DG? Build()

@@ -19,9 +19,9 @@ internal class BRepGeometry_DG : UnkPi, IBRepGeometry_DG
 
     private void ShapeSet(IBRepShape_DG? value)
     {
-        // Assigning null to Shape throws on the A() call, even though the property is typed
+        // Assigning null to Shape throws on the Handle() call, even though the property is typed
         // nullable.
-        DgPi.DgPi_Voi_Ptr1_32("IBRepGeometry_DG", m_iNative, "SetShape", (value as BRepShape_DG).A());
+        DgPi.DgPi_Voi_Ptr1_32("IBRepGeometry_DG", m_iNative, "SetShape", (value as BRepShape_DG).Handle());
     }
 
     public IBRepShape_DG? CreateShape(ShapeType_DG type)

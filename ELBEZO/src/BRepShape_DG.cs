@@ -70,19 +70,19 @@ internal class BRepShape_DG : UnkPi, IBRepShape_DG
         if (other == null) throw new ArgumentNullException("other");
         // IsPartner, IsSame and IsEqual are distinct native comparisons, and each returns nonzero
         // as true.
-        return DgPi.DgPi_Int_Ptr1_39("IBRepShape_DG", m_iNative, "IsPartner", (other as BRepShape_DG).A()) != 0;
+        return DgPi.DgPi_Int_Ptr1_39("IBRepShape_DG", m_iNative, "IsPartner", (other as BRepShape_DG).Handle()) != 0;
     }
 
     public Boolean IsSame(IBRepShape_DG other)
     {
         if (other == null) throw new ArgumentNullException("other");
-        return DgPi.DgPi_Int_Ptr1_39("IBRepShape_DG", m_iNative, "IsSame", (other as BRepShape_DG).A()) != 0;
+        return DgPi.DgPi_Int_Ptr1_39("IBRepShape_DG", m_iNative, "IsSame", (other as BRepShape_DG).Handle()) != 0;
     }
 
     public Boolean IsEqual(IBRepShape_DG other)
     {
         if (other == null) throw new ArgumentNullException("other");
-        return DgPi.DgPi_Int_Ptr1_39("IBRepShape_DG", m_iNative, "IsEqual", (other as BRepShape_DG).A()) != 0;
+        return DgPi.DgPi_Int_Ptr1_39("IBRepShape_DG", m_iNative, "IsEqual", (other as BRepShape_DG).Handle()) != 0;
     }
 
     public Int32 GetHash()
@@ -104,7 +104,7 @@ internal class BRepShape_DG : UnkPi, IBRepShape_DG
     public void RemoveSubShape(IBRepShape_DG shape)
     {
         if (shape == null) throw new ArgumentNullException("shape");
-        DgPi.DgPi_Voi_Ptr1_32("IBRepShape_DG", m_iNative, "RemoveSubShape", (shape as BRepShape_DG).A());
+        DgPi.DgPi_Voi_Ptr1_32("IBRepShape_DG", m_iNative, "RemoveSubShape", (shape as BRepShape_DG).Handle());
     }
 
     public EDim_DG GetDimension()

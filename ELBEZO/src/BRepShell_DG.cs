@@ -21,7 +21,7 @@ namespace ELBEZO {
             // The null checks above cover only null arguments. An argument that implements the
             // interface but is not a BRepVertex_DG turns the cast into null, and the call then
             // throws NullReferenceException.
-            var res = DgPi.DgPi_Ptr_Ptr2_123("IBRepShell_DG", m_iNative, nameof(CreateEdge), (vertex0 as BRepVertex_DG)!.A(), (vertex1 as BRepVertex_DG)!.A());
+            var res = DgPi.DgPi_Ptr_Ptr2_123("IBRepShell_DG", m_iNative, nameof(CreateEdge), (vertex0 as BRepVertex_DG)!.Handle(), (vertex1 as BRepVertex_DG)!.Handle());
             if (res == IntPtr.Zero)
                 return null;
             return new BRepEdge_DG(res);
@@ -40,7 +40,7 @@ namespace ELBEZO {
             // AddFace and RemoveFace go through the same one-pointer entry point and differ only
             // in the method name string, so a wrong name string would silently run the other
             // operation.
-            DgPi.DgPi_Voi_Ptr1_32("IBRepShell_DG", m_iNative, nameof(AddFace), (face as BRepFace_DG)!.A());
+            DgPi.DgPi_Voi_Ptr1_32("IBRepShell_DG", m_iNative, nameof(AddFace), (face as BRepFace_DG)!.Handle());
         }
         public IBRepFace_DG? AddNewFace() {
             var res = DgPi.DgPi_Ptr_Voi1_0("IBRepShell_DG", m_iNative, nameof(AddNewFace));
@@ -50,7 +50,7 @@ namespace ELBEZO {
         }
         public void RemoveFace(IBRepFace_DG face) {
             _ = face ?? throw new ArgumentNullException(nameof(face));
-            DgPi.DgPi_Voi_Ptr1_32("IBRepShell_DG", m_iNative, nameof(RemoveFace), (face as BRepFace_DG)!.A());
+            DgPi.DgPi_Voi_Ptr1_32("IBRepShell_DG", m_iNative, nameof(RemoveFace), (face as BRepFace_DG)!.Handle());
         }
         public IShapeArray_DG? GetFaces() {
             var res = DgPi.DgPi_Ptr_Voi1_0("IBRepShell_DG", m_iNative, nameof(GetFaces));

@@ -16,7 +16,7 @@ namespace ELBEZO {
         }
         public void SetOuterShell(IBRepShell_DG shell) {
             _ = shell ?? throw new ArgumentNullException(nameof(shell));
-            DgPi.DgPi_Voi_Ptr1_32("IBRepSolid_DG", m_iNative, nameof(SetOuterShell), (shell as BRepShell_DG)!.A());
+            DgPi.DgPi_Voi_Ptr1_32("IBRepSolid_DG", m_iNative, nameof(SetOuterShell), (shell as BRepShell_DG)!.Handle());
         }
         public int GetInnerShellCount() {
             return (int)DgPi.DgPi_Int_Voi1_31("IBRepSolid_DG", m_iNative, nameof(GetInnerShellCount));
@@ -29,7 +29,7 @@ namespace ELBEZO {
         }
         public void AddInnerShell(IBRepShell_DG shell) {
             _ = shell ?? throw new ArgumentNullException(nameof(shell));
-            DgPi.DgPi_Voi_Ptr1_32("IBRepSolid_DG", m_iNative, nameof(AddInnerShell), (shell as BRepShell_DG)!.A());
+            DgPi.DgPi_Voi_Ptr1_32("IBRepSolid_DG", m_iNative, nameof(AddInnerShell), (shell as BRepShell_DG)!.Handle());
         }
         public IBRepShell_DG? AddNewInnerShell() {
             var res = DgPi.DgPi_Ptr_Voi1_0("IBRepSolid_DG", m_iNative, nameof(AddNewInnerShell));
@@ -39,7 +39,7 @@ namespace ELBEZO {
         }
         public void RemoveShell(IBRepShell_DG shell) {
             _ = shell ?? throw new ArgumentNullException(nameof(shell));
-            DgPi.DgPi_Voi_Ptr1_32("IBRepSolid_DG", m_iNative, nameof(RemoveShell), (shell as BRepShell_DG)!.A());
+            DgPi.DgPi_Voi_Ptr1_32("IBRepSolid_DG", m_iNative, nameof(RemoveShell), (shell as BRepShell_DG)!.Handle());
         }
         public IEnumerator GetEnumerator() {
             // Enumerates inner shells only, by index, starting at 0.
@@ -110,13 +110,13 @@ namespace ELBEZO {
         }
         public bool AddEdge(IBRepEdge_DG edge) {
             _ = edge ?? throw new ArgumentNullException(nameof(edge));
-            return DgPi.DgPi_Int_Ptr1_39("IBRepWire_DG", m_iNative, nameof(AddEdge), (edge as BRepEdge_DG)!.A()) != 0;
+            return DgPi.DgPi_Int_Ptr1_39("IBRepWire_DG", m_iNative, nameof(AddEdge), (edge as BRepEdge_DG)!.Handle()) != 0;
         }
         public IBRepEdge_DG? AddVertex(IBRepVertex_DG vertex) {
             _ = vertex ?? throw new ArgumentNullException(nameof(vertex));
             // Adding a vertex hands back an edge wrapper, or null when the native side returns a
             // zero handle.
-            var res = DgPi.DgPi_Ptr_Ptr1_36("IBRepWire_DG", m_iNative, nameof(AddVertex), (vertex as BRepVertex_DG)!.A());
+            var res = DgPi.DgPi_Ptr_Ptr1_36("IBRepWire_DG", m_iNative, nameof(AddVertex), (vertex as BRepVertex_DG)!.Handle());
             if (res == IntPtr.Zero)
                 return null;
             return new BRepEdge_DG(res);
@@ -134,7 +134,7 @@ namespace ELBEZO {
             _ = points ?? throw new ArgumentNullException(nameof(points));
             // The native argument order is the flag first, then the points pointer, which differs
             // from the C# parameter order.
-            DgPi.DgPi_Voi_Int1Ptr1_35("IBRepWire_DG", m_iNative, nameof(InitFromPoints), closed ? 1 : 0, (points as PointArray_DG)!.A());
+            DgPi.DgPi_Voi_Int1Ptr1_35("IBRepWire_DG", m_iNative, nameof(InitFromPoints), closed ? 1 : 0, (points as PointArray_DG)!.Handle());
         }
         public ThreeState_DG IsEdgeReversed(int index) {
             // The native int is cast straight to ThreeState_DG, so a value outside the enum passes
@@ -145,11 +145,11 @@ namespace ELBEZO {
             _ = vertex ?? throw new ArgumentNullException(nameof(vertex));
             // The native result is returned unchanged; what a vertex that is not found maps to is
             // decided on the native side.
-            return (int)DgPi.DgPi_Int_Ptr1_39("IBRepWire_DG", m_iNative, nameof(FindVertex), (vertex as BRepVertex_DG)!.A());
+            return (int)DgPi.DgPi_Int_Ptr1_39("IBRepWire_DG", m_iNative, nameof(FindVertex), (vertex as BRepVertex_DG)!.Handle());
         }
         public int FindEdge(IBRepEdge_DG edge) {
             _ = edge ?? throw new ArgumentNullException(nameof(edge));
-            return (int)DgPi.DgPi_Int_Ptr1_39("IBRepWire_DG", m_iNative, nameof(FindEdge), (edge as BRepEdge_DG)!.A());
+            return (int)DgPi.DgPi_Int_Ptr1_39("IBRepWire_DG", m_iNative, nameof(FindEdge), (edge as BRepEdge_DG)!.Handle());
         }
         public IEnumerator GetEnumerator() {
             return new BRepWireEnum(this);

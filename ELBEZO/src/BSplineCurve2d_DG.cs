@@ -14,7 +14,7 @@ namespace ELBEZO {
             _ = multiplicities ?? throw new ArgumentNullException(nameof(multiplicities));
             // The native call takes the two ints, degree and the periodic flag, before the three
             // array pointers, so the argument order is not the C# order.
-            DgPi.DgPi_Voi_Int2Ptr3_75("IBSplineCurve2d_DG", m_iNative, nameof(Init), degree, periodic ? 1 : 0, (poles as _2DPointArray_DG)!.A(), (knots as ArrayDouble_DG)!.A(), (multiplicities as ArrayInt_DG)!.A());
+            DgPi.DgPi_Voi_Int2Ptr3_75("IBSplineCurve2d_DG", m_iNative, nameof(Init), degree, periodic ? 1 : 0, (poles as _2DPointArray_DG)!.Handle(), (knots as ArrayDouble_DG)!.Handle(), (multiplicities as ArrayInt_DG)!.Handle());
         }
         public void Init(I2DPointArray_DG poles, IArrayDouble_DG weights, IArrayDouble_DG knots, IArrayInt_DG multiplicities, int degree, bool periodic) {
             _ = poles ?? throw new ArgumentNullException(nameof(poles));
@@ -22,38 +22,38 @@ namespace ELBEZO {
             _ = knots ?? throw new ArgumentNullException(nameof(knots));
             _ = multiplicities ?? throw new ArgumentNullException(nameof(multiplicities));
             // Same as the plain Init, with a weights pointer inserted after the poles.
-            DgPi.DgPi_Voi_Int2Ptr4_118("IBSplineCurve2d_DG", m_iNative, "Init1", degree, periodic ? 1 : 0, (poles as _2DPointArray_DG)!.A(), (weights as ArrayDouble_DG)!.A(), (knots as ArrayDouble_DG)!.A(), (multiplicities as ArrayInt_DG)!.A());
+            DgPi.DgPi_Voi_Int2Ptr4_118("IBSplineCurve2d_DG", m_iNative, "Init1", degree, periodic ? 1 : 0, (poles as _2DPointArray_DG)!.Handle(), (weights as ArrayDouble_DG)!.Handle(), (knots as ArrayDouble_DG)!.Handle(), (multiplicities as ArrayInt_DG)!.Handle());
         }
         public void InitFromPoints(I2DPointArray_DG points, int degreeMin, int degreeMax, Continuity_DG continuity, double tolerance) {
             _ = points ?? throw new ArgumentNullException(nameof(points));
             // The continuity enum goes over as an int, and the point array pointer comes last.
-            DgPi.DgPi_Voi_Int3Dbl1Ptr1_76("IBSplineCurve2d_DG", m_iNative, nameof(InitFromPoints), degreeMin, degreeMax, (int)continuity, tolerance, (points as _2DPointArray_DG)!.A());
+            DgPi.DgPi_Voi_Int3Dbl1Ptr1_76("IBSplineCurve2d_DG", m_iNative, nameof(InitFromPoints), degreeMin, degreeMax, (int)continuity, tolerance, (points as _2DPointArray_DG)!.Handle());
         }
         public void InitFromPoints(I2DPointArray_DG points, IArrayDouble_DG parameters, int degreeMin, int degreeMax, Continuity_DG continuity, double tolerance) {
             _ = points ?? throw new ArgumentNullException(nameof(points));
             _ = parameters ?? throw new ArgumentNullException(nameof(parameters));
-            DgPi.DgPi_Voi_Int3Dbl1Ptr2_77("IBSplineCurve2d_DG", m_iNative, "InitFromPoints1", degreeMin, degreeMax, (int)continuity, tolerance, (points as _2DPointArray_DG)!.A(), (parameters as ArrayDouble_DG)!.A());
+            DgPi.DgPi_Voi_Int3Dbl1Ptr2_77("IBSplineCurve2d_DG", m_iNative, "InitFromPoints1", degreeMin, degreeMax, (int)continuity, tolerance, (points as _2DPointArray_DG)!.Handle(), (parameters as ArrayDouble_DG)!.Handle());
         }
         public void InitFromPoints(I2DPointArray_DG points, double smoothingWeight0, double smoothingWeight1, double smoothingWeight2, int degreeMax, Continuity_DG continuity, double tolerance) {
             _ = points ?? throw new ArgumentNullException(nameof(points));
             // The three smoothing weights and the tolerance are passed together as four doubles,
             // after degreeMax and continuity.
-            DgPi.DgPi_Voi_Int2Dbl4Ptr1_78("IBSplineCurve2d_DG", m_iNative, "InitFromPoints2", degreeMax, (int)continuity, smoothingWeight0, smoothingWeight1, smoothingWeight2, tolerance, (points as _2DPointArray_DG)!.A());
+            DgPi.DgPi_Voi_Int2Dbl4Ptr1_78("IBSplineCurve2d_DG", m_iNative, "InitFromPoints2", degreeMax, (int)continuity, smoothingWeight0, smoothingWeight1, smoothingWeight2, tolerance, (points as _2DPointArray_DG)!.Handle());
         }
         public void Interpolate(I2DPointArray_DG points, bool periodic, double tolerance) {
             _ = points ?? throw new ArgumentNullException(nameof(points));
-            DgPi.DgPi_Voi_Int1Dbl1Ptr1_79("IBSplineCurve2d_DG", m_iNative, nameof(Interpolate), periodic ? 1 : 0, tolerance, (points as _2DPointArray_DG)!.A());
+            DgPi.DgPi_Voi_Int1Dbl1Ptr1_79("IBSplineCurve2d_DG", m_iNative, nameof(Interpolate), periodic ? 1 : 0, tolerance, (points as _2DPointArray_DG)!.Handle());
         }
         public void Interpolate(I2DPointArray_DG points, IArrayDouble_DG parameters, bool periodic, double tolerance) {
             _ = points ?? throw new ArgumentNullException(nameof(points));
             _ = parameters ?? throw new ArgumentNullException(nameof(parameters));
-            DgPi.DgPi_Voi_Int1Dbl1Ptr2_80("IBSplineCurve2d_DG", m_iNative, "Interpolate1", periodic ? 1 : 0, tolerance, (points as _2DPointArray_DG)!.A(), (parameters as ArrayDouble_DG)!.A());
+            DgPi.DgPi_Voi_Int1Dbl1Ptr2_80("IBSplineCurve2d_DG", m_iNative, "Interpolate1", periodic ? 1 : 0, tolerance, (points as _2DPointArray_DG)!.Handle(), (parameters as ArrayDouble_DG)!.Handle());
         }
         public void Interpolate(I2DPointArray_DG points, T2DDg tangentStart, T2DDg tangentEnd, IArrayDouble_DG paramsOrNull, bool periodic, double tolerance) {
             _ = points ?? throw new ArgumentNullException(nameof(points));
             // Both tangents are serialised as values. A null params array is sent as a zero
             // handle, which this overload accepts.
-            DgPi.DgPi_Voi_Int1Dbl1Ptr4_117("IBSplineCurve2d_DG", m_iNative, "Interpolate2", periodic ? 1 : 0, tolerance, (points as _2DPointArray_DG)!.A(), SerialiserDouble.Serialise(tangentStart), SerialiserDouble.Serialise(tangentEnd), paramsOrNull == null ? IntPtr.Zero : (paramsOrNull as ArrayDouble_DG)!.A());
+            DgPi.DgPi_Voi_Int1Dbl1Ptr4_117("IBSplineCurve2d_DG", m_iNative, "Interpolate2", periodic ? 1 : 0, tolerance, (points as _2DPointArray_DG)!.Handle(), SerialiserDouble.Serialise(tangentStart), SerialiserDouble.Serialise(tangentEnd), paramsOrNull == null ? IntPtr.Zero : (paramsOrNull as ArrayDouble_DG)!.Handle());
         }
         public void Interpolate(I2DPointArray_DG points, I2DPointArray_DG tangents, IArrayBool_DG tangentFlags, IArrayDouble_DG paramsOrNull, bool periodic, double tolerance) {
             _ = points ?? throw new ArgumentNullException(nameof(points));
@@ -61,7 +61,7 @@ namespace ELBEZO {
             _ = tangentFlags ?? throw new ArgumentNullException(nameof(tangentFlags));
             // Tangents, flags and the optional params share the same four-pointer entry point as
             // Interpolate2, so the name string alone tells the native side which one is meant.
-            DgPi.DgPi_Voi_Int1Dbl1Ptr4_117("IBSplineCurve2d_DG", m_iNative, "Interpolate3", periodic ? 1 : 0, tolerance, (points as _2DPointArray_DG)!.A(), (tangents as _2DPointArray_DG)!.A(), (tangentFlags as ArrayBool_DG)!.A(), paramsOrNull == null ? IntPtr.Zero : (paramsOrNull as ArrayDouble_DG)!.A());
+            DgPi.DgPi_Voi_Int1Dbl1Ptr4_117("IBSplineCurve2d_DG", m_iNative, "Interpolate3", periodic ? 1 : 0, tolerance, (points as _2DPointArray_DG)!.Handle(), (tangents as _2DPointArray_DG)!.Handle(), (tangentFlags as ArrayBool_DG)!.Handle(), paramsOrNull == null ? IntPtr.Zero : (paramsOrNull as ArrayDouble_DG)!.Handle());
         }
         public int GetKnotCount() {
             return (int)DgPi.DgPi_Int_Voi1_31("IBSplineCurve2d_DG", m_iNative, "GetKnotCount");
@@ -85,7 +85,7 @@ namespace ELBEZO {
         }
         public void SetKnots(IArrayDouble_DG knots) {
             _ = knots ?? throw new ArgumentNullException(nameof(knots));
-            DgPi.DgPi_Voi_Ptr1_32("IBSplineCurve2d_DG", m_iNative, nameof(SetKnots), (knots as ArrayDouble_DG)!.A());
+            DgPi.DgPi_Voi_Ptr1_32("IBSplineCurve2d_DG", m_iNative, nameof(SetKnots), (knots as ArrayDouble_DG)!.Handle());
         }
         public int GetMultiplicity(int indexKnot) {
             return (int)DgPi.DgPi_Int_Int1_11("IBSplineCurve2d_DG", m_iNative, nameof(GetMultiplicity), indexKnot);
@@ -193,7 +193,7 @@ namespace ELBEZO {
             _ = multiplicities ?? throw new ArgumentNullException(nameof(multiplicities));
             // The add flag is sent first, as 1 or 0, then the tolerance, then the knots and
             // multiplicities pointers.
-            DgPi.DgPi_Voi_Int1Dbl1Ptr2_80("IBSplineCurve2d_DG", m_iNative, nameof(InsertKnots), add ? 1 : 0, tolerance, (knots as ArrayDouble_DG)!.A(), (multiplicities as ArrayInt_DG)!.A());
+            DgPi.DgPi_Voi_Int1Dbl1Ptr2_80("IBSplineCurve2d_DG", m_iNative, nameof(InsertKnots), add ? 1 : 0, tolerance, (knots as ArrayDouble_DG)!.Handle(), (multiplicities as ArrayInt_DG)!.Handle());
         }
         public void RemoveKnot(int index, int multiplicity) {
             DgPi.DgPi_Voi_Int2_33("IBSplineCurve2d_DG", m_iNative, nameof(RemoveKnot), index, multiplicity);

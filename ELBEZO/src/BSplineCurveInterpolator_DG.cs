@@ -20,7 +20,7 @@ namespace ELBEZO
                 throw new ArgumentNullException(nameof(points));
             DgPi.DgPi_Voi_Int1Dbl1Ptr1_79(nameof(IBSplineCurveInterpolator_DG),
                m_iNative, nameof(Init),
-               periodic ? 1 : 0, tolerance, (points as PointArray_DG).A());
+               periodic ? 1 : 0, tolerance, (points as PointArray_DG).Handle());
         }
 
         public void Init(IPointArray_DG points, IArrayDouble_DG parameters, bool periodic, double tolerance)
@@ -32,8 +32,8 @@ namespace ELBEZO
             DgPi.DgPi_Voi_Int1Dbl1Ptr2_80(nameof(IBSplineCurveInterpolator_DG),
                 m_iNative, "Init1",
                 periodic ? 1 : 0, tolerance,
-                (points as PointArray_DG).A(),
-                (parameters as ArrayDouble_DG).A());
+                (points as PointArray_DG).Handle(),
+                (parameters as ArrayDouble_DG).Handle());
         }
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace ELBEZO
                 throw new ArgumentNullException(nameof(tangentFlags));
             DgPi.DgPi_Voi_Int1Ptr2_71(nameof(IBSplineCurveInterpolator_DG),
                 m_iNative, "InitEx1",
-                scale ? 1 : 0, (tangents as PointArray_DG).A(), (tangentFlags as ArrayInt_DG).A());
+                scale ? 1 : 0, (tangents as PointArray_DG).Handle(), (tangentFlags as ArrayInt_DG).Handle());
         }
 
         /// <summary>

@@ -36,9 +36,9 @@ namespace ELBEZO
                 throw new ArgumentNullException(nameof(multiplicities));
             DgPi.DgPi_Voi_Int2Ptr3_75(nameof(IBSplineCurve_DG), m_iNative, nameof(Init),
             degree, periodic ? 1 : 0,
-            (poles as PointArray_DG).A(),
-             (knots as ArrayDouble_DG).A(),
-             (multiplicities as ArrayInt_DG).A());
+            (poles as PointArray_DG).Handle(),
+             (knots as ArrayDouble_DG).Handle(),
+             (multiplicities as ArrayInt_DG).Handle());
         }
 
         /// <summary>
@@ -57,10 +57,10 @@ namespace ELBEZO
                 throw new ArgumentNullException(nameof(multiplicities));
             DgPi.DgPi_Voi_Int3Ptr4_74(nameof(IBSplineCurve_DG), m_iNative, "Init1",
             degree, periodic ? 1 : 0, checkRational ? 1 : 0,
-            (poles as PointArray_DG).A(),
-             (weights as ArrayDouble_DG).A(),
-             (knots as ArrayDouble_DG).A(),
-             (multiplicities as ArrayInt_DG).A());
+            (poles as PointArray_DG).Handle(),
+             (weights as ArrayDouble_DG).Handle(),
+             (knots as ArrayDouble_DG).Handle(),
+             (multiplicities as ArrayInt_DG).Handle());
         }
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace ELBEZO
                 throw new ArgumentNullException(nameof(points));
             DgPi.DgPi_Voi_Int3Dbl1Ptr1_76(nameof(IBSplineCurve_DG), m_iNative, 
             nameof(InitFromPoints), degreeMin, degreeMax, (int)continuity, tolerance,
-            (points as PointArray_DG).A());
+            (points as PointArray_DG).Handle());
         }
 
         public void InitFromPoints(IPointArray_DG points, IArrayDouble_DG parameters, int degreeMin, int degreeMax, Continuity_DG continuity, double tolerance )
@@ -85,8 +85,8 @@ namespace ELBEZO
                 throw new ArgumentNullException(nameof(parameters));
             DgPi.DgPi_Voi_Int3Dbl1Ptr2_77(nameof(IBSplineCurve_DG), m_iNative,
             "InitFromPoints1", degreeMin, degreeMax, (int)continuity, tolerance,
-            (points as PointArray_DG).A(),
-            (parameters as ArrayDouble_DG).A());
+            (points as PointArray_DG).Handle(),
+            (parameters as ArrayDouble_DG).Handle());
         }
 
         public void InitFromPoints(IPointArray_DG points, double smoothingWeight0, double smoothingWeight1, double smoothingWeight2, int degreeMax, Continuity_DG continuity, double tolerance)
@@ -96,7 +96,7 @@ namespace ELBEZO
             DgPi.DgPi_Voi_Int2Dbl4Ptr1_78(nameof(IBSplineCurve_DG),
            m_iNative, "InitFromPoints2",
            degreeMax, (int)continuity, smoothingWeight0, smoothingWeight1, smoothingWeight2, tolerance,
-           (points as PointArray_DG).A());
+           (points as PointArray_DG).Handle());
         }
 
         public void Interpolate(IPointArray_DG points, bool periodic, double tolerance) 
@@ -105,7 +105,7 @@ namespace ELBEZO
                 throw new ArgumentNullException(nameof(points));
             DgPi.DgPi_Voi_Int1Dbl1Ptr1_79(nameof(IBSplineCurve_DG),
                m_iNative, nameof(Interpolate),
-               periodic ? 1 : 0, tolerance, (points as PointArray_DG).A());
+               periodic ? 1 : 0, tolerance, (points as PointArray_DG).Handle());
         }
 
         public void Interpolate(IPointArray_DG points, IArrayDouble_DG parameters, bool periodic, double tolerance)
@@ -117,8 +117,8 @@ namespace ELBEZO
             DgPi.DgPi_Voi_Int1Dbl1Ptr2_80(nameof(IBSplineCurve_DG),
                 m_iNative, "Interpolate1",
                 periodic ? 1 : 0, tolerance,
-                (points as PointArray_DG).A(),
-                (parameters as ArrayDouble_DG).A());
+                (points as PointArray_DG).Handle(),
+                (parameters as ArrayDouble_DG).Handle());
         }
 
         /// <summary>
@@ -136,8 +136,8 @@ namespace ELBEZO
             DgPi.DgPi_Voi_Int2Dbl1Ptr4_81(nameof(IBSplineCurve_DG),
                 m_iNative, "Interpolate2",
                 scale ? 1 : 0, periodic ? 1 : 0, tolerance,
-                 (points as PointArray_DG).A(),
-                 tangentStartSer, tangentEndSer, paramsOrNull is not null ? (paramsOrNull as ArrayDouble_DG).A() : IntPtr.Zero);
+                 (points as PointArray_DG).Handle(),
+                 tangentStartSer, tangentEndSer, paramsOrNull is not null ? (paramsOrNull as ArrayDouble_DG).Handle() : IntPtr.Zero);
         }
         /// <summary>
         /// Same native signature as "Interpolate2". Here the tangent array and the flag array take
@@ -154,10 +154,10 @@ namespace ELBEZO
             DgPi.DgPi_Voi_Int2Dbl1Ptr4_81(nameof(IBSplineCurve_DG),
             m_iNative, "Interpolate3",
             scale ? 1 : 0, periodic ? 1 : 0, tolerance,
-            (points as PointArray_DG).A(),
-            (tangents as PointArray_DG).A(),
-            (tangentFlags as ArrayBool_DG).A(),
-            paramsOrNull is not null ? (paramsOrNull as ArrayDouble_DG).A() : IntPtr.Zero);
+            (points as PointArray_DG).Handle(),
+            (tangents as PointArray_DG).Handle(),
+            (tangentFlags as ArrayBool_DG).Handle(),
+            paramsOrNull is not null ? (paramsOrNull as ArrayDouble_DG).Handle() : IntPtr.Zero);
         }
 
         public int GetKnotCount()
@@ -198,7 +198,7 @@ namespace ELBEZO
                 throw new ArgumentNullException(nameof(knots));
             DgPi.DgPi_Voi_Ptr1_32(nameof(IBSplineCurve_DG),
                 m_iNative, nameof(SetKnots),
-                (knots as ArrayDouble_DG).A());
+                (knots as ArrayDouble_DG).Handle());
         }
 
         public int GetMultiplicity(int indexKnot)
@@ -373,7 +373,7 @@ namespace ELBEZO
                 throw new ArgumentNullException(nameof(multiplicities));
             DgPi.DgPi_Voi_Int1Dbl1Ptr2_80(nameof(IBSplineCurve_DG),
                 m_iNative, nameof(InsertKnots),
-                add ? 1 : 0, tolerance, (knots as ArrayDouble_DG).A(), (multiplicities as ArrayInt_DG).A());
+                add ? 1 : 0, tolerance, (knots as ArrayDouble_DG).Handle(), (multiplicities as ArrayInt_DG).Handle());
         }
         public void RemoveKnot(int index, int multiplicity)
         {

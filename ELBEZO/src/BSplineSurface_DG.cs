@@ -30,11 +30,11 @@ namespace ELBEZO
             // parameters.
             DgPi.DgPi_Voi_Int4Ptr5_132(nameof(IBSplineSurface_DG), m_iNative, nameof(Init),
             degreeU, degreeV, periodicU ? 1 : 0, periodicV ? 1 : 0,   
-            (poles as PointMatrix_DG).A(),   
-            (knotsU as ArrayDouble_DG).A(),
-            (knotsV as ArrayDouble_DG).A(),
-            (multiplicitiesU as ArrayInt_DG).A(),
-            (multiplicitiesV as ArrayInt_DG).A());
+            (poles as PointMatrix_DG).Handle(),   
+            (knotsU as ArrayDouble_DG).Handle(),
+            (knotsV as ArrayDouble_DG).Handle(),
+            (multiplicitiesU as ArrayInt_DG).Handle(),
+            (multiplicitiesV as ArrayInt_DG).Handle());
         }
 
         public void Init(IPointMatrix_DG poles, IMatrix_DG weights,  IArrayDouble_DG knotsU, IArrayDouble_DG knotsV, 
@@ -57,12 +57,12 @@ namespace ELBEZO
             // after the poles.
             DgPi.DgPi_Voi_Int4Ptr6_133(nameof(IBSplineSurface_DG), m_iNative, "Init1",
             degreeU, degreeV, periodicU ? 1 : 0, periodicV ? 1 : 0,
-            (poles as PointMatrix_DG).A(),
-            (weights as Matrix_DG).A(),
-            (knotsU as ArrayDouble_DG).A(),
-            (knotsV as ArrayDouble_DG).A(),
-            (multiplicitiesU as ArrayInt_DG).A(),
-            (multiplicitiesV as ArrayInt_DG).A());
+            (poles as PointMatrix_DG).Handle(),
+            (weights as Matrix_DG).Handle(),
+            (knotsU as ArrayDouble_DG).Handle(),
+            (knotsV as ArrayDouble_DG).Handle(),
+            (multiplicitiesU as ArrayInt_DG).Handle(),
+            (multiplicitiesV as ArrayInt_DG).Handle());
         }
 
         /// <summary>

@@ -17,7 +17,7 @@ namespace ELBEZO
         {
             if (poles == null)
                 throw new ArgumentNullException("poles");
-            DgPi.DgPi_Voi_Ptr1_32("IBezierSurface_DG", m_iNative, "Init", (poles as PointMatrix_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IBezierSurface_DG", m_iNative, "Init", (poles as PointMatrix_DG).Handle());
         }
         public void Init(IPointMatrix_DG poles, IMatrix_DG weights)
         {
@@ -27,7 +27,7 @@ namespace ELBEZO
                 throw new ArgumentNullException("weights");
             // The overload with weights calls the native entry "Init1", so both pole and weight
             // matrices must be given.
-            DgPi.DgPi_Voi_Ptr2_50("IBezierSurface_DG", m_iNative, "Init1", (poles as PointMatrix_DG).A(), (weights as Matrix_DG).A());
+            DgPi.DgPi_Voi_Ptr2_50("IBezierSurface_DG", m_iNative, "Init1", (poles as PointMatrix_DG).Handle(), (weights as Matrix_DG).Handle());
         }
         public IPartialBezierProps_DG GetAxialProps(bool u)
         {
@@ -149,7 +149,7 @@ namespace ELBEZO
         {
             if (transform == null)
                 throw new ArgumentNullException("transform");
-            DgPi.DgPi_Voi_Ptr1_32("IBezierSurface_DG", m_iNative, "Transform", (transform as Frame_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IBezierSurface_DG", m_iNative, "Transform", (transform as Frame_DG).Handle());
         }
         /// <summary>
         /// A null native result gives null instead of a wrapper.

@@ -84,7 +84,7 @@ namespace ELBEZO
         {
             if (blob == null)
                 throw new ArgumentNullException("blob");
-            DgPi.DgPi_Voi_Ptr1_32("IBlob_DG", m_iNative, "CopyBlob", (blob as Blob_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IBlob_DG", m_iNative, "CopyBlob", (blob as Blob_DG).Handle());
         }
         public IBlob_DG Clone()
         {
@@ -97,7 +97,7 @@ namespace ELBEZO
         {
             if (blob == null)
                 throw new ArgumentNullException("blob");
-            return DgPi.DgPi_Int_Ptr1_39("IBlob_DG", m_iNative, "IsSame", (blob as Blob_DG).A()) != 0;
+            return DgPi.DgPi_Int_Ptr1_39("IBlob_DG", m_iNative, "IsSame", (blob as Blob_DG).Handle()) != 0;
         }
         public byte Get(int indexByte)
         {

@@ -28,7 +28,7 @@ namespace ELBEZO
 			{
 				// Only a Frame_DG can be passed; any other IFrame_DG implementation becomes null
 				// after the cast.
-				DgPi.DgPi_Voi_Ptr1_32("IBox_DG", m_iNative, "SetLocation", (value as Frame_DG).A());
+				DgPi.DgPi_Voi_Ptr1_32("IBox_DG", m_iNative, "SetLocation", (value as Frame_DG).Handle());
 			}
 		}
 		public void Init(double minx, double maxx, double miny, double maxy, double minz, double maxz)
@@ -165,7 +165,7 @@ namespace ELBEZO
 				throw new ArgumentNullException(nameof(box));
 			}
 			// The argument must be a Box_DG; the null check does not cover other IBox_DG types.
-			return DgPi.DgPi_Dbl_Ptr1_46("IBox_DG", m_iNative, "GetDistBox", (box as Box_DG).A());
+			return DgPi.DgPi_Dbl_Ptr1_46("IBox_DG", m_iNative, "GetDistBox", (box as Box_DG).Handle());
 		}
 		public int GetLineIntersection(ILine_DG line, out RangeDg uInside)
 		{
@@ -175,7 +175,7 @@ namespace ELBEZO
 			}
 			// Empty range buffer that receives the parameter interval of the line inside the box.
 			nint uInsideBuffer = SerialiserDouble.Serialise(new RangeDg());
-			var result = DgPi.DgPi_Int_Ptr2_45("IBox_DG", m_iNative, "GetLineIntersection", (line as Line_DG).A(), uInsideBuffer);
+			var result = DgPi.DgPi_Int_Ptr2_45("IBox_DG", m_iNative, "GetLineIntersection", (line as Line_DG).Handle(), uInsideBuffer);
 			uInside = SerialiserDouble.DeSerialiseRangeDg(uInsideBuffer, true)!;
 			// The native integer result is returned unchanged; the out range is filled whatever
 			// that value is.
@@ -187,7 +187,7 @@ namespace ELBEZO
 			{
 				throw new ArgumentNullException(nameof(box));
 			}
-			DgPi.DgPi_Voi_Ptr1_32("IBox_DG", m_iNative, "Copy", (box as Box_DG).A());
+			DgPi.DgPi_Voi_Ptr1_32("IBox_DG", m_iNative, "Copy", (box as Box_DG).Handle());
 		}
 		public IBox_DG? Clone()
 		{

@@ -34,7 +34,7 @@ namespace ELBEZO
 			}
 			// A null value, or a frame that is not a Frame2d_DG, fails on the cast here before any
 			// native call is made.
-			set { DgPi.DgPi_Voi_Ptr1_32(nameof(ICircle2d_DG), m_iNative, "SetLocation", (value as Frame2d_DG)!.A()); }
+			set { DgPi.DgPi_Voi_Ptr1_32(nameof(ICircle2d_DG), m_iNative, "SetLocation", (value as Frame2d_DG)!.Handle()); }
 		}
 
 		/// <summary>
@@ -47,7 +47,7 @@ namespace ELBEZO
 		/// reordering them breaks dispatch.
 		/// </summary>
 		public void Init(T2DDg center, T2DDg axis, double radius) { DgPi.DgPi_Voi_Dbl1Ptr2_73(nameof(ICircle2d_DG), m_iNative, "Init1", radius, SerialiserDouble.Serialise(center), SerialiserDouble.Serialise(axis)); }
-		public void Init(IFrame2d_DG frame, double radius) { if (frame is null) { throw new ArgumentNullException(nameof(frame)); } DgPi.DgPi_Voi_Dbl1Ptr1_51(nameof(ICircle2d_DG), m_iNative, "Init2", radius, (frame as Frame2d_DG)!.A()); }
+		public void Init(IFrame2d_DG frame, double radius) { if (frame is null) { throw new ArgumentNullException(nameof(frame)); } DgPi.DgPi_Voi_Dbl1Ptr1_51(nameof(ICircle2d_DG), m_iNative, "Init2", radius, (frame as Frame2d_DG)!.Handle()); }
 		/// <summary>
 		/// This takes the same native call shape as the center-and-axis Init. Only the name "Init3"
 		/// selects the ends-based meaning.
@@ -62,6 +62,6 @@ namespace ELBEZO
 		/// Only a Circle2d_DG instance can be copied from, because any other ICircle2d_DG
 		/// implementation gives null on the cast.
 		/// </summary>
-		public void Copy(ICircle2d_DG circle) { if (circle is null) { throw new ArgumentNullException(nameof(circle)); } DgPi.DgPi_Voi_Ptr1_32(nameof(ICircle2d_DG), m_iNative, nameof(ICircle2d_DG.Copy), (circle as Circle2d_DG)!.A()); }
+		public void Copy(ICircle2d_DG circle) { if (circle is null) { throw new ArgumentNullException(nameof(circle)); } DgPi.DgPi_Voi_Ptr1_32(nameof(ICircle2d_DG), m_iNative, nameof(ICircle2d_DG.Copy), (circle as Circle2d_DG)!.Handle()); }
 	}
 }

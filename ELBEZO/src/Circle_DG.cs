@@ -26,14 +26,14 @@ namespace ELBEZO
 			}
 			// A null value, or a frame of another implementation, throws NullReferenceException
 			// from the cast.
-			set { DgPi.DgPi_Voi_Ptr1_32(nameof(ICircle_DG), m_iNative, "SetLocation", (value as Frame_DG)!.A()); }
+			set { DgPi.DgPi_Voi_Ptr1_32(nameof(ICircle_DG), m_iNative, "SetLocation", (value as Frame_DG)!.Handle()); }
 		}
 
 		public void Init(PointDg center, VectDg normal, double radius) { DgPi.DgPi_Voi_Dbl1Ptr2_73(nameof(ICircle_DG), m_iNative, nameof(ICircle_DG.Init), radius, SerialiserDouble.Serialise(center), SerialiserDouble.Serialise(normal)); }
 		/// <summary>
 		/// The suffixed names "Init1" to "Init4" must match the native overload names exactly.
 		/// </summary>
-		public void Init(IFrame_DG frame, double radius) { if (frame is null) { throw new ArgumentNullException(nameof(frame)); } DgPi.DgPi_Voi_Dbl1Ptr1_51(nameof(ICircle_DG), m_iNative, "Init1", radius, (frame as Frame_DG)!.A()); }
+		public void Init(IFrame_DG frame, double radius) { if (frame is null) { throw new ArgumentNullException(nameof(frame)); } DgPi.DgPi_Voi_Dbl1Ptr1_51(nameof(ICircle_DG), m_iNative, "Init1", radius, (frame as Frame_DG)!.Handle()); }
 		public void Init(PointDg point0, PointDg point1, PointDg point2) { DgPi.DgPi_Voi_Ptr3_43(nameof(ICircle_DG), m_iNative, "Init2", SerialiserDouble.Serialise(point0), SerialiserDouble.Serialise(point1), SerialiserDouble.Serialise(point2)); }
 		/// <summary>
 		/// The ends-based and center-based four-argument Inits share a native call shape. Only the
@@ -49,7 +49,7 @@ namespace ELBEZO
 		public PointDg GetPoint(double angle) { return SerialiserDouble.DeSerialisePointDg(DgPi.DgPi_Ptr_Dbl1_59(nameof(ICircle_DG), m_iNative, nameof(ICircle_DG.GetPoint), angle)); }
 		public VectDg GetTangent(double angle) { return SerialiserDouble.DeSerialiseVectDg(DgPi.DgPi_Ptr_Dbl1_59(nameof(ICircle_DG), m_iNative, nameof(ICircle_DG.GetTangent), angle)); }
 		public VectDg GetNormal() { return SerialiserDouble.DeSerialiseVectDg(DgPi.DgPi_Ptr_Voi1_0(nameof(ICircle_DG), m_iNative, nameof(ICircle_DG.GetNormal))); }
-		public void Copy(ICircle_DG circle) { if (circle is null) { throw new ArgumentNullException(nameof(circle)); } DgPi.DgPi_Voi_Ptr1_32(nameof(ICircle_DG), m_iNative, nameof(ICircle_DG.Copy), (circle as Circle_DG)!.A()); }
+		public void Copy(ICircle_DG circle) { if (circle is null) { throw new ArgumentNullException(nameof(circle)); } DgPi.DgPi_Voi_Ptr1_32(nameof(ICircle_DG), m_iNative, nameof(ICircle_DG.Copy), (circle as Circle_DG)!.Handle()); }
 		/// <summary>
 		/// Clone returns a new proxy over the native copy, or null when the native side returns
 		/// zero.

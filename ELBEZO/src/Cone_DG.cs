@@ -22,7 +22,7 @@ namespace ELBEZO
 			}
 			// Only Frame_DG values are accepted. Anything else, including null, throws at the
 			// cast.
-			set { DgPi.DgPi_Voi_Ptr1_32(nameof(ICone_DG), m_iNative, "SetLocation", (value as Frame_DG)!.A()); }
+			set { DgPi.DgPi_Voi_Ptr1_32(nameof(ICone_DG), m_iNative, "SetLocation", (value as Frame_DG)!.Handle()); }
 		}
 		public PointDg Apex
 		{
@@ -38,20 +38,20 @@ namespace ELBEZO
 				return native == IntPtr.Zero ? null : new Line_DG(native);
 			}
 			// A null axis throws at the cast rather than clearing the axis natively.
-			set { DgPi.DgPi_Voi_Ptr1_32(nameof(ICone_DG), m_iNative, "SetAxis", (value as Line_DG)!.A()); }
+			set { DgPi.DgPi_Voi_Ptr1_32(nameof(ICone_DG), m_iNative, "SetAxis", (value as Line_DG)!.Handle()); }
 		}
 		public VectDg AxisDirection
 		{
 			get => SerialiserDouble.DeSerialiseVectDg(DgPi.DgPi_Ptr_Voi1_0(nameof(ICone_DG), m_iNative, "GetAxisDirection"));
 			set => DgPi.DgPi_Voi_Ptr1_32(nameof(ICone_DG), m_iNative, "SetAxisDirection", SerialiserDouble.Serialise(value)); }
 
-		public void Init(IFrame_DG frame, double semiAngle) { if (frame is null) { throw new ArgumentNullException(nameof(frame)); } DgPi.DgPi_Voi_Dbl1Ptr1_51(nameof(ICone_DG), m_iNative, nameof(ICone_DG.Init), semiAngle, (frame as Frame_DG)!.A()); }
+		public void Init(IFrame_DG frame, double semiAngle) { if (frame is null) { throw new ArgumentNullException(nameof(frame)); } DgPi.DgPi_Voi_Dbl1Ptr1_51(nameof(ICone_DG), m_iNative, nameof(ICone_DG.Init), semiAngle, (frame as Frame_DG)!.Handle()); }
 		public double GetRadiusAt(double z) { return DgPi.DgPi_Dbl_Dbl1_62(nameof(ICone_DG), m_iNative, nameof(ICone_DG.GetRadiusAt), z); }
 		/// <summary>
 		/// Both the z and the radius travel as doubles in the order given.
 		/// </summary>
 		public void SetRadiusAt(double z, double radius) { DgPi.DgPi_Voi_Dbl2_58(nameof(ICone_DG), m_iNative, nameof(ICone_DG.SetRadiusAt), z, radius); }
-		public void Copy(ICone_DG cone) { if (cone is null) { throw new ArgumentNullException(nameof(cone)); } DgPi.DgPi_Voi_Ptr1_32(nameof(ICone_DG), m_iNative, nameof(ICone_DG.Copy), (cone as Cone_DG)!.A()); }
+		public void Copy(ICone_DG cone) { if (cone is null) { throw new ArgumentNullException(nameof(cone)); } DgPi.DgPi_Voi_Ptr1_32(nameof(ICone_DG), m_iNative, nameof(ICone_DG.Copy), (cone as Cone_DG)!.Handle()); }
 		public ICone_DG? Clone() { var native = DgPi.DgPi_Ptr_Voi1_0(nameof(ICone_DG), m_iNative, nameof(ICone_DG.Clone)); return native == IntPtr.Zero ? null : new Cone_DG(native); }
 	}
 }

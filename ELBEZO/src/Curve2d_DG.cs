@@ -68,7 +68,7 @@ namespace ELBEZO
 			// assumes 8-byte pointers.
 			var native = Marshal.AllocCoTaskMem(5 * 4);
 			// The int result is returned unchanged to the caller.
-			var res = (int)DgPi.DgPi_Int_Dbl1Ptr2_69(nameof(ICurve2d_DG), m_iNative, nameof(ICurve2d_DG.GetIntersection), tolerance, (curve as Curve2d_DG)!.A(), native);
+			var res = (int)DgPi.DgPi_Int_Dbl1Ptr2_69(nameof(ICurve2d_DG), m_iNative, nameof(ICurve2d_DG.GetIntersection), tolerance, (curve as Curve2d_DG)!.Handle(), native);
 			var nativeThis = Marshal.ReadIntPtr(native);
 			var nativeCurve = Marshal.ReadIntPtr(native + 8);
 			paramsThis = nativeThis == IntPtr.Zero ? null : new ArrayDouble_DG(nativeThis);
@@ -92,7 +92,7 @@ namespace ELBEZO
 			var native = Marshal.AllocCoTaskMem(6 * 4);
 			// This overload is reached natively as "GetIntersection1", so the name must stay in
 			// step with the native side.
-			var res = (int)DgPi.DgPi_Int_Dbl1Ptr2_69(nameof(ICurve2d_DG), m_iNative, "GetIntersection1", tolerance, (curve as Curve2d_DG)!.A(), native);
+			var res = (int)DgPi.DgPi_Int_Dbl1Ptr2_69(nameof(ICurve2d_DG), m_iNative, "GetIntersection1", tolerance, (curve as Curve2d_DG)!.Handle(), native);
 			var nativeThis = Marshal.ReadIntPtr(native);
 			var nativeCurve = Marshal.ReadIntPtr(native + 8);
 			var nativeFlags = Marshal.ReadIntPtr(native + 16);

@@ -20,7 +20,7 @@ namespace ELBEZO
 		public ICurve_DG? GetAt(int index) { var native = DgPi.DgPi_Ptr_Int1_34(nameof(ICurveArray_DG), m_iNative, nameof(ICurveArray_DG.GetAt), index); return native == IntPtr.Zero ? null : new Curve_DG(native); }
 		public void RemoveAt(int index) { DgPi.DgPi_Voi_Int1_14(nameof(ICurveArray_DG), m_iNative, nameof(ICurveArray_DG.RemoveAt), index); }
 		public void RemoveAll() { DgPi.DgPi_Voi_Voi1_15(nameof(ICurveArray_DG), m_iNative, nameof(ICurveArray_DG.RemoveAll)); }
-		public void Add(ICurve_DG curve) { if (curve is null) { throw new ArgumentNullException(nameof(curve)); } DgPi.DgPi_Voi_Ptr1_32(nameof(ICurveArray_DG), m_iNative, nameof(ICurveArray_DG.Add), (curve as Curve_DG)!.A()); }
+		public void Add(ICurve_DG curve) { if (curve is null) { throw new ArgumentNullException(nameof(curve)); } DgPi.DgPi_Voi_Ptr1_32(nameof(ICurveArray_DG), m_iNative, nameof(ICurveArray_DG.Add), (curve as Curve_DG)!.Handle()); }
 
 		public System.Collections.IEnumerator GetEnumerator()
 		{

@@ -20,7 +20,7 @@ namespace ELBEZO
 		/// <summary>
 		/// The curve passed in must be a CurveFreeForm_DG, or the cast fails.
 		/// </summary>
-		public void Extend(ICurveFreeForm_DG curve) { if (curve is null) { throw new ArgumentNullException(nameof(curve)); } DgPi.DgPi_Voi_Ptr1_32(nameof(ICurveFreeForm_DG), m_iNative, nameof(ICurveFreeForm_DG.Extend), (curve as CurveFreeForm_DG)!.A()); }
+		public void Extend(ICurveFreeForm_DG curve) { if (curve is null) { throw new ArgumentNullException(nameof(curve)); } DgPi.DgPi_Voi_Ptr1_32(nameof(ICurveFreeForm_DG), m_iNative, nameof(ICurveFreeForm_DG.Extend), (curve as CurveFreeForm_DG)!.Handle()); }
 		/// <summary>
 		/// A zero handle, meaning no filleted curve was built, comes back as null.
 		/// </summary>
@@ -28,6 +28,6 @@ namespace ELBEZO
 		/// <summary>
 		/// The per-corner radii variant is dispatched natively as "ConstructFilletedLineStrip1".
 		/// </summary>
-		public IArcSpline3DCurve_DG? ConstructFilletedLineStrip(IArrayDouble_DG radii) { if (radii is null) { throw new ArgumentNullException(nameof(radii)); } var native = DgPi.DgPi_Ptr_Ptr1_36(nameof(ICurveFreeForm_DG), m_iNative, "ConstructFilletedLineStrip1", (radii as ArrayDouble_DG)!.A()); return native == IntPtr.Zero ? null : new ArcSpline3DCurve_DG(native); }
+		public IArcSpline3DCurve_DG? ConstructFilletedLineStrip(IArrayDouble_DG radii) { if (radii is null) { throw new ArgumentNullException(nameof(radii)); } var native = DgPi.DgPi_Ptr_Ptr1_36(nameof(ICurveFreeForm_DG), m_iNative, "ConstructFilletedLineStrip1", (radii as ArrayDouble_DG)!.Handle()); return native == IntPtr.Zero ? null : new ArcSpline3DCurve_DG(native); }
 	}
 }

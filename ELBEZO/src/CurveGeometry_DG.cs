@@ -12,6 +12,6 @@ namespace ELBEZO
 		{
 		}
 
-		public ICurve_DG? Curve { get { var native = DgPi.DgPi_Ptr_Voi1_0(nameof(ICurveGeometry_DG), m_iNative, "GetCurve"); return native == IntPtr.Zero ? null : new Curve_DG(native); } set => DgPi.DgPi_Voi_Ptr1_32(nameof(ICurveGeometry_DG), m_iNative, "SetCurve", (value as Curve_DG)!.A()); }
+		public ICurve_DG? Curve { get { var native = DgPi.DgPi_Ptr_Voi1_0(nameof(ICurveGeometry_DG), m_iNative, "GetCurve"); return native == IntPtr.Zero ? null : new Curve_DG(native); } set => DgPi.DgPi_Voi_Ptr1_32(nameof(ICurveGeometry_DG), m_iNative, "SetCurve", (value as Curve_DG)!.Handle()); }
 	}
 }

@@ -213,7 +213,7 @@ class Curve_DG : UnkPi, ICurve_DG
         // the doc comment above.
         int result = (int)DgPi.DgPi_Int_Dbl1Ptr3_137
             ("ICurve_DG", m_iNative, "GetIntersection", tolerance, 
-            ((Curve_DG)curve).A(), pout, btang);
+            ((Curve_DG)curve).Handle(), pout, btang);
         // Both buffers are read and released with true only after the call returns, since the
         // native side writes into them.
         nint[] pp = SerialiserDouble.DeSerialiseIntPtr<nint>(pout, 2, true);
@@ -262,7 +262,7 @@ class Curve_DG : UnkPi, ICurve_DG
         nint pout = SerialiserDouble.Serialise(new nint[3]);
         // The native method name "GetIntersection1" tells this overload apart from the array-based
         // one on the native side.
-        int result = (int)DgPi.DgPi_Int_Dbl1Ptr2_69("ICurve_DG", m_iNative, "GetIntersection1", tolerance, ((Curve_DG)curve).A(), pout);
+        int result = (int)DgPi.DgPi_Int_Dbl1Ptr2_69("ICurve_DG", m_iNative, "GetIntersection1", tolerance, ((Curve_DG)curve).Handle(), pout);
         nint[] pp = SerialiserDouble.DeSerialiseIntPtr<nint>(pout, 3, true);
         // Any slot may be zero, so each out value can independently be null.
         paramsThis = pp[0] == IntPtr.Zero ? null : new SetR1_DG(pp[0]);

@@ -18,7 +18,7 @@ class CutEffect_DG : UnkPi, ICutEffect_DG
                 throw new ArgumentNullException("entity");
           }
 
-        DgPi.DgPi_Voi_Ptr1_32("ICutEffect_DG", m_iNative, "Setup", ((Entity_DG)entity).A());
+        DgPi.DgPi_Voi_Ptr1_32("ICutEffect_DG", m_iNative, "Setup", ((Entity_DG)entity).Handle());
      }
 
     /// <summary>Begin <paramref name="path"/></summary>
@@ -28,7 +28,7 @@ class CutEffect_DG : UnkPi, ICutEffect_DG
             throw new ArgumentNullException("path");
         }
         // The path is cast to Move_DG before its native pointer is passed across.
-        DgPi.DgPi_Voi_Ptr1_32("ICutEffect_DG", m_iNative, "Begin", ((Move_DG)path).A());
+        DgPi.DgPi_Voi_Ptr1_32("ICutEffect_DG", m_iNative, "Begin", ((Move_DG)path).Handle());
     }
 
       /// <param name="t">Add a value to the progress bar
@@ -53,7 +53,7 @@ class CutEffect_DG : UnkPi, ICutEffect_DG
             throw new ArgumentNullException("effectNextMove");
         }
         // The next effect is linked natively; this wrapper keeps no reference to it.
-        DgPi.DgPi_Voi_Ptr1_32("ICutEffect_DG", m_iNative, "Chain", ((CutEffect_DG)effectNextMove).A());
+        DgPi.DgPi_Voi_Ptr1_32("ICutEffect_DG", m_iNative, "Chain", ((CutEffect_DG)effectNextMove).Handle());
      }
 
 }

@@ -28,7 +28,7 @@ class Cylinder_DG : UnkPi, ICylinder_DG
         return new Frame_DG(p1);
     }set {  
        //  HRESULT SetLocation([in] Frame_DG *val); 
-       DgPi.DgPi_Voi_Ptr1_32("ICylinder_DG", m_iNative, "SetLocation",((Frame_DG)value).A());
+       DgPi.DgPi_Voi_Ptr1_32("ICylinder_DG", m_iNative, "SetLocation",((Frame_DG)value).Handle());
     }}
 
     /// <summary>Initialises a ICylinder_DGwith R the external radius
@@ -45,7 +45,7 @@ class Cylinder_DG : UnkPi, ICylinder_DG
             throw new ArgumentNullException("frame");
         }
         // The radius goes ahead of the frame pointer to match the native binding's argument order.
-        DgPi.DgPi_Voi_Dbl1Ptr1_51("ICylinder_DG", m_iNative, "Init",radius,((Frame_DG)frame).A());
+        DgPi.DgPi_Voi_Dbl1Ptr1_51("ICylinder_DG", m_iNative, "Init",radius,((Frame_DG)frame).Handle());
     }
      
     /// <summary> Copy the definition of an cylinder in current object i.e.<paramref name="cylinder"/> src cyclinder</summary>
@@ -58,7 +58,7 @@ class Cylinder_DG : UnkPi, ICylinder_DG
           } 
           // Copy overwrites this cylinder's definition in place; Clone instead creates a new
           // native object.
-          DgPi.DgPi_Voi_Ptr1_32("ICylinder_DG", m_iNative, "Copy", ((Cylinder_DG)cylinder).A());
+          DgPi.DgPi_Voi_Ptr1_32("ICylinder_DG", m_iNative, "Copy", ((Cylinder_DG)cylinder).Handle());
      }
 
      /// <summary> Makes a copy of the entity.</summary>

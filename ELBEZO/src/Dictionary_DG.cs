@@ -218,7 +218,7 @@ class Dictionary_DG : UnkPi, IDictionary_DG
                 return;
           }
           // Only UnkPi-based wrappers can be stored, because of this cast.
-          nint p1 = ((UnkPi)interf).A();
+          nint p1 = ((UnkPi)interf).Handle();
           DgPi.DgPi_Voi_Str1Ptr1_146("IDictionary_DG", m_iNative, "SetInterface", name, p1);
      }
 

@@ -41,7 +41,7 @@ class Draw_DG : UnkPi, IDraw_DG
           {
                 throw new ArgumentNullException("obj");
           }
-          DgPi.DgPi_Voi_Ptr1_32("IDraw_DG", m_iNative, "BeginUpdate", ((Entity_DG)obj).A());
+          DgPi.DgPi_Voi_Ptr1_32("IDraw_DG", m_iNative, "BeginUpdate", ((Entity_DG)obj).Handle());
      }
      /// <summary> Ends the dynamic definition of an entity.</summary>
      public void EndUpdate()
@@ -160,7 +160,7 @@ class Draw_DG : UnkPi, IDraw_DG
                 // A null frame is rejected before the cast to Frame_DG.
                 throw new ArgumentNullException("frame");
           }
-          DgPi.DgPi_Voi_Ptr1_32("IDraw_DG", m_iNative, "SetCurrentFrame", ((Frame_DG)frame).A());
+          DgPi.DgPi_Voi_Ptr1_32("IDraw_DG", m_iNative, "SetCurrentFrame", ((Frame_DG)frame).Handle());
      }
 
     /// <summary>Test the eye frame space.</summary>

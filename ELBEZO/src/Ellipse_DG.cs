@@ -55,7 +55,7 @@ class Ellipse_DG : UnkPi, IEllipse_DG
          return new Frame_DG(p1);
      }set {  
         //  HRESULT SetLocation([in]Frame_DG *val); 
-        DgPi.DgPi_Voi_Ptr1_32("IEllipse_DG", m_iNative, "SetLocation",((Frame_DG)value).A());
+        DgPi.DgPi_Voi_Ptr1_32("IEllipse_DG", m_iNative, "SetLocation",((Frame_DG)value).Handle());
      }}
 
     ///<summary>Initialises the ellipse with a given axis.</summary>
@@ -94,7 +94,7 @@ class Ellipse_DG : UnkPi, IEllipse_DG
           }
           // "Init2" selects the frame-based native overload; the radii are passed before the frame
           // pointer.
-          DgPi.DgPi_Voi_Dbl2Ptr1_128("IEllipse_DG", m_iNative, "Init2",R,r,((Frame_DG)frame).A());
+          DgPi.DgPi_Voi_Dbl2Ptr1_128("IEllipse_DG", m_iNative, "Init2",R,r,((Frame_DG)frame).Handle());
      }
     ///<summary>Initialises the ellipse with a given axis and a given X axis.</summary>
     /// <param name="center">A PointDg_DG-object corresponding to the Ellipse center.</param>
@@ -165,7 +165,7 @@ class Ellipse_DG : UnkPi, IEllipse_DG
                 throw new ArgumentNullException("ellipse");
           }
           // Copy overwrites this ellipse in place, and both ellipses must already be initialised.
-          DgPi.DgPi_Voi_Ptr1_32("IEllipse_DG", m_iNative, "Copy", ((Ellipse_DG)ellipse).A());
+          DgPi.DgPi_Voi_Ptr1_32("IEllipse_DG", m_iNative, "Copy", ((Ellipse_DG)ellipse).Handle());
      }
 
      /// <summary>Clone the current element.</summary>

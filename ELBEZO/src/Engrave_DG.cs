@@ -19,9 +19,9 @@ namespace ELBEZO
                 if( i == System.IntPtr.Zero ) return null;
                 return new Entity_DG(i);
             }
-            // A value that is not an Entity_DG becomes null after the cast, so A() is then called
+            // A value that is not an Entity_DG becomes null after the cast, so Handle() is then called
             // on null; null itself is not checked here.
-            set => DgPi_Voi_Ptr1_32("IEngrave_DG", m_iNative, "AttachWorkpiece", (value as Entity_DG).A());
+            set => DgPi_Voi_Ptr1_32("IEngrave_DG", m_iNative, "AttachWorkpiece", (value as Entity_DG).Handle());
         }
         public string Text { get => DgPi_Str_Voi1_13("IEngrave_DG", m_iNative, "GetText"); set => DgPi_Voi_Str1_12("IEngrave_DG", m_iNative, "SetText", value); }
         public double Height { get => DgPi_Dbl_Voi1_41("IEngrave_DG", m_iNative, "GetHeight"); set => DgPi_Voi_Dbl1_44("IEngrave_DG", m_iNative, "SetHeight", value); }

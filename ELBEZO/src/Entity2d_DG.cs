@@ -52,7 +52,7 @@ namespace ELBEZO
             if(entity == null) throw new System.ArgumentNullException(nameof(entity));
             // The argument must be an Entity2d_DG; any other IEntity2d_DG implementation becomes
             // null after the cast.
-            DgPi_Voi_Ptr1_32("IEntity2d_DG", m_iNative, "Copy", (entity as Entity2d_DG).A());
+            DgPi_Voi_Ptr1_32("IEntity2d_DG", m_iNative, "Copy", (entity as Entity2d_DG).Handle());
         }
         public IEntity2d_DG Clone()
         {

@@ -57,12 +57,12 @@ namespace ELBEZO
         public void SetAt(int index, IEntity_DG entity)
         {
             if(entity == null) throw new System.ArgumentNullException(nameof(entity));
-            DgPi_Voi_Int1Ptr1_35("IEntityArray_DG", m_iNative, "SetAt", index, (entity as Entity_DG).A());
+            DgPi_Voi_Int1Ptr1_35("IEntityArray_DG", m_iNative, "SetAt", index, (entity as Entity_DG).Handle());
         }
         public void Add(IEntity_DG entity)
         {
             if(entity == null) throw new System.ArgumentNullException(nameof(entity));
-            DgPi_Voi_Ptr1_32("IEntityArray_DG", m_iNative, "Add", (entity as Entity_DG).A());
+            DgPi_Voi_Ptr1_32("IEntityArray_DG", m_iNative, "Add", (entity as Entity_DG).Handle());
         }
         public IEntity_DG AddNew()
         {
@@ -73,12 +73,12 @@ namespace ELBEZO
         public void InsertAt(int indexAt, IEntity_DG entity)
         {
             if(entity == null) throw new System.ArgumentNullException(nameof(entity));
-            DgPi_Voi_Int1Ptr1_35("IEntityArray_DG", m_iNative, "InsertAt", indexAt, (entity as Entity_DG).A());
+            DgPi_Voi_Int1Ptr1_35("IEntityArray_DG", m_iNative, "InsertAt", indexAt, (entity as Entity_DG).Handle());
         }
         public int Find(IEntity_DG entity)
         {
             if(entity == null) throw new System.ArgumentNullException(nameof(entity));
-            return (int)DgPi_Int_Ptr1_39("IEntityArray_DG", m_iNative, "Find", (entity as Entity_DG).A());
+            return (int)DgPi_Int_Ptr1_39("IEntityArray_DG", m_iNative, "Find", (entity as Entity_DG).Handle());
         }
         public IEntityArray_DG GetFlatDescendantArray(bool includeThis)
         {
@@ -90,7 +90,7 @@ namespace ELBEZO
         {
             // A null query is sent as a zero pointer rather than rejected, so the native side
             // handles the no-filter case.
-            var i = DgPi_Ptr_Ptr1_36("IEntityArray_DG", m_iNative, "ListDescendants", (query is null)?System.IntPtr.Zero:(query as Dictionary_DG).A());
+            var i = DgPi_Ptr_Ptr1_36("IEntityArray_DG", m_iNative, "ListDescendants", (query is null)?System.IntPtr.Zero:(query as Dictionary_DG).Handle());
             if( i == System.IntPtr.Zero ) return null;
             return new EntityArray_DG(i);
         }
@@ -105,24 +105,24 @@ namespace ELBEZO
         public void RemoveAll(IDictionary_DG filter)
         {
             // As with ListDescendants, a null filter is passed through as a zero pointer.
-            DgPi_Voi_Ptr1_32("IEntityArray_DG", m_iNative, "RemoveAll", (filter is null)?System.IntPtr.Zero:(filter as Dictionary_DG).A());
+            DgPi_Voi_Ptr1_32("IEntityArray_DG", m_iNative, "RemoveAll", (filter is null)?System.IntPtr.Zero:(filter as Dictionary_DG).Handle());
         }
         public bool RemoveEntity(IEntity_DG entity, bool searchDescendants)
         {
             if(entity == null) throw new System.ArgumentNullException(nameof(entity));
             // The native signature takes the int flag before the pointer, so the argument order
             // here is the reverse of the C# parameters.
-            return DgPi_Int_Int1Ptr1_60("IEntityArray_DG", m_iNative, "RemoveEntity", (searchDescendants ? 1 : 0), (entity as Entity_DG).A()) != 0;
+            return DgPi_Int_Int1Ptr1_60("IEntityArray_DG", m_iNative, "RemoveEntity", (searchDescendants ? 1 : 0), (entity as Entity_DG).Handle()) != 0;
         }
         public void RemoveEntities(IEntityArray_DG entities)
         {
             if(entities == null) throw new System.ArgumentNullException(nameof(entities));
-            DgPi_Voi_Ptr1_32("IEntityArray_DG", m_iNative, "RemoveEntities", (entities as EntityArray_DG).A());
+            DgPi_Voi_Ptr1_32("IEntityArray_DG", m_iNative, "RemoveEntities", (entities as EntityArray_DG).Handle());
         }
         public void Append(IEntityArray_DG entities)
         {
             if(entities == null) throw new System.ArgumentNullException(nameof(entities));
-            DgPi_Voi_Ptr1_32("IEntityArray_DG", m_iNative, "Append", (entities as EntityArray_DG).A());
+            DgPi_Voi_Ptr1_32("IEntityArray_DG", m_iNative, "Append", (entities as EntityArray_DG).Handle());
         }
        public System.Collections.IEnumerator GetEnumerator()
         {

@@ -55,7 +55,7 @@ namespace ELBEZO
         public void AttachGeometry(IGeometry_DG geometry)
         {
             if(geometry == null) throw new System.ArgumentNullException(nameof(geometry));
-            DgPi_Voi_Ptr1_32("IEntity_DG", m_iNative, "AttachGeometry", (geometry as Geometry_DG).A());
+            DgPi_Voi_Ptr1_32("IEntity_DG", m_iNative, "AttachGeometry", (geometry as Geometry_DG).Handle());
         }
         public IFrame_DG GetLocation()
         {
@@ -116,14 +116,14 @@ namespace ELBEZO
         public void AddChild(IEntity_DG entity)
         {
             if(entity == null) throw new System.ArgumentNullException(nameof(entity));
-            DgPi_Voi_Ptr1_32("IEntity_DG", m_iNative, "AddChild", (entity as Entity_DG).A());
+            DgPi_Voi_Ptr1_32("IEntity_DG", m_iNative, "AddChild", (entity as Entity_DG).Handle());
         }
         public void Add(IEntityArray_DG entities, int insertAtOrNegative)
         {
             if(entities == null) throw new System.ArgumentNullException(nameof(entities));
             // A negative insertAtOrNegative is forwarded as is; the name implies a negative value
             // means no insert position. The int is sent before the pointer.
-            DgPi_Voi_Int1Ptr1_35("IEntity_DG", m_iNative, "Add", insertAtOrNegative, (entities as EntityArray_DG).A());
+            DgPi_Voi_Int1Ptr1_35("IEntity_DG", m_iNative, "Add", insertAtOrNegative, (entities as EntityArray_DG).Handle());
         }
         public IEntity_DG AddNewChild()
         {
@@ -141,7 +141,7 @@ namespace ELBEZO
         public IEntity_DG AddChildBRepShape(IBRepShape_DG shape)
         {
             if(shape == null) throw new System.ArgumentNullException(nameof(shape));
-            var i = DgPi_Ptr_Ptr1_36("IEntity_DG", m_iNative, "AddChildBRepShape", (shape as BRepShape_DG).A());
+            var i = DgPi_Ptr_Ptr1_36("IEntity_DG", m_iNative, "AddChildBRepShape", (shape as BRepShape_DG).Handle());
             if( i == System.IntPtr.Zero ) return null;
             return new Entity_DG(i);
         }
@@ -175,7 +175,7 @@ namespace ELBEZO
         public string GetEntityPath(IEntity_DG entity)
         {
             if(entity == null) throw new System.ArgumentNullException(nameof(entity));
-            return DgPi_Str_Ptr1_38("IEntity_DG", m_iNative, "GetEntityPath", (entity as Entity_DG).A());
+            return DgPi_Str_Ptr1_38("IEntity_DG", m_iNative, "GetEntityPath", (entity as Entity_DG).Handle());
         }
         public void RemoveAt(int index)
         {
@@ -184,12 +184,12 @@ namespace ELBEZO
         public bool RemoveEntity(IEntity_DG entity)
         {
             if(entity == null) throw new System.ArgumentNullException(nameof(entity));
-            return DgPi_Int_Ptr1_39("IEntity_DG", m_iNative, "RemoveEntity", (entity as Entity_DG).A()) != 0;
+            return DgPi_Int_Ptr1_39("IEntity_DG", m_iNative, "RemoveEntity", (entity as Entity_DG).Handle()) != 0;
         }
         public void RemoveEntities(IEntityArray_DG entities)
         {
             if(entities == null) throw new System.ArgumentNullException(nameof(entities));
-            DgPi_Voi_Ptr1_32("IEntity_DG", m_iNative, "RemoveEntities", (entities as EntityArray_DG).A());
+            DgPi_Voi_Ptr1_32("IEntity_DG", m_iNative, "RemoveEntities", (entities as EntityArray_DG).Handle());
         }
         public void RemoveAll(bool includingDescendantsFromParents)
         {
@@ -198,7 +198,7 @@ namespace ELBEZO
         public int Find(IEntity_DG entity)
         {
             if(entity == null) throw new System.ArgumentNullException(nameof(entity));
-            return (int)DgPi_Int_Ptr1_39("IEntity_DG", m_iNative, "Find", (entity as Entity_DG).A());
+            return (int)DgPi_Int_Ptr1_39("IEntity_DG", m_iNative, "Find", (entity as Entity_DG).Handle());
         }
         public IMapUnkn_DG BuildChildToParentMap()
         {
@@ -220,7 +220,7 @@ namespace ELBEZO
         public void Copy(IEntity_DG entity)
         {
             if(entity == null) throw new System.ArgumentNullException(nameof(entity));
-            DgPi_Voi_Ptr1_32("IEntity_DG", m_iNative, "Copy", (entity as Entity_DG).A());
+            DgPi_Voi_Ptr1_32("IEntity_DG", m_iNative, "Copy", (entity as Entity_DG).Handle());
         }
         public IEntity_DG Clone()
         {
@@ -239,7 +239,7 @@ namespace ELBEZO
             // Context is required here, but type is passed unchecked, so null is forwarded to the
             // native call.
             if(context == null) throw new System.ArgumentNullException(nameof(context));
-            var i = DgPi_Ptr_Str1Ptr1_30("IEntity_DG", m_iNative, "SetGeometryTypeEx", type, (context as Dictionary_DG).A());
+            var i = DgPi_Ptr_Str1Ptr1_30("IEntity_DG", m_iNative, "SetGeometryTypeEx", type, (context as Dictionary_DG).Handle());
             if( i == System.IntPtr.Zero ) return null;
             return new Geometry_DG(i);
         }
@@ -250,7 +250,7 @@ namespace ELBEZO
         public bool IsEqualTo(IEntity_DG entity)
         {
             if(entity == null) throw new System.ArgumentNullException(nameof(entity));
-            return DgPi_Int_Ptr1_39("IEntity_DG", m_iNative, "IsEqualTo", (entity as Entity_DG).A()) != 0;
+            return DgPi_Int_Ptr1_39("IEntity_DG", m_iNative, "IsEqualTo", (entity as Entity_DG).Handle()) != 0;
         }
         /// <summary>
         /// Returns null for a top-level entity.
@@ -264,7 +264,7 @@ namespace ELBEZO
         public int FindChild(IEntity_DG entity)
         {
             if(entity == null) throw new System.ArgumentNullException(nameof(entity));
-            return (int)DgPi_Int_Ptr1_39("IEntity_DG", m_iNative, "FindChild", (entity as Entity_DG).A());
+            return (int)DgPi_Int_Ptr1_39("IEntity_DG", m_iNative, "FindChild", (entity as Entity_DG).Handle());
         }
         public void SwapEntities(int index)
         {
@@ -275,7 +275,7 @@ namespace ELBEZO
             if(entity == null) throw new System.ArgumentNullException(nameof(entity));
             if(view == null) throw new System.ArgumentNullException(nameof(view));
             // The flag goes first as 0 or 1, then the entity and view handles.
-            return DgPi_Int_Int1Ptr2_157("IEntity_DG", m_iNative, "Subtract", (keepOrientation ? 1 : 0), (entity as Entity_DG).A(), (view as View_DG).A()) != 0;
+            return DgPi_Int_Int1Ptr2_157("IEntity_DG", m_iNative, "Subtract", (keepOrientation ? 1 : 0), (entity as Entity_DG).Handle(), (view as View_DG).Handle()) != 0;
         }
         public PointDg GetLocalFrameOrigin()
         {

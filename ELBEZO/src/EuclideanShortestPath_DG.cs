@@ -20,14 +20,14 @@ namespace ELBEZO
         public void AddObject(IEntity_DG obj)
         {
             if(obj == null) throw new System.ArgumentNullException(nameof(obj));
-            DgPi_Voi_Ptr1_32("IEuclideanShortestPath_DG", m_iNative, "AddObject", (obj as Entity_DG).A());
+            DgPi_Voi_Ptr1_32("IEuclideanShortestPath_DG", m_iNative, "AddObject", (obj as Entity_DG).Handle());
         }
         public void AddAllObjects(IModel_DG objects)
         {
             if(objects == null) throw new System.ArgumentNullException(nameof(objects));
             // Requires the concrete Model_DG; other IModel_DG implementations become null after
             // the cast.
-            DgPi_Voi_Ptr1_32("IEuclideanShortestPath_DG", m_iNative, "AddAllObjects", (objects as Model_DG).A());
+            DgPi_Voi_Ptr1_32("IEuclideanShortestPath_DG", m_iNative, "AddAllObjects", (objects as Model_DG).Handle());
         }
         public void SetInputPoint(int i, double x, double y, double z)
         {

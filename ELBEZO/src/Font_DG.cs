@@ -21,7 +21,7 @@ namespace ELBEZO
             if(font == null) throw new System.ArgumentNullException(nameof(font));
             // Requires a concrete Font_DG; any other IFont_DG implementation becomes null after
             // the cast.
-            DgPi_Voi_Ptr1_32("IFont_DG", m_iNative, "Copy", (font as Font_DG).A());
+            DgPi_Voi_Ptr1_32("IFont_DG", m_iNative, "Copy", (font as Font_DG).Handle());
         }
    }
 }

@@ -88,7 +88,7 @@ namespace ELBEZO
 
         /// <summary>
         /// The argument must be a Frame2d_DG; any other IFrame2d_DG makes the "as" cast null and
-        /// A() then throws NullReferenceException.
+        /// Handle() then throws NullReferenceException.
         /// </summary>
         public void Copy(IFrame2d_DG frame)
         {
@@ -96,7 +96,7 @@ namespace ELBEZO
             {
                 throw new ArgumentNullException("frame");
             }
-            DgPi.DgPi_Voi_Ptr1_32("IFrame2d_DG", m_iNative, "Copy", (frame as Frame2d_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IFrame2d_DG", m_iNative, "Copy", (frame as Frame2d_DG).Handle());
         }
 
         /// <summary>
@@ -157,7 +157,7 @@ namespace ELBEZO
             if (ray == null)
                 throw new ArgumentNullException("ray");
 
-            DgPi.DgPi_Voi_Ptr1_32("IFrame2d_DG", m_iNative, "ToLocalLine", (ray as Line2d_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IFrame2d_DG", m_iNative, "ToLocalLine", (ray as Line2d_DG).Handle());
         }
 
         public void ToGlobalLine(ref ILine2d_DG ray)
@@ -165,7 +165,7 @@ namespace ELBEZO
             if (ray == null)
                 throw new ArgumentNullException("ray");
 
-            DgPi.DgPi_Voi_Ptr1_32("IFrame2d_DG", m_iNative, "ToGlobalLine", (ray as Line2d_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IFrame2d_DG", m_iNative, "ToGlobalLine", (ray as Line2d_DG).Handle());
         }
 
         /// <summary>
@@ -177,7 +177,7 @@ namespace ELBEZO
             if (frame == null)
                 throw new ArgumentNullException("frame");
 
-            DgPi.DgPi_Voi_Ptr1_32("IFrame2d_DG", m_iNative, "ToLocalFrame", (frame as Frame2d_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IFrame2d_DG", m_iNative, "ToLocalFrame", (frame as Frame2d_DG).Handle());
         }
 
         public void ToGlobalFrame(ref IFrame2d_DG frame)
@@ -185,7 +185,7 @@ namespace ELBEZO
             if (frame == null)
                 throw new ArgumentNullException("frame");
 
-            DgPi.DgPi_Voi_Ptr1_32("IFrame2d_DG", m_iNative, "ToGlobalFrame", (frame as Frame2d_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IFrame2d_DG", m_iNative, "ToGlobalFrame", (frame as Frame2d_DG).Handle());
         }
 
         public void Invert()

@@ -44,7 +44,7 @@ namespace ELBEZO
         }
 
         /// <summary>
-        /// The frame must be a Frame_DG, or the cast yields null and A() throws.
+        /// The frame must be a Frame_DG, or the cast yields null and Handle() throws.
         /// </summary>
         public void SetFrame(int index, IFrame_DG frame)
         {
@@ -52,7 +52,7 @@ namespace ELBEZO
             {
                 throw new ArgumentNullException("frame");
             }
-            DgPi.DgPi_Voi_Int1Ptr1_35("IFrameArray_DG", m_iNative, "SetFrame", index, (frame as Frame_DG).A());
+            DgPi.DgPi_Voi_Int1Ptr1_35("IFrameArray_DG", m_iNative, "SetFrame", index, (frame as Frame_DG).Handle());
         }
 
         public void Add(IFrame_DG frame)
@@ -61,7 +61,7 @@ namespace ELBEZO
             {
                 throw new ArgumentNullException("frame");
             }
-            DgPi.DgPi_Voi_Ptr1_32("IFrameArray_DG", m_iNative, "Add", (frame as Frame_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IFrameArray_DG", m_iNative, "Add", (frame as Frame_DG).Handle());
         }
 
         public void InsertAt(int indexAt, IFrame_DG frame)
@@ -70,7 +70,7 @@ namespace ELBEZO
             {
                 throw new ArgumentNullException("frame");
             }
-            DgPi.DgPi_Voi_Int1Ptr1_35("IFrameArray_DG", m_iNative, "InsertAt", indexAt, (frame as Frame_DG).A());
+            DgPi.DgPi_Voi_Int1Ptr1_35("IFrameArray_DG", m_iNative, "InsertAt", indexAt, (frame as Frame_DG).Handle());
         }
 
         public void RemoveAt(int index)
@@ -89,7 +89,7 @@ namespace ELBEZO
             {
                 throw new ArgumentNullException("iArray");
             }
-            DgPi.DgPi_Voi_Ptr1_32("IFrameArray_DG", m_iNative, "Copy", (iArray as FrameArray_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IFrameArray_DG", m_iNative, "Copy", (iArray as FrameArray_DG).Handle());
         }
 
         public void Append(IFrameArray_DG iArray)
@@ -98,7 +98,7 @@ namespace ELBEZO
             {
                 throw new ArgumentNullException("iArray");
             }
-            DgPi.DgPi_Voi_Ptr1_32("IFrameArray_DG", m_iNative, "Append", (iArray as FrameArray_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IFrameArray_DG", m_iNative, "Append", (iArray as FrameArray_DG).Handle());
         }
 
         /// <summary>
@@ -111,7 +111,7 @@ namespace ELBEZO
             {
                 throw new ArgumentNullException("iArray");
             }
-            DgPi.DgPi_Voi_Int1Ptr1_35("IFrameArray_DG", m_iNative, "InsertArrayAt", indexAt, (iArray as FrameArray_DG).A());
+            DgPi.DgPi_Voi_Int1Ptr1_35("IFrameArray_DG", m_iNative, "InsertArrayAt", indexAt, (iArray as FrameArray_DG).Handle());
         }
 
         # region IEnumerable Members

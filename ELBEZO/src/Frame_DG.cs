@@ -181,7 +181,7 @@ namespace ELBEZO
             {
                 throw new ArgumentNullException("frame");
             }
-            DgPi.DgPi_Voi_Ptr1_32("IFrame_DG", m_iNative, "Copy", (frame as Frame_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IFrame_DG", m_iNative, "Copy", (frame as Frame_DG).Handle());
         }
 
         /// <summary>
@@ -259,7 +259,7 @@ namespace ELBEZO
             {
                 throw new ArgumentNullException("frame");
             }
-            IntPtr pUnknow = DgPi.DgPi_Ptr_Ptr1_36("IFrame_DG", m_iNative, "ToLocalFrame", (frame as Frame_DG).A());
+            IntPtr pUnknow = DgPi.DgPi_Ptr_Ptr1_36("IFrame_DG", m_iNative, "ToLocalFrame", (frame as Frame_DG).Handle());
             if (pUnknow == IntPtr.Zero)
                 return null;
 
@@ -272,7 +272,7 @@ namespace ELBEZO
             {
                 throw new ArgumentNullException("frame");
             }
-            IntPtr pUnknow = DgPi.DgPi_Ptr_Ptr1_36("IFrame_DG", m_iNative, "ToGlobalFrame", (frame as Frame_DG).A());
+            IntPtr pUnknow = DgPi.DgPi_Ptr_Ptr1_36("IFrame_DG", m_iNative, "ToGlobalFrame", (frame as Frame_DG).Handle());
             if (pUnknow == IntPtr.Zero)
                 return null;
 
@@ -299,7 +299,7 @@ namespace ELBEZO
             {
                 throw new ArgumentNullException("frame");
             }
-            return DgPi.DgPi_Int_Ptr1_39("IFrame_DG", m_iNative, "IsSame", (frame as Frame_DG).A()) != 0;
+            return DgPi.DgPi_Int_Ptr1_39("IFrame_DG", m_iNative, "IsSame", (frame as Frame_DG).Handle()) != 0;
         }
 
         /// <summary>
@@ -311,7 +311,7 @@ namespace ELBEZO
             {
                 throw new ArgumentNullException("frame");
             }
-            return DgPi.DgPi_Int_Dbl1Ptr1_56("IFrame_DG", m_iNative, "IsSame1", tolerance, (frame as Frame_DG).A()) != 0;
+            return DgPi.DgPi_Int_Dbl1Ptr1_56("IFrame_DG", m_iNative, "IsSame1", tolerance, (frame as Frame_DG).Handle()) != 0;
         }
 
         public bool IsIdentity()

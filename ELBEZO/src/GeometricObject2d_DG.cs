@@ -60,7 +60,7 @@ namespace ELBEZO
             {
                 throw new ArgumentNullException("frameOfThis");
             }
-            DgPi.DgPi_Voi_Ptr1_32("IGeometricObject2d_DG", m_iNative, "ToGlobal", (frameOfThis as Frame2d_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IGeometricObject2d_DG", m_iNative, "ToGlobal", (frameOfThis as Frame2d_DG).Handle());
         }
 
         public void ToLocal(IFrame2d_DG frameOfOther)
@@ -69,7 +69,7 @@ namespace ELBEZO
             {
                 throw new ArgumentNullException("frameOfOther");
             }
-            DgPi.DgPi_Voi_Ptr1_32("IGeometricObject2d_DG", m_iNative, "ToLocal", (frameOfOther as Frame2d_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IGeometricObject2d_DG", m_iNative, "ToLocal", (frameOfOther as Frame2d_DG).Handle());
         }
         
         /// <summary>

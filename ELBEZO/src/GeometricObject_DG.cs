@@ -13,7 +13,7 @@ namespace ELBEZO
 
         /// <summary>
         /// The argument must be a GeometricObject_DG; a different IGeometricObject_DG gives a null
-        /// cast and A() throws.
+        /// cast and Handle() throws.
         /// </summary>
         public bool IsSame(IGeometricObject_DG obj, double tolerance)
         {
@@ -21,7 +21,7 @@ namespace ELBEZO
             {
                 throw new ArgumentNullException("obj");
             }
-            return DgPi.DgPi_Int_Dbl1Ptr1_56("IGeometricObject_DG", m_iNative, "IsSame", tolerance, (obj as GeometricObject_DG).A()) != 0;
+            return DgPi.DgPi_Int_Dbl1Ptr1_56("IGeometricObject_DG", m_iNative, "IsSame", tolerance, (obj as GeometricObject_DG).Handle()) != 0;
         }
 
         /// <summary>
@@ -34,7 +34,7 @@ namespace ELBEZO
             {
                 throw new ArgumentNullException("obj");
             }
-            return DgPi.DgPi_Int_Ptr1_39("IGeometricObject_DG", m_iNative, "IsSameInstance", (obj as GeometricObject_DG).A()) != 0;
+            return DgPi.DgPi_Int_Ptr1_39("IGeometricObject_DG", m_iNative, "IsSameInstance", (obj as GeometricObject_DG).Handle()) != 0;
         }
 
         public void Copy(IGeometricObject_DG obj)
@@ -43,7 +43,7 @@ namespace ELBEZO
             {
                 throw new ArgumentNullException("obj");
             }
-            DgPi.DgPi_Voi_Ptr1_32("IGeometricObject_DG", m_iNative, "Copy", (obj as GeometricObject_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IGeometricObject_DG", m_iNative, "Copy", (obj as GeometricObject_DG).Handle());
         }
         
         /// <summary>
@@ -112,7 +112,7 @@ namespace ELBEZO
                 throw new ArgumentNullException("frameOfThis");
             }
 
-            DgPi.DgPi_Voi_Ptr1_32("IGeometricObject_DG", m_iNative, "ToGlobal", (frameOfThis as Frame_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IGeometricObject_DG", m_iNative, "ToGlobal", (frameOfThis as Frame_DG).Handle());
         }
 
         public void ToLocal(IFrame_DG frameOfOther)
@@ -121,7 +121,7 @@ namespace ELBEZO
             {
                 throw new ArgumentNullException("frameOfOther");
             }
-            DgPi.DgPi_Voi_Ptr1_32("IGeometricObject_DG", m_iNative, "ToLocal", (frameOfOther as Frame_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IGeometricObject_DG", m_iNative, "ToLocal", (frameOfOther as Frame_DG).Handle());
         }
 
         /// <summary>
@@ -139,7 +139,7 @@ namespace ELBEZO
                 throw new ArgumentNullException("frameNew");
             }
 
-            DgPi.DgPi_Voi_Ptr2_50("IGeometricObject_DG", m_iNative, "ChangeFrame", (frameOfThisOld as Frame_DG).A(), (frameNew as Frame_DG).A());
+            DgPi.DgPi_Voi_Ptr2_50("IGeometricObject_DG", m_iNative, "ChangeFrame", (frameOfThisOld as Frame_DG).Handle(), (frameNew as Frame_DG).Handle());
         }
 
         /// <summary>
@@ -152,7 +152,7 @@ namespace ELBEZO
             {
                 throw new ArgumentNullException("transform");
             }
-            DgPi.DgPi_Voi_Ptr1_32("IGeometricObject_DG", m_iNative, "Transform", (transform as Frame_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IGeometricObject_DG", m_iNative, "Transform", (transform as Frame_DG).Handle());
         }
 
         public void Mirror(int axis, double position)

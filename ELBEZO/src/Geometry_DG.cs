@@ -37,7 +37,7 @@ namespace ELBEZO
             {
                 throw new ArgumentNullException("geometry");
             }
-            DgPi.DgPi_Voi_Ptr1_32("IGeometry_DG", m_iNative, "Copy", (geometry as Geometry_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IGeometry_DG", m_iNative, "Copy", (geometry as Geometry_DG).Handle());
         }
 
         public IGeometry_DG Clone()

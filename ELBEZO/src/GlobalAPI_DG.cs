@@ -59,7 +59,7 @@ namespace ELBEZO
             if (view == null) { throw new ArgumentNullException("view"); }
             // The casts assume the concrete wrapper types; any other implementation of IModel_DG
             // or IView_DG throws InvalidCastException here.
-            DgPi_Voi_Ptr2_50("IGlobalAPI_DG", m_iNative, "LaunchExplorer", ((Model_DG)model).A(), ((View_DG)view).A());
+            DgPi_Voi_Ptr2_50("IGlobalAPI_DG", m_iNative, "LaunchExplorer", ((Model_DG)model).Handle(), ((View_DG)view).Handle());
         }
 
         /// <summary>
@@ -72,7 +72,7 @@ namespace ELBEZO
             if (anInterface == null) { throw new ArgumentNullException("anInterface"); }
             // The native count comes back as a wider integer and is narrowed to int; the cast to
             // UnkPi requires the interface to be one of these wrappers.
-            return (int)DgPi_Int_Ptr1_39("IGlobalAPI_DG", m_iNative, "GetReferenceCount", ((UnkPi)anInterface).A());
+            return (int)DgPi_Int_Ptr1_39("IGlobalAPI_DG", m_iNative, "GetReferenceCount", ((UnkPi)anInterface).Handle());
         }
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace ELBEZO
             if (anInterface == null) { throw new ArgumentNullException("anInterface"); }
             // Unlike GetReferenceCount, this changes the host's count; every call needs a matching
             // ReleaseUnsafe or the object is held beyond its owner's lifetime.
-            return (int)DgPi_Int_Ptr1_39("IGlobalAPI_DG", m_iNative, "AddRefUnsafe", ((UnkPi)anInterface).A());
+            return (int)DgPi_Int_Ptr1_39("IGlobalAPI_DG", m_iNative, "AddRefUnsafe", ((UnkPi)anInterface).Handle());
         }
 
         /// <summary>
@@ -98,7 +98,7 @@ namespace ELBEZO
             if (anInterface == null) { throw new ArgumentNullException("anInterface"); }
             // Releasing more often than AddRefUnsafe was called can drop the host's count below
             // what the owner relies on.
-            return (int)DgPi_Int_Ptr1_39("IGlobalAPI_DG", m_iNative, "ReleaseUnsafe", ((UnkPi)anInterface).A());
+            return (int)DgPi_Int_Ptr1_39("IGlobalAPI_DG", m_iNative, "ReleaseUnsafe", ((UnkPi)anInterface).Handle());
         }
 
         /// <summary>

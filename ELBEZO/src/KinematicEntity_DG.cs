@@ -35,7 +35,7 @@ namespace ELBEZO
             {
                 // No null check here: a null value fails in the cast, and only Move_DG instances
                 // are accepted.
-                DgPi_Voi_Ptr1_32("IKinematicEntity_DG", m_iNative, "SetMovement", ((Move_DG)value).A());
+                DgPi_Voi_Ptr1_32("IKinematicEntity_DG", m_iNative, "SetMovement", ((Move_DG)value).Handle());
             }
         }
 

@@ -36,7 +36,7 @@ namespace ELBEZO
             // The native signature takes the flag as an integer, so the bool is mapped to 1 or 0.
             // A movement that is not a Move_DG is sent as a zero pointer rather than rejected.
             DgPi_Voi_Int1Ptr2_71("IKinematicSet_DG", m_iNative, "AddObject",
-                includeChildren ? 1 : 0, ((Entity_DG)entity).A(), movement is Move_DG ? ((Move_DG)movement).A() : IntPtr.Zero);
+                includeChildren ? 1 : 0, ((Entity_DG)entity).Handle(), movement is Move_DG ? ((Move_DG)movement).Handle() : IntPtr.Zero);
         }
 
         /// <summary>

@@ -135,7 +135,7 @@ namespace ELBEZO
             if (line == null) { throw new ArgumentNullException("line"); }
             // Only Line2d_DG instances can be passed, because the cast is needed to reach the
             // native pointer.
-            return DgPi_Dbl_Ptr1_46("ILine2d_DG", m_iNative, "GetAngle", ((Line2d_DG)line).A());
+            return DgPi_Dbl_Ptr1_46("ILine2d_DG", m_iNative, "GetAngle", ((Line2d_DG)line).Handle());
         }
 
         /// <summary>
@@ -164,7 +164,7 @@ namespace ELBEZO
         public bool IsCollinear(ILine2d_DG line)
         {
             if (line == null) { throw new ArgumentNullException("line"); }
-            return DgPi_Int_Ptr1_39("ILine2d_DG", m_iNative, "IsCollinear", ((Line2d_DG)line).A()) != 0;
+            return DgPi_Int_Ptr1_39("ILine2d_DG", m_iNative, "IsCollinear", ((Line2d_DG)line).Handle()) != 0;
         }
 
         /// <summary>
@@ -176,7 +176,7 @@ namespace ELBEZO
             // Same argument order as GetPointLocation with tolerance: tolerance first, then the
             // other line.
             return DgPi_Int_Dbl1Ptr1_56("ILine2d_DG", m_iNative, "IsCollinear1",
-                tolerance, ((Line2d_DG)line).A()) != 0;
+                tolerance, ((Line2d_DG)line).Handle()) != 0;
         }
 
         /// <summary>
@@ -186,7 +186,7 @@ namespace ELBEZO
         {
             if (ray == null) { throw new ArgumentNullException("ray"); }
             // Copies into this native line; the source keeps its own state.
-            DgPi_Voi_Ptr1_32("ILine2d_DG", m_iNative, "Copy", ((Line2d_DG)ray).A());
+            DgPi_Voi_Ptr1_32("ILine2d_DG", m_iNative, "Copy", ((Line2d_DG)ray).Handle());
         }
 
         /// <summary>

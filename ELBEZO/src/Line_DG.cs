@@ -93,8 +93,8 @@ namespace ELBEZO
             if (line == null) { throw new ArgumentNullException("line"); }
             IntPtr pParams = SerialiserDouble.Serialise(new double[2] { 0.0, 0.0 });
             // Passing the other line needs its native handle, so only Line_DG instances work here;
-            // any other ILine_DG makes the cast null and fails at A().
-            double retVal = DgPi.DgPi_Dbl_Ptr2_61("ILine_DG", m_iNative, "GetDistanceLine", (line as Line_DG).A(), pParams);
+            // any other ILine_DG makes the cast null and fails at Handle().
+            double retVal = DgPi.DgPi_Dbl_Ptr2_61("ILine_DG", m_iNative, "GetDistanceLine", (line as Line_DG).Handle(), pParams);
             // Slot 0 holds the parameter on this line and slot 1 the parameter on the other line,
             // in that order.
             (paramNearestThis, paramNearestLine) = SerialiserDouble.DeSerialiseIntPtr<double>(pParams, 2, true);
@@ -107,7 +107,7 @@ namespace ELBEZO
             IntPtr pParams = SerialiserDouble.Serialise(new double[2] { 0.0, 0.0 });
             IntPtr pPoint = SerialiserDouble.Serialise(new PointDg());
             // The tolerance goes first in the call's signature, ahead of the pointers.
-            long value = DgPi.DgPi_Int_Dbl1Ptr3_137("ILine_DG", m_iNative, "GetLineIntersection", tolerance, (line as Line_DG).A(), pParams, pPoint);
+            long value = DgPi.DgPi_Int_Dbl1Ptr3_137("ILine_DG", m_iNative, "GetLineIntersection", tolerance, (line as Line_DG).Handle(), pParams, pPoint);
             (paramThis, paramLine) = SerialiserDouble.DeSerialiseIntPtr<double>(pParams, 2, true);
             intersection = SerialiserDouble.DeSerialisePointDg(pPoint, true);
             // Only a native result of exactly 1 counts as an intersection; other nonzero codes
@@ -118,7 +118,7 @@ namespace ELBEZO
         public double GetAngle(ILine_DG line)
         {
             if (line == null) { throw new ArgumentNullException("line"); }
-            return DgPi.DgPi_Dbl_Ptr1_46("ILine_DG", m_iNative, "GetAngle", (line as Line_DG).A());
+            return DgPi.DgPi_Dbl_Ptr1_46("ILine_DG", m_iNative, "GetAngle", (line as Line_DG).Handle());
         }
 
         public PointVsLineLocation_DG GetPointLocation(PointDg point)
@@ -144,44 +144,44 @@ namespace ELBEZO
         public bool IsCollinear(ILine_DG line)
         {
             if (line == null) { throw new ArgumentNullException("line"); }
-            return DgPi.DgPi_Int_Ptr1_39("ILine_DG", m_iNative, "IsCollinear", (line as Line_DG).A()) != 0;
+            return DgPi.DgPi_Int_Ptr1_39("ILine_DG", m_iNative, "IsCollinear", (line as Line_DG).Handle()) != 0;
         }
 
         public bool IsCollinear(ILine_DG line, double tolerance)
         {
             if (line == null) { throw new ArgumentNullException("line"); }
-            return DgPi.DgPi_Int_Dbl1Ptr1_56("ILine_DG", m_iNative, "IsCollinear1", tolerance, (line as Line_DG).A()) != 0;
+            return DgPi.DgPi_Int_Dbl1Ptr1_56("ILine_DG", m_iNative, "IsCollinear1", tolerance, (line as Line_DG).Handle()) != 0;
         }
 
         public bool IsCoplanar(ILine_DG line)
         {
             if (line == null) { throw new ArgumentNullException("line"); }
-            return DgPi.DgPi_Int_Ptr1_39("ILine_DG", m_iNative, "IsCoplanar", (line as Line_DG).A()) != 0;
+            return DgPi.DgPi_Int_Ptr1_39("ILine_DG", m_iNative, "IsCoplanar", (line as Line_DG).Handle()) != 0;
         }
 
         public bool IsCoplanar(ILine_DG line, double tolerance)
         {
             if (line == null) { throw new ArgumentNullException("line"); }
-            return DgPi.DgPi_Int_Dbl1Ptr1_56("ILine_DG", m_iNative, "IsCoplanar1", tolerance, (line as Line_DG).A()) != 0;
+            return DgPi.DgPi_Int_Dbl1Ptr1_56("ILine_DG", m_iNative, "IsCoplanar1", tolerance, (line as Line_DG).Handle()) != 0;
         }
 
         public LineVsLineLocation_DG GetLineLocation(ILine_DG line)
         {
             if (line == null) { throw new ArgumentNullException("line"); }
-            return (LineVsLineLocation_DG)DgPi.DgPi_Int_Ptr1_39("ILine_DG", m_iNative, "GetLineLocation", (line as Line_DG).A());
+            return (LineVsLineLocation_DG)DgPi.DgPi_Int_Ptr1_39("ILine_DG", m_iNative, "GetLineLocation", (line as Line_DG).Handle());
         }
 
         public LineVsLineLocation_DG GetLineLocation(ILine_DG line, double tolerance)
         {
             if (line == null) { throw new ArgumentNullException("line"); }
             return (LineVsLineLocation_DG)DgPi.DgPi_Int_Dbl1Ptr1_56("ILine_DG", m_iNative,
-                "GetLineLocation1", tolerance, (line as Line_DG).A());
+                "GetLineLocation1", tolerance, (line as Line_DG).Handle());
         }
 
         public void Rotate(ILine_DG axis, double angleBy)
         {
             if (axis == null) { throw new ArgumentNullException("axis"); }
-            DgPi.DgPi_Voi_Dbl1Ptr1_51("ILine_DG", m_iNative, "Rotate", angleBy, (axis as Line_DG).A());
+            DgPi.DgPi_Voi_Dbl1Ptr1_51("ILine_DG", m_iNative, "Rotate", angleBy, (axis as Line_DG).Handle());
         }
 
         public void Slide(double dist)
@@ -192,7 +192,7 @@ namespace ELBEZO
         public void Copy(ILine_DG line)
         {
             if (line == null) { throw new ArgumentNullException("line"); }
-            DgPi.DgPi_Voi_Ptr1_32("ILine_DG", m_iNative, "Copy", (line as Line_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("ILine_DG", m_iNative, "Copy", (line as Line_DG).Handle());
         }
 
         public ILine_DG Clone()

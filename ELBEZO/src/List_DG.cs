@@ -30,7 +30,7 @@ namespace ELBEZO
         {
             // A null value is refused, as AddHead, AddTail and the inserts refuse it.
             if (val == null) { throw new ArgumentNullException("val"); }
-            DgPi.DgPi_Voi_Int1Ptr1_35("IList_DG", m_iNative, "SetAt", (Int64)position, (val as UnkPi).A());
+            DgPi.DgPi_Voi_Int1Ptr1_35("IList_DG", m_iNative, "SetAt", (Int64)position, (val as UnkPi).Handle());
         }
 
         public UInt64 GetHeadPosition()
@@ -72,13 +72,13 @@ namespace ELBEZO
         public UInt64 AddHead(IUnk item)
         {
             if (item == null) { throw new ArgumentNullException("item"); }
-            return (UInt64)DgPi.DgPi_Int_Ptr1_39("IList_DG", m_iNative, "AddHead", (item as UnkPi).A());
+            return (UInt64)DgPi.DgPi_Int_Ptr1_39("IList_DG", m_iNative, "AddHead", (item as UnkPi).Handle());
         }
 
         public UInt64 AddTail(IUnk item)
         {
             if (item == null) { throw new ArgumentNullException("item"); }
-            return (UInt64)DgPi.DgPi_Int_Ptr1_39("IList_DG", m_iNative, "AddTail", (item as UnkPi).A());
+            return (UInt64)DgPi.DgPi_Int_Ptr1_39("IList_DG", m_iNative, "AddTail", (item as UnkPi).Handle());
         }
 
         public IUnk GetHead()
@@ -111,14 +111,14 @@ namespace ELBEZO
         {
             if (item == null) { throw new ArgumentNullException("item"); }
             return (UInt64)DgPi.DgPi_Int_Int1Ptr1_60("IList_DG", m_iNative,
-                "InsertBefore", (Int64)position, (item as UnkPi).A());
+                "InsertBefore", (Int64)position, (item as UnkPi).Handle());
         }
 
         public UInt64 InsertAfter(UInt64 position, IUnk item)
         {
             if (item == null) { throw new ArgumentNullException("item"); }
             return (UInt64)DgPi.DgPi_Int_Int1Ptr1_60("IList_DG", m_iNative,
-                "InsertAfter", (Int64)position, (item as UnkPi).A());
+                "InsertAfter", (Int64)position, (item as UnkPi).Handle());
         }
 
         public bool IsEmpty()

@@ -18,21 +18,21 @@ namespace ELBEZO
         {
             if (entity == null) { throw new ArgumentNullException("entity"); }
             DgPi.DgPi_Voi_Ptr2_50("ILookAt_DG", m_iNative, "LookAtEntity",
-                (entity as Entity_DG).A(), SerialiserDouble.Serialise(directionUp));
+                (entity as Entity_DG).Handle(), SerialiserDouble.Serialise(directionUp));
         }
 
         public void LookAtFrame(IFrame_DG frame, VectDg directionUp)
         {
             if (frame == null) { throw new ArgumentNullException("frame"); }
             DgPi.DgPi_Voi_Ptr2_50("ILookAt_DG", m_iNative, "LookAtFrame",
-                (frame as Frame_DG).A(), SerialiserDouble.Serialise(directionUp));
+                (frame as Frame_DG).Handle(), SerialiserDouble.Serialise(directionUp));
         }
 
         public void LookAtEntities(IEntityArray_DG entities, VectDg directionUp)
         {
             if (entities == null) { throw new ArgumentNullException("entities"); }
             DgPi.DgPi_Voi_Ptr2_50("ILookAt_DG", m_iNative, "LookAtEntities",
-                (entities as EntityArray_DG).A(), SerialiserDouble.Serialise(directionUp));
+                (entities as EntityArray_DG).Handle(), SerialiserDouble.Serialise(directionUp));
         }
     }
 }

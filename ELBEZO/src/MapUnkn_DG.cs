@@ -26,13 +26,13 @@ namespace ELBEZO
         public bool IsIn(IUnk key)
         {
             if (key == null) { throw new ArgumentNullException("key"); }
-            return DgPi.DgPi_Int_Ptr1_39("IMapUnkn_DG", m_iNative, "IsIn", (key as UnkPi).A()) != 0;
+            return DgPi.DgPi_Int_Ptr1_39("IMapUnkn_DG", m_iNative, "IsIn", (key as UnkPi).Handle()) != 0;
         }
 
         public IUnk GetAt(IUnk key)
         {
             if (key == null) { throw new ArgumentNullException("key"); }
-            IntPtr value = DgPi.DgPi_Ptr_Ptr1_36("IMapUnkn_DG", m_iNative, "GetAt", (key as UnkPi).A());
+            IntPtr value = DgPi.DgPi_Ptr_Ptr1_36("IMapUnkn_DG", m_iNative, "GetAt", (key as UnkPi).Handle());
             if (value == IntPtr.Zero)
                 return null;
             return new UnkPi(value);
@@ -42,13 +42,13 @@ namespace ELBEZO
         {
             if (key == null) { throw new ArgumentNullException("key"); }
             if (value == null) { throw new ArgumentNullException("value"); }
-            DgPi.DgPi_Voi_Ptr2_50("IMapUnkn_DG", m_iNative, "SetAt", (key as UnkPi).A(), (value as UnkPi).A());
+            DgPi.DgPi_Voi_Ptr2_50("IMapUnkn_DG", m_iNative, "SetAt", (key as UnkPi).Handle(), (value as UnkPi).Handle());
         }
 
         public void RemoveAt(IUnk key)
         {
             if (key == null) { throw new ArgumentNullException("key"); }
-            DgPi.DgPi_Voi_Ptr1_32("IMapUnkn_DG", m_iNative, "RemoveAt", (key as UnkPi).A());
+            DgPi.DgPi_Voi_Ptr1_32("IMapUnkn_DG", m_iNative, "RemoveAt", (key as UnkPi).Handle());
         }
 
         public void Clear()

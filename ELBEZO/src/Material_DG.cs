@@ -90,7 +90,7 @@ namespace ELBEZO
             if (surface == null) { throw new ArgumentNullException("surface"); }
             if (texture == null) { throw new ArgumentNullException("texture"); }
             DgPi.DgPi_Voi_Ptr2_50("IMaterial_DG", m_iNative, "AttachSurfaceTexture",
-                (surface as Object_DG).A(), (texture as Texture_DG).A());
+                (surface as Object_DG).Handle(), (texture as Texture_DG).Handle());
         }
     }
 }

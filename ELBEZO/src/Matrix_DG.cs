@@ -38,7 +38,7 @@ namespace ELBEZO
         public void Copy(IMatrix_DG matrix)
         {
             if (matrix == null) { throw new ArgumentNullException("matrix"); }
-            DgPi.DgPi_Voi_Ptr1_32("IMatrix_DG", m_iNative, "Copy", (matrix as Matrix_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IMatrix_DG", m_iNative, "Copy", (matrix as Matrix_DG).Handle());
         }
 
         public int GetColumns()

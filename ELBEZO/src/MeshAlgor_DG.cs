@@ -50,7 +50,7 @@ internal class MeshGeometry_DG : UnkPi, IMeshGeometry_DG
             return new Mesh_DG(m);
         }
         // Only a Mesh_DG can be passed; another IMesh_DG makes the cast null and throws.
-        set => DgPi.DgPi_Voi_Ptr1_32("IMeshGeometry_DG", m_iNative, "SetMesh", (value as Mesh_DG)!.A());
+        set => DgPi.DgPi_Voi_Ptr1_32("IMeshGeometry_DG", m_iNative, "SetMesh", (value as Mesh_DG)!.Handle());
     }
 }
 
@@ -91,7 +91,7 @@ internal class MeshTexture_DG : UnkPi, IMeshTexture_DG
     public void AttachTexture(ITexture_DG texture)
     {
         if (texture == null) throw new ArgumentNullException(nameof(texture));
-        DgPi.DgPi_Voi_Ptr1_32("IMeshTexture_DG", m_iNative, "AttachTexture", (texture as Texture_DG)!.A());
+        DgPi.DgPi_Voi_Ptr1_32("IMeshTexture_DG", m_iNative, "AttachTexture", (texture as Texture_DG)!.Handle());
     }
 
     public void LoadTexture(string imageFilePath)
@@ -102,7 +102,7 @@ internal class MeshTexture_DG : UnkPi, IMeshTexture_DG
     public void LoadTexelArray(IArrayFloat_DG texCoordinatePairs)
     {
         if (texCoordinatePairs == null) throw new ArgumentNullException(nameof(texCoordinatePairs));
-        DgPi.DgPi_Voi_Ptr1_32("IMeshTexture_DG", m_iNative, "LoadTexelArray", (texCoordinatePairs as ArrayFloat_DG)!.A());
+        DgPi.DgPi_Voi_Ptr1_32("IMeshTexture_DG", m_iNative, "LoadTexelArray", (texCoordinatePairs as ArrayFloat_DG)!.Handle());
     }
 
     public bool IsTextureMapped()
@@ -121,7 +121,7 @@ internal class MeshTexture_DG : UnkPi, IMeshTexture_DG
     {
         if (texture == null) throw new ArgumentNullException(nameof(texture));
         // The argument must be a MeshTexture_DG or the null-forgiving cast throws.
-        DgPi.DgPi_Voi_Ptr1_32("IMeshTexture_DG", m_iNative, "Copy", (texture as MeshTexture_DG)!.A());
+        DgPi.DgPi_Voi_Ptr1_32("IMeshTexture_DG", m_iNative, "Copy", (texture as MeshTexture_DG)!.Handle());
     }
 
     public void Clear() => DgPi.DgPi_Voi_Voi1_15("IMeshTexture_DG", m_iNative, "Clear");
@@ -253,13 +253,13 @@ internal class Mesh_DG : UnkPi, IMesh_DG
     public void ToLocal(IFrame_DG frame)
     {
         if (frame == null) throw new ArgumentNullException(nameof(frame));
-        DgPi.DgPi_Voi_Ptr1_32("IMesh_DG", m_iNative, "ToLocal", (frame as Frame_DG)!.A());
+        DgPi.DgPi_Voi_Ptr1_32("IMesh_DG", m_iNative, "ToLocal", (frame as Frame_DG)!.Handle());
     }
 
     public void ToGlobal(IFrame_DG frame)
     {
         if (frame == null) throw new ArgumentNullException(nameof(frame));
-        DgPi.DgPi_Voi_Ptr1_32("IMesh_DG", m_iNative, "ToGlobal", (frame as Frame_DG)!.A());
+        DgPi.DgPi_Voi_Ptr1_32("IMesh_DG", m_iNative, "ToGlobal", (frame as Frame_DG)!.Handle());
     }
 
     public void EnableShading(bool enable)
@@ -318,13 +318,13 @@ internal class Mesh_DG : UnkPi, IMesh_DG
     public ulong GetVertexListPosition(IVertex_DG iVertex)
     {
         if (iVertex == null) throw new ArgumentNullException(nameof(iVertex));
-        return (ulong)DgPi.DgPi_Int_Ptr1_39("IMesh_DG", m_iNative, "GetVertexListPosition", (iVertex as Vertex_DG)!.A());
+        return (ulong)DgPi.DgPi_Int_Ptr1_39("IMesh_DG", m_iNative, "GetVertexListPosition", (iVertex as Vertex_DG)!.Handle());
     }
 
     public ulong GetSimplexListPosition(ISimplex_DG iSimplex)
     {
         if (iSimplex == null) throw new ArgumentNullException(nameof(iSimplex));
-        return (ulong)DgPi.DgPi_Int_Ptr1_39("IMesh_DG", m_iNative, "GetSimplexListPosition", (iSimplex as Simplex_DG)!.A());
+        return (ulong)DgPi.DgPi_Int_Ptr1_39("IMesh_DG", m_iNative, "GetSimplexListPosition", (iSimplex as Simplex_DG)!.Handle());
     }
 
     public void Upgrade()
@@ -350,7 +350,7 @@ internal class Mesh_DG : UnkPi, IMesh_DG
     public IMesh_DG Extract(IObject_DG proximity, int elements, bool move, bool clone)
     {
         if (proximity == null) throw new ArgumentNullException(nameof(proximity));
-        IntPtr m = DgPi.DgPi_Ptr_Int3Ptr1_141("IMesh_DG", m_iNative, "Extract", elements, move ? 1 : 0, clone ? 1 : 0, (proximity as Object_DG)!.A());
+        IntPtr m = DgPi.DgPi_Ptr_Int3Ptr1_141("IMesh_DG", m_iNative, "Extract", elements, move ? 1 : 0, clone ? 1 : 0, (proximity as Object_DG)!.Handle());
         if (m == IntPtr.Zero) return null;
         return new Mesh_DG(m);
     }
@@ -359,7 +359,7 @@ internal class Mesh_DG : UnkPi, IMesh_DG
     {
         if (frameOfThis == null) throw new ArgumentNullException(nameof(frameOfThis));
         if (proximity == null) throw new ArgumentNullException(nameof(proximity));
-        IntPtr m = DgPi.DgPi_Ptr_Int3Ptr2_138("IMesh_DG", m_iNative, "Extract2", elements, move ? 1 : 0, clone ? 1 : 0, (frameOfThis as Frame_DG)!.A(), (proximity as Object_DG)!.A());
+        IntPtr m = DgPi.DgPi_Ptr_Int3Ptr2_138("IMesh_DG", m_iNative, "Extract2", elements, move ? 1 : 0, clone ? 1 : 0, (frameOfThis as Frame_DG)!.Handle(), (proximity as Object_DG)!.Handle());
         if (m == IntPtr.Zero) return null;
         return new Mesh_DG(m);
     }
@@ -367,7 +367,7 @@ internal class Mesh_DG : UnkPi, IMesh_DG
     public void Merge(IMesh_DG mesh, int elements, bool move, bool clone)
     {
         if (mesh == null) throw new ArgumentNullException(nameof(mesh));
-        DgPi.DgPi_Voi_Int3Ptr1_142("IMesh_DG", m_iNative, "Merge", elements, move ? 1 : 0, clone ? 1 : 0, (mesh as Mesh_DG)!.A());
+        DgPi.DgPi_Voi_Int3Ptr1_142("IMesh_DG", m_iNative, "Merge", elements, move ? 1 : 0, clone ? 1 : 0, (mesh as Mesh_DG)!.Handle());
     }
 
     public IArray_DG SplitLinkedComponents(out IMapUint64_DG map)

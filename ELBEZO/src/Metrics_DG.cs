@@ -22,7 +22,7 @@ internal class Metrics_DG : UnkPi, IMetrics_DG
         if (metricObjectOther == null) throw new ArgumentNullException(nameof(metricObjectOther));
         IntPtr pPointThis = SerialiserDouble.Serialise(new PointDg());
         IntPtr pPointOther = SerialiserDouble.Serialise(new PointDg());
-        double dist = DgPi.DgPi_Dbl_Ptr3_93("IMetrics_DG", m_iNative, "Dist", (metricObjectOther as Metrics_DG)!.A(), pPointThis, pPointOther);
+        double dist = DgPi.DgPi_Dbl_Ptr3_93("IMetrics_DG", m_iNative, "Dist", (metricObjectOther as Metrics_DG)!.Handle(), pPointThis, pPointOther);
         pointThis = SerialiserDouble.DeSerialisePointDg(pPointThis, true);
         pointOther = SerialiserDouble.DeSerialisePointDg(pPointOther, true);
         return dist;
@@ -35,7 +35,7 @@ internal class Metrics_DG : UnkPi, IMetrics_DG
         // includeChildren, needAll, tolerance, precision.
         IntPtr pContext = SerialiserDouble.Serialise<double>(new[] { System.Convert.ToDouble(context.includeChildren), System.Convert.ToDouble(context.needAll), context.tolerance, context.precision });
         IntPtr pMap = SerialiserDouble.Serialise(new IntPtr[1]);
-        double dist = DgPi.DgPi_Dbl_Ptr3_93("IMetrics_DG", m_iNative, "Dist1", (metricObjectOther as Metrics_DG)!.A(), pContext, pMap);
+        double dist = DgPi.DgPi_Dbl_Ptr3_93("IMetrics_DG", m_iNative, "Dist1", (metricObjectOther as Metrics_DG)!.Handle(), pContext, pMap);
         var result = SerialiserDouble.DeSerialiseIntPtr<IntPtr>(pMap, 1, true);
         // The map is null when the native side leaves the slot at zero.
         nearestThisToOtherMap = result[0] == IntPtr.Zero ? null : new MapUnkn_DG(result[0]);
@@ -47,7 +47,7 @@ internal class Metrics_DG : UnkPi, IMetrics_DG
         if (metricObjectOther == null) throw new ArgumentNullException(nameof(metricObjectOther));
         // Three ints in the order includeChildren, further, quickCheck; true is 1 and false 0.
         IntPtr pContext = SerialiserDouble.Serialise(new[] { System.Convert.ToInt32(context.includeChildren), System.Convert.ToInt32(context.further), System.Convert.ToInt32(context.quickCheck) });
-        return DgPi.DgPi_Int_Dbl1Ptr2_69("IMetrics_DG", m_iNative, "IsCloserThan", distance, (metricObjectOther as Metrics_DG)!.A(), pContext) != 0;
+        return DgPi.DgPi_Int_Dbl1Ptr2_69("IMetrics_DG", m_iNative, "IsCloserThan", distance, (metricObjectOther as Metrics_DG)!.Handle(), pContext) != 0;
     }
 
     public BoxDg GetDimensions()

@@ -40,7 +40,7 @@ namespace ELBEZO
             if (entity == null) throw new System.ArgumentNullException("entity");
             // The argument must be an Entity2d_DG; any other implementation of the interface makes
             // the cast yield null and the call throw.
-            DgPi.DgPi_Voi_Ptr1_32("IModel2d_DG", m_iNative, "AddEntity", (((entity) as Entity2d_DG).A()));
+            DgPi.DgPi_Voi_Ptr1_32("IModel2d_DG", m_iNative, "AddEntity", (((entity) as Entity2d_DG).Handle()));
         }
         public IEntity2d_DG AddNewEntity(string type) // long
         {
@@ -60,7 +60,7 @@ namespace ELBEZO
         {
             if (entity == null) throw new System.ArgumentNullException("entity");
             // The kernel reports success as nonzero; zero means the entity was not removed.
-            return DgPi.DgPi_Int_Ptr1_39("IModel2d_DG", m_iNative, "RemoveEntity", (((entity) as Entity2d_DG).A())) != 0;
+            return DgPi.DgPi_Int_Ptr1_39("IModel2d_DG", m_iNative, "RemoveEntity", (((entity) as Entity2d_DG).Handle())) != 0;
         }
         public void RemoveAll() // long
         {
@@ -69,13 +69,13 @@ namespace ELBEZO
         public int Find(IEntity2d_DG entity) // long
         {
             if (entity == null) throw new System.ArgumentNullException("entity");
-            return (int)DgPi.DgPi_Int_Ptr1_39("IModel2d_DG", m_iNative, "Find", (((entity) as Entity2d_DG).A()));
+            return (int)DgPi.DgPi_Int_Ptr1_39("IModel2d_DG", m_iNative, "Find", (((entity) as Entity2d_DG).Handle()));
         }
         public IEntity2d_DG FindEntity(IDictionary_DG query) // long
         {
             IntPtr retVal;
             if (query == null) throw new System.ArgumentNullException("query");
-            retVal = DgPi.DgPi_Ptr_Ptr1_36("IModel2d_DG", m_iNative, "FindEntity", (((query) as Dictionary_DG).A()));
+            retVal = DgPi.DgPi_Ptr_Ptr1_36("IModel2d_DG", m_iNative, "FindEntity", (((query) as Dictionary_DG).Handle()));
             if (retVal == IntPtr.Zero)
             {
                 return null;
@@ -94,7 +94,7 @@ namespace ELBEZO
             if (model == null) throw new System.ArgumentNullException("model");
             // Passes this model's handle plus the source's handle, so the source must also be a
             // Model2d_DG.
-            DgPi.DgPi_Voi_Ptr1_32("IModel2d_DG", m_iNative, "Copy", (((model) as Model2d_DG).A()));
+            DgPi.DgPi_Voi_Ptr1_32("IModel2d_DG", m_iNative, "Copy", (((model) as Model2d_DG).Handle()));
         }
         public IModel2d_DG Clone() // long
         {

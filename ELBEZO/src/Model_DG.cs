@@ -65,17 +65,17 @@ namespace ELBEZO
         public void AddEntity(IEntity_DG entity) // long
         {
             if (entity == null) throw new System.ArgumentNullException("entity");
-            DgPi.DgPi_Voi_Ptr1_32("IModel_DG", m_iNative, "AddEntity", (((entity) as Entity_DG).A()));
+            DgPi.DgPi_Voi_Ptr1_32("IModel_DG", m_iNative, "AddEntity", (((entity) as Entity_DG).Handle()));
         }
         public void InsertEntity(IEntity_DG entity, int indexAt) // long
         {
             if (entity == null) throw new System.ArgumentNullException("entity");
-            DgPi.DgPi_Voi_Int1Ptr1_35("IModel_DG", m_iNative, "InsertEntity", indexAt, (((entity) as Entity_DG).A()));
+            DgPi.DgPi_Voi_Int1Ptr1_35("IModel_DG", m_iNative, "InsertEntity", indexAt, (((entity) as Entity_DG).Handle()));
         }
         public void Add(IEntityArray_DG entities, int insertAtOrNegative) // long
         {
             if (entities == null) throw new System.ArgumentNullException("entities");
-            DgPi.DgPi_Voi_Int1Ptr1_35("IModel_DG", m_iNative, "Add", insertAtOrNegative, (((entities) as EntityArray_DG).A()));
+            DgPi.DgPi_Voi_Int1Ptr1_35("IModel_DG", m_iNative, "Add", insertAtOrNegative, (((entities) as EntityArray_DG).Handle()));
         }
         public IEntity_DG AddNewEntity() // long
         {
@@ -103,7 +103,7 @@ namespace ELBEZO
         {
             IntPtr retVal;
             if (shape == null) throw new System.ArgumentNullException("shape");
-            retVal = DgPi.DgPi_Ptr_Ptr1_36("IModel_DG", m_iNative, "AddBRepShape", (((shape) as BRepShape_DG).A()));
+            retVal = DgPi.DgPi_Ptr_Ptr1_36("IModel_DG", m_iNative, "AddBRepShape", (((shape) as BRepShape_DG).Handle()));
             if (retVal == IntPtr.Zero)
             {
                 return null;
@@ -154,7 +154,7 @@ namespace ELBEZO
         public string GetEntityPath(IEntity_DG entity) // long
         {
             if (entity == null) throw new System.ArgumentNullException("entity");
-            return DgPi.DgPi_Str_Ptr1_38("IModel_DG", m_iNative, "GetEntityPath", (((entity) as Entity_DG).A()));
+            return DgPi.DgPi_Str_Ptr1_38("IModel_DG", m_iNative, "GetEntityPath", (((entity) as Entity_DG).Handle()));
         }
         public void RemoveAt(int index) // long
         {
@@ -165,13 +165,13 @@ namespace ELBEZO
             if (entity == null) throw new System.ArgumentNullException("entity");
             // Unlike the other members, a foreign implementation is not cast; it sends a null
             // handle and lets the kernel report failure as false.
-            IntPtr p = ((entity is Entity_DG) ? (((entity) as Entity_DG).A()) : IntPtr.Zero);
+            IntPtr p = ((entity is Entity_DG) ? (((entity) as Entity_DG).Handle()) : IntPtr.Zero);
             return DgPi.DgPi_Int_Ptr1_39("IModel_DG", m_iNative, "RemoveEntity", p) != 0;
         }
         public void RemoveEntities(IEntityArray_DG entities) // long
         {
             if (entities == null) throw new System.ArgumentNullException("entities");
-            DgPi.DgPi_Voi_Ptr1_32("IModel_DG", m_iNative, "RemoveEntities", (((entities) as EntityArray_DG).A()));
+            DgPi.DgPi_Voi_Ptr1_32("IModel_DG", m_iNative, "RemoveEntities", (((entities) as EntityArray_DG).Handle()));
         }
         public int RemoveEntities1(string geometryType, bool topLevelOnly) // long
         {
@@ -186,7 +186,7 @@ namespace ELBEZO
         public int Find(IEntity_DG entity) // long
         {
             if (entity == null) throw new System.ArgumentNullException("entity");
-            return (int)DgPi.DgPi_Int_Ptr1_39("IModel_DG", m_iNative, "Find", (((entity) as Entity_DG).A()));
+            return (int)DgPi.DgPi_Int_Ptr1_39("IModel_DG", m_iNative, "Find", (((entity) as Entity_DG).Handle()));
         }
         public IEntityArray_DG Find(IDictionary_DG query) // long
         {
@@ -194,7 +194,7 @@ namespace ELBEZO
             if (query == null) throw new System.ArgumentNullException("query");
             // This overload maps to native Find1 and returns an array, while the entity overload
             // maps to Find and returns an index.
-            retVal = DgPi.DgPi_Ptr_Ptr1_36("IModel_DG", m_iNative, "Find1", (((query) as Dictionary_DG).A()));
+            retVal = DgPi.DgPi_Ptr_Ptr1_36("IModel_DG", m_iNative, "Find1", (((query) as Dictionary_DG).Handle()));
             if (retVal == IntPtr.Zero)
             {
                 return null;
@@ -204,7 +204,7 @@ namespace ELBEZO
         public string FindEntity(IDictionary_DG query) // long
         {
             if (query == null) throw new System.ArgumentNullException("query");
-            return DgPi.DgPi_Str_Ptr1_38("IModel_DG", m_iNative, "FindEntity", (((query) as Dictionary_DG).A()));
+            return DgPi.DgPi_Str_Ptr1_38("IModel_DG", m_iNative, "FindEntity", (((query) as Dictionary_DG).Handle()));
         }
         public IMapUnkn_DG BuildChildToParentMap() // long
         {
@@ -232,12 +232,12 @@ namespace ELBEZO
             if (options == null) throw new System.ArgumentNullException("options");
             // The options overload calls LoadEx; options are required here even though the plain
             // Load exists for the no-options case.
-            return DgPi.DgPi_Int_Str1Ptr1_92("IModel_DG", m_iNative, "LoadEx", filePath, (((options) as Dictionary_DG).A())) != 0;
+            return DgPi.DgPi_Int_Str1Ptr1_92("IModel_DG", m_iNative, "LoadEx", filePath, (((options) as Dictionary_DG).Handle())) != 0;
         }
         public bool LoadFromMemory(IBlob_DG data, CADFormat_DG format) // long
         {
             if (data == null) throw new System.ArgumentNullException("data");
-            return DgPi.DgPi_Int_Int1Ptr1_60("IModel_DG", m_iNative, "LoadFromMemory", (int)format, (((data) as Blob_DG).A())) != 0;
+            return DgPi.DgPi_Int_Int1Ptr1_60("IModel_DG", m_iNative, "LoadFromMemory", (int)format, (((data) as Blob_DG).Handle())) != 0;
         }
         public bool LoadFromMemory(byte[] data, CADFormat_DG format) // long
         {
@@ -253,7 +253,7 @@ namespace ELBEZO
         public bool Save(string filePath, IDictionary_DG options) // long
         {
             if (options == null) throw new System.ArgumentNullException("options");
-            return DgPi.DgPi_Int_Str1Ptr1_92("IModel_DG", m_iNative, "SaveEx", filePath, (((options) as Dictionary_DG).A())) != 0;
+            return DgPi.DgPi_Int_Str1Ptr1_92("IModel_DG", m_iNative, "SaveEx", filePath, (((options) as Dictionary_DG).Handle())) != 0;
         }
         public IBlob_DG SaveToMemory(CADFormat_DG format) // long
         {
@@ -288,7 +288,7 @@ namespace ELBEZO
         public void Copy(IModel_DG model) // long
         {
             if (model == null) throw new System.ArgumentNullException("model");
-            DgPi.DgPi_Voi_Ptr1_32("IModel_DG", m_iNative, "Copy", (((model) as Model_DG).A()));
+            DgPi.DgPi_Voi_Ptr1_32("IModel_DG", m_iNative, "Copy", (((model) as Model_DG).Handle()));
         }
         public IModel_DG Clone() // long
         {
@@ -308,7 +308,7 @@ namespace ELBEZO
         {
             IntPtr retVal;
             if (query == null) throw new System.ArgumentNullException("query");
-            retVal = DgPi.DgPi_Ptr_Ptr1_36("IModel_DG", m_iNative, "ListEntities", (((query) as Dictionary_DG).A()));
+            retVal = DgPi.DgPi_Ptr_Ptr1_36("IModel_DG", m_iNative, "ListEntities", (((query) as Dictionary_DG).Handle()));
             if (retVal == IntPtr.Zero)
             {
                 return null;
@@ -318,7 +318,7 @@ namespace ELBEZO
         public void Detach(IEntity_DG entity)
         {
             if (entity == null) throw new System.ArgumentNullException("entity");
-            DgPi.DgPi_Voi_Ptr1_32("IModel_DG", m_iNative, "Detach", (((entity) as Entity_DG).A()));
+            DgPi.DgPi_Voi_Ptr1_32("IModel_DG", m_iNative, "Detach", (((entity) as Entity_DG).Handle()));
         }
         /// <summary>
         /// Shares the native name "FindEntity" with the dictionary overload; the two differ in
@@ -327,7 +327,7 @@ namespace ELBEZO
         public int FindEntity(IEntity_DG entity, bool includeDescendents)
         {
             if (entity == null) throw new System.ArgumentNullException("entity");
-            return (int)DgPi.DgPi_Int_Int1Ptr1_60("IModel_DG", m_iNative, "FindEntity", includeDescendents ? 1 : 0, (((entity) as Entity_DG).A()));
+            return (int)DgPi.DgPi_Int_Int1Ptr1_60("IModel_DG", m_iNative, "FindEntity", includeDescendents ? 1 : 0, (((entity) as Entity_DG).Handle()));
         }
         public void SwapEntities(int index)
         {
@@ -337,12 +337,12 @@ namespace ELBEZO
         {
             if (entityTo == null) throw new System.ArgumentNullException("entityTo");
             if (entity == null) throw new System.ArgumentNullException("entity");
-            DgPi.DgPi_Voi_Ptr2_50("IModel_DG", m_iNative, "Join", (((entity) as Entity_DG).A()), (((entityTo) as Entity_DG).A()));
+            DgPi.DgPi_Voi_Ptr2_50("IModel_DG", m_iNative, "Join", (((entity) as Entity_DG).Handle()), (((entityTo) as Entity_DG).Handle()));
         }
         public bool Replicate(IEntity_DG entity)
         {
             if (entity == null) throw new System.ArgumentNullException("entity");
-            return DgPi.DgPi_Int_Ptr1_39("IModel_DG", m_iNative, "Replicate", (((entity) as Entity_DG).A())) != 0;
+            return DgPi.DgPi_Int_Ptr1_39("IModel_DG", m_iNative, "Replicate", (((entity) as Entity_DG).Handle())) != 0;
         }
         public double GetModelUnitSize()
         {

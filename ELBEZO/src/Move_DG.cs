@@ -29,7 +29,7 @@ namespace ELBEZO
             }
             // Setting a non-Curve_DG or null value makes the cast yield null and the call throw,
             // since the setter has no null guard.
-            set => DgPi.DgPi_Voi_Ptr1_32("IMove_DG", m_iNative, "SetOriginPath", (((value) as Curve_DG).A()));
+            set => DgPi.DgPi_Voi_Ptr1_32("IMove_DG", m_iNative, "SetOriginPath", (((value) as Curve_DG).Handle()));
         }
         public IFrameArray_DG GetFrameArray() // long
         {
@@ -66,7 +66,7 @@ namespace ELBEZO
         public void SetAxisPath(int axis, ICurve_DG curve) // long
         {
             if (curve == null) throw new System.ArgumentNullException("curve");
-            DgPi.DgPi_Voi_Int1Ptr1_35("IMove_DG", m_iNative, "SetAxisPath", axis, (((curve) as Curve_DG).A()));
+            DgPi.DgPi_Voi_Int1Ptr1_35("IMove_DG", m_iNative, "SetAxisPath", axis, (((curve) as Curve_DG).Handle()));
         }
         public void CreateAttributes(MoveParametrisationType_DG type) // long
         {

@@ -390,7 +390,7 @@ namespace ELBEZO
             // A non-null model must be an UnkPi implementation, since its pointer is taken through
             // that type.
             var unkPi = model as UnkPi;
-            m_adaptor.AttachModel(unkPi.A());
+            m_adaptor.AttachModel(unkPi.Handle());
         }
 
         public IView_DG GetView()

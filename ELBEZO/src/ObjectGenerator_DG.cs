@@ -31,7 +31,7 @@ namespace ELBEZO
             IntPtr retVal;
             if (iParam == null) throw new System.ArgumentNullException("iParam");
             // The parameter must derive from UnkPi so its native handle can be passed.
-            retVal = DgPi.DgPi_Ptr_Str1Ptr1_30("IObjectGenerator_DG", m_iNative, "Create1", type, (((iParam) as UnkPi).A()));
+            retVal = DgPi.DgPi_Ptr_Str1Ptr1_30("IObjectGenerator_DG", m_iNative, "Create1", type, (((iParam) as UnkPi).Handle()));
             if (retVal == IntPtr.Zero)
             {
                 return null;
@@ -42,7 +42,7 @@ namespace ELBEZO
         {
             IntPtr retVal;
             // Unlike Create1, a null context is allowed and sent as a null handle.
-            retVal = DgPi.DgPi_Ptr_Str1Ptr1_30("IObjectGenerator_DG", m_iNative, "Create2", type, (context != null) ? ((context) as Dictionary_DG).A() : IntPtr.Zero);
+            retVal = DgPi.DgPi_Ptr_Str1Ptr1_30("IObjectGenerator_DG", m_iNative, "Create2", type, (context != null) ? ((context) as Dictionary_DG).Handle() : IntPtr.Zero);
             if (retVal == IntPtr.Zero)
             {
                 return null;

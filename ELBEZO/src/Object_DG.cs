@@ -19,14 +19,14 @@ namespace ELBEZO
         public bool IsSameInstance(IObject_DG obj) // long
         {
             if (obj == null) throw new System.ArgumentNullException("obj");
-            return DgPi.DgPi_Int_Ptr1_39("IObject_DG", m_iNative, "IsSameInstance", (((obj) as Object_DG).A())) != 0;
+            return DgPi.DgPi_Int_Ptr1_39("IObject_DG", m_iNative, "IsSameInstance", (((obj) as Object_DG).Handle())) != 0;
         }
         public ThreeState_DG IsSame(IObject_DG obj, IDictionary_DG filterOrNull) // long
         {
             if (obj == null) throw new System.ArgumentNullException("obj");
             // The native result is cast to ThreeState_DG, giving true, false or unknown without
             // validation.
-            return (ThreeState_DG)DgPi.DgPi_Int_Ptr2_45("IObject_DG", m_iNative, "IsSame", (((obj) as Object_DG).A()), (filterOrNull != null) ? ((filterOrNull) as Dictionary_DG).A() : IntPtr.Zero);
+            return (ThreeState_DG)DgPi.DgPi_Int_Ptr2_45("IObject_DG", m_iNative, "IsSame", (((obj) as Object_DG).Handle()), (filterOrNull != null) ? ((filterOrNull) as Dictionary_DG).Handle() : IntPtr.Zero);
         }
         public int GetHash() // long
         {
@@ -37,7 +37,7 @@ namespace ELBEZO
             if (obj == null) throw new System.ArgumentNullException("obj");
             // A null filter is sent as a null handle, which the kernel treats as copy without
             // filtering.
-            DgPi.DgPi_Voi_Ptr2_50("IObject_DG", m_iNative, "Copy", (((obj) as Object_DG).A()), (filterOrNull != null) ? ((filterOrNull) as Dictionary_DG).A() : IntPtr.Zero);
+            DgPi.DgPi_Voi_Ptr2_50("IObject_DG", m_iNative, "Copy", (((obj) as Object_DG).Handle()), (filterOrNull != null) ? ((filterOrNull) as Dictionary_DG).Handle() : IntPtr.Zero);
         }
         public IObject_DG Clone() // long
         {
@@ -53,7 +53,7 @@ namespace ELBEZO
         {
             // A null context is allowed and passed as a null handle; nonzero means the operation
             // succeeded.
-            return DgPi.DgPi_Int_Str1Ptr1_92("IObject_DG", m_iNative, "Execute", operation, (context != null) ? ((context) as Dictionary_DG).A() : IntPtr.Zero) != 0;
+            return DgPi.DgPi_Int_Str1Ptr1_92("IObject_DG", m_iNative, "Execute", operation, (context != null) ? ((context) as Dictionary_DG).Handle() : IntPtr.Zero) != 0;
         }
     }
 }

@@ -50,7 +50,7 @@ namespace ELBEZO
         public void SetKnots(IArrayDouble_DG knots) // long
         {
             if (knots == null) throw new System.ArgumentNullException("knots");
-            DgPi.DgPi_Voi_Ptr1_32("IPartialSplineProps_DG", m_iNative, "SetKnots", (((knots) as ArrayDouble_DG).A()));
+            DgPi.DgPi_Voi_Ptr1_32("IPartialSplineProps_DG", m_iNative, "SetKnots", (((knots) as ArrayDouble_DG).Handle()));
         }
         public int GetMultiplicity(int indexKnot) // long
         {
@@ -103,7 +103,7 @@ namespace ELBEZO
             if (knots == null) throw new System.ArgumentNullException("knots");
             if (multiplicities == null) throw new System.ArgumentNullException("multiplicities");
             // Both arrays are required and passed by native handle after the flag and tolerance.
-            DgPi.DgPi_Voi_Int1Dbl1Ptr2_80("IPartialSplineProps_DG", m_iNative, "InsertKnots", add ? 1 : 0, tolerance, (((knots) as ArrayDouble_DG).A()), (((multiplicities) as ArrayInt_DG).A()));
+            DgPi.DgPi_Voi_Int1Dbl1Ptr2_80("IPartialSplineProps_DG", m_iNative, "InsertKnots", add ? 1 : 0, tolerance, (((knots) as ArrayDouble_DG).Handle()), (((multiplicities) as ArrayInt_DG).Handle()));
         }
         public void RemoveKnot(int index, int multiplicity, double tolerance) // long
         {

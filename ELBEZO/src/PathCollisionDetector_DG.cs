@@ -34,11 +34,11 @@ namespace ELBEZO
             }
 
             // Both casts assume the concrete wrapper types; any other implementation of the
-            // interfaces gives null and fails in A().
+            // interfaces gives null and fails in Handle().
             DgPi.DgPi_Voi_Int1Ptr2_71("IPathCollisionDetector_DG", m_iNative, "AddObject",
               includeChildren ? 1 : 0,
-              (entity as Entity_DG).A(),
-              (movement as Move_DG).A());
+              (entity as Entity_DG).Handle(),
+              (movement as Move_DG).Handle());
         }
 
         public IKinematicSet_DG GetKinematicSet()
@@ -132,7 +132,7 @@ namespace ELBEZO
 
             IntPtr result = DgPi.
               DgPi_Ptr_Ptr1_36(
-                "IPathCollisionDetector_DG", m_iNative, "GetCollisionCounterparts", (entity as Entity_DG).A());
+                "IPathCollisionDetector_DG", m_iNative, "GetCollisionCounterparts", (entity as Entity_DG).Handle());
 
             if (result == System.IntPtr.Zero)
             {

@@ -86,10 +86,10 @@ namespace ELBEZO
 
             set
             {
-                // Passing null makes the cast yield null, so A() is called on null; callers must
+                // Passing null makes the cast yield null, so Handle() is called on null; callers must
                 // supply a Frame_DG.
                 DgPi.DgPi_Voi_Ptr1_32(
-                  "IPlane_DG", m_iNative, "SetLocation", (value as Frame_DG).A());
+                  "IPlane_DG", m_iNative, "SetLocation", (value as Frame_DG).Handle());
             }
         }
 
@@ -181,7 +181,7 @@ namespace ELBEZO
               SerialiserDouble.Serialise(new double[1]);
 
             long result = DgPi.DgPi_Int_Ptr3_99("IPlane_DG", m_iNative,
-              "GetLineIntersection", (line as Line_DG).A(), iIntersection, iPositionLine);
+              "GetLineIntersection", (line as Line_DG).Handle(), iIntersection, iPositionLine);
 
             // Both outputs are read and freed whether or not the line meets the plane, so they are
             // only meaningful when the method returns true.
@@ -206,7 +206,7 @@ namespace ELBEZO
             }
 
             IntPtr result = DgPi.DgPi_Ptr_Ptr1_36("IPlane_DG", m_iNative,
-              "GetPlaneIntersection", (plane as Plane_DG).A());
+              "GetPlaneIntersection", (plane as Plane_DG).Handle());
 
             if (result == System.IntPtr.Zero)
             {
@@ -257,7 +257,7 @@ namespace ELBEZO
 
             // The line is changed in place by native code; the ref reference itself is not
             // replaced.
-            DgPi.DgPi_Voi_Ptr1_32("IPlane_DG", m_iNative, "MirrorLine", (line as Line_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IPlane_DG", m_iNative, "MirrorLine", (line as Line_DG).Handle());
         }
 
         /// <summary>
@@ -272,7 +272,7 @@ namespace ELBEZO
             }
 
             // Overwrites this plane with the state of the given plane.
-            DgPi.DgPi_Voi_Ptr1_32("IPlane_DG", m_iNative, "Copy", (plane as Plane_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("IPlane_DG", m_iNative, "Copy", (plane as Plane_DG).Handle());
         }
 
         /// <summary>

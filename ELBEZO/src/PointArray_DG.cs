@@ -179,7 +179,7 @@ namespace ELBEZO
             }
 
             DgPi.DgPi_Voi_Ptr1_32("IPointArray_DG", m_iNative,
-              "Copy", (iArray as PointArray_DG).A());
+              "Copy", (iArray as PointArray_DG).Handle());
         }
 
         public void Append(IPointArray_DG iArray)
@@ -190,7 +190,7 @@ namespace ELBEZO
             }
 
             DgPi.DgPi_Voi_Ptr1_32("IPointArray_DG", m_iNative,
-              "Append", (iArray as PointArray_DG).A());
+              "Append", (iArray as PointArray_DG).Handle());
         }
 
         public void InsertArrayAt(int indexAt, IPointArray_DG iArray)
@@ -201,7 +201,7 @@ namespace ELBEZO
             }
 
             DgPi.DgPi_Voi_Int1Ptr1_35("IPointArray_DG", m_iNative,
-              "InsertArrayAt", indexAt, (iArray as PointArray_DG).A());
+              "InsertArrayAt", indexAt, (iArray as PointArray_DG).Handle());
         }
 
         public IEnumerator GetEnumerator()

@@ -33,7 +33,7 @@ namespace ELBEZO
             }
 
             IntPtr result = DgPi.DgPi_Ptr_Ptr1_36("IPointCloud_DG", m_iNative,
-              "GetOrientedBoundingBox", (orientation as Frame_DG).A());
+              "GetOrientedBoundingBox", (orientation as Frame_DG).Handle());
 
             if (result == System.IntPtr.Zero)
             {

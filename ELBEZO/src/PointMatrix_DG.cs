@@ -79,7 +79,7 @@ namespace ELBEZO
             }
 
             DgPi.DgPi_Voi_Ptr1_32("IPointMatrix_DG", m_iNative,
-              "Copy", ((iArray as PointMatrix_DG).A()));
+              "Copy", ((iArray as PointMatrix_DG).Handle()));
         }
 
         public int GetRows()

@@ -38,9 +38,9 @@ namespace ELBEZO
 
             set
             {
-                // A null value fails in A() because the cast yields null.
+                // A null value fails in Handle() because the cast yields null.
                 DgPi.DgPi_Voi_Ptr1_32("IPolygon3D_DG", m_iNative,
-                  "SetPoints", (value as PointArray_DG).A());
+                  "SetPoints", (value as PointArray_DG).Handle());
             }
         }
 
@@ -67,7 +67,7 @@ namespace ELBEZO
             set
             {
                 DgPi.DgPi_Voi_Ptr1_32("IPolygon3D_DG", m_iNative,
-                  "SetParameters", (value as ArrayDouble_DG).A());
+                  "SetParameters", (value as ArrayDouble_DG).Handle());
             }
         }
 

@@ -67,7 +67,7 @@ namespace ELBEZO
             {
                 DgPi.DgPi_Voi_Ptr1_32(
                   "IRectangularTrimmedSurface_DG", m_iNative,
-                    "SetSurface", (value as UVSurface_DG).A());
+                    "SetSurface", (value as UVSurface_DG).Handle());
             }
         }
 

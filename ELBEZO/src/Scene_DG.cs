@@ -58,9 +58,9 @@ namespace ELBEZO
             IntPtr result = DgPi.
               DgPi_Ptr_Int1Ptr2_126(
                 "IScene_DG", m_iNative, "CreatePresentationEntity", addToScene ? 1 : 0,
-                  (obj as Object_DG).A(),
+                  (obj as Object_DG).Handle(),
                   (optionsOrNull != null) ? 
-                    (optionsOrNull as Dictionary_DG).A() : System.IntPtr.Zero);
+                    (optionsOrNull as Dictionary_DG).Handle() : System.IntPtr.Zero);
 
             // A zero native pointer means no presentation entity was created.
             if (result == System.IntPtr.Zero)
@@ -94,10 +94,10 @@ namespace ELBEZO
             DgPi.
               DgPi_Voi_Ptr3_43(
                 "IScene_DG", m_iNative, "UpdatePresentationEntity",
-                  (obj as Object_DG).A(),
-                  (entity as Entity_DG).A(),
+                  (obj as Object_DG).Handle(),
+                  (entity as Entity_DG).Handle(),
                   (optionsOrNull != null) ? 
-                    (optionsOrNull as Dictionary_DG).A() : System.IntPtr.Zero);
+                    (optionsOrNull as Dictionary_DG).Handle() : System.IntPtr.Zero);
         }
 
         /// <summary>
@@ -132,7 +132,7 @@ namespace ELBEZO
             // The entity must be a concrete Entity_DG for the pointer to be taken.
             return DgPi.
               DgPi_Int_Ptr1_39("IScene_DG", m_iNative, "IsLocalFrameVisible", 
-                (entity as Entity_DG).A()) != 0 ? true : false;
+                (entity as Entity_DG).Handle()) != 0 ? true : false;
         }
 
         /// <summary>
@@ -149,7 +149,7 @@ namespace ELBEZO
 
             DgPi.
               DgPi_Voi_Int1Ptr1_35("IScene_DG", m_iNative, "ShowLocalFrame",
-                show ? 1 : 0, (entity as Entity_DG).A());
+                show ? 1 : 0, (entity as Entity_DG).Handle());
         }
 
         /// <summary>
@@ -166,7 +166,7 @@ namespace ELBEZO
 
             return DgPi.
               DgPi_Int_Ptr1_39("IScene_DG", m_iNative, "IsVisible", 
-                (entity as Entity_DG).A()) != 0 ? true : false;
+                (entity as Entity_DG).Handle()) != 0 ? true : false;
         }
 
         /// <summary>
@@ -183,7 +183,7 @@ namespace ELBEZO
 
             DgPi.
               DgPi_Voi_Int1Ptr1_35("IScene_DG", m_iNative, "Show", show ? 1 : 0,
-                (entity as Entity_DG).A());
+                (entity as Entity_DG).Handle());
         }
 
         /// <summary>
@@ -204,7 +204,7 @@ namespace ELBEZO
             DgPi.
               DgPi_Voi_Int2Ptr1_55("IScene_DG", m_iNative, "Show1",
                 includeDescendants ? 1 : 0, show ? 1 : 0,
-                  (entity as Entity_DG).A());
+                  (entity as Entity_DG).Handle());
         }
     }
 }

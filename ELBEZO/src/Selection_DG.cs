@@ -53,7 +53,7 @@ namespace ELBEZO
             // Both SetSelected overloads call the same native name, and the native side tells
             // entity from object item by the pointer alone.
             DgPi.DgPi_Voi_Int1Ptr1_35("ISelection_DG", m_iNative, "SetSelected",
-              selected ? 1 : 0, (entity as Entity_DG).A());
+              selected ? 1 : 0, (entity as Entity_DG).Handle());
         }
 
         /// <summary>
@@ -70,7 +70,7 @@ namespace ELBEZO
 
             // The item must be a concrete Object_DG for the pointer to be taken.
             DgPi.DgPi_Voi_Int1Ptr1_35("ISelection_DG", m_iNative, "SetSelected",
-              selected ? 1 : 0, (item as Object_DG).A());
+              selected ? 1 : 0, (item as Object_DG).Handle());
         }
 
         /// <summary>

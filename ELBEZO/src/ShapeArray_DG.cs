@@ -4,7 +4,7 @@ using System.Collections;
 namespace ELBEZO
 {
 	/// <summary>
-	/// Wraps a native shape array; shapes cross the boundary as raw handles taken with A().
+	/// Wraps a native shape array; shapes cross the boundary as raw handles taken with Handle().
 	/// </summary>
 	internal class ShapeArray_DG : UnkPi, IShapeArray_DG, IUnk
 	{
@@ -36,21 +36,21 @@ namespace ELBEZO
 		public void SetAt ( int index, IBRepShape_DG shape )
 		{
 			// Null is rejected here; a non-null shape that is not a BRepShape_DG makes the as-cast
-			// null and throws on A().
+			// null and throws on Handle().
 			if ( shape == null ) { throw new ArgumentNullException ( nameof ( shape ) ); }
-			DgPi.DgPi_Voi_Int1Ptr1_35 ( "IShapeArray_DG", m_iNative, "SetAt", index, (shape as BRepShape_DG).A() ); 
+			DgPi.DgPi_Voi_Int1Ptr1_35 ( "IShapeArray_DG", m_iNative, "SetAt", index, (shape as BRepShape_DG).Handle() ); 
 		}
 
 		public void Add ( IBRepShape_DG shape )
 		{
 			if ( shape == null ) { throw new ArgumentNullException ( nameof ( shape ) ); }
-			DgPi.DgPi_Voi_Ptr1_32 ( "IShapeArray_DG", m_iNative, "Add", (shape as BRepShape_DG).A() );
+			DgPi.DgPi_Voi_Ptr1_32 ( "IShapeArray_DG", m_iNative, "Add", (shape as BRepShape_DG).Handle() );
 		}
 
 		public void InsertAt ( int indexAt, IBRepShape_DG shape )
 		{
 			if ( shape == null ) { throw new ArgumentNullException ( nameof ( shape ) ); }
-			DgPi.DgPi_Voi_Int1Ptr1_35 ( "IShapeArray_DG", m_iNative, "InsertAt", indexAt, (shape as BRepShape_DG).A() ); 
+			DgPi.DgPi_Voi_Int1Ptr1_35 ( "IShapeArray_DG", m_iNative, "InsertAt", indexAt, (shape as BRepShape_DG).Handle() ); 
 		}
 
 		public int Find ( IBRepShape_DG shape )
@@ -58,7 +58,7 @@ namespace ELBEZO
 			if ( shape == null ) { throw new ArgumentNullException ( nameof ( shape ) ); }
 			// The native result is narrowed to int; what a missing shape returns is decided
 			// natively.
-			return ( int ) DgPi.DgPi_Int_Ptr1_39 ( "IShapeArray_DG", m_iNative, "Find", (shape as BRepShape_DG).A() );
+			return ( int ) DgPi.DgPi_Int_Ptr1_39 ( "IShapeArray_DG", m_iNative, "Find", (shape as BRepShape_DG).Handle() );
 		}
 
 		public void RemoveAt ( int index )
@@ -72,7 +72,7 @@ namespace ELBEZO
 		{
 			if ( shape == null ) { throw new ArgumentNullException ( nameof ( shape ) ); }
 			// A nonzero native result is read as true, meaning a shape was removed.
-			return DgPi.DgPi_Int_Ptr1_39 ( "IShapeArray_DG", m_iNative, "RemoveShape", (shape as BRepShape_DG).A() ) != 0;
+			return DgPi.DgPi_Int_Ptr1_39 ( "IShapeArray_DG", m_iNative, "RemoveShape", (shape as BRepShape_DG).Handle() ) != 0;
 		}
 
 		public IEnumerator GetEnumerator () => new ShapeArrayEnum ( this );

@@ -58,7 +58,7 @@ namespace ELBEZO
             if (entity == null) { throw new ArgumentNullException(nameof(entity)); }
             // The two flags are sent as 0 or 1 ahead of the entity handle.
             DgPi.DgPi_Voi_Int2Ptr1_55("ISmartLabelManager_DG", m_iNative, "CreateObjectLabelAutomatic",
-                Convert.ToInt32(includeChildren), Convert.ToInt32(childrenOnly), (entity as Entity_DG).A());
+                Convert.ToInt32(includeChildren), Convert.ToInt32(childrenOnly), (entity as Entity_DG).Handle());
         }
 
         public ILabel_DG AddNewLabel(IEntity_DG parent)
@@ -66,7 +66,7 @@ namespace ELBEZO
             if (parent == null) { throw new ArgumentNullException(nameof(parent)); }
             // A parent that is not an Entity_DG is sent as a zero handle instead of throwing.
             var pLabel = DgPi.DgPi_Ptr_Ptr1_36("ISmartLabelManager_DG", m_iNative, "AddNewLabel",
-                parent is Entity_DG ? (parent as Entity_DG).A() : IntPtr.Zero);
+                parent is Entity_DG ? (parent as Entity_DG).Handle() : IntPtr.Zero);
             if (pLabel == IntPtr.Zero)
             {
                 return null;

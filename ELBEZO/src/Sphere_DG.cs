@@ -50,8 +50,8 @@ namespace ELBEZO
                 return new Frame_DG(pLocation);
             }
             // Unlike the Init overloads, a null value is not checked here and throws on the call
-            // to A().
-            set => DgPi.DgPi_Voi_Ptr1_32("ISphere_DG", m_iNative, "SetLocation", (value as Frame_DG).A());
+            // to Handle().
+            set => DgPi.DgPi_Voi_Ptr1_32("ISphere_DG", m_iNative, "SetLocation", (value as Frame_DG).Handle());
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace ELBEZO
             // Uses the separate native entry Init1 so the frame overload does not clash with the
             // point overload.
             DgPi.DgPi_Voi_Dbl1Ptr1_51("ISphere_DG", m_iNative, "Init1", radius,
-                (frame as Frame_DG).A());
+                (frame as Frame_DG).Handle());
         }
 
         public double GetArea() => DgPi.DgPi_Dbl_Voi1_41("ISphere_DG", m_iNative, "GetArea");
@@ -79,7 +79,7 @@ namespace ELBEZO
             if (sphere == null) { throw new ArgumentNullException(nameof(sphere)); }
             // Copies the state of the argument into this sphere; Clone instead returns a new
             // native object.
-            DgPi.DgPi_Voi_Ptr1_32("ISphere_DG", m_iNative, "Copy", (sphere as Sphere_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("ISphere_DG", m_iNative, "Copy", (sphere as Sphere_DG).Handle());
         }
 
         public ISphere_DG Clone()

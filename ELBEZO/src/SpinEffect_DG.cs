@@ -23,8 +23,8 @@ namespace ELBEZO
 			if ( iView == null ) { throw new ArgumentNullException ( nameof ( iView ) ); }
 			// Both handles come from casts to the concrete classes, so other implementations of
 			// the interfaces throw.
-			DgPi.DgPi_Voi_Ptr2_50 ( "ISpinEffect_DG", m_iNative, "Setup", (objectSpan as Entity_DG).A(),
-				(iView as View_DG).A() );
+			DgPi.DgPi_Voi_Ptr2_50 ( "ISpinEffect_DG", m_iNative, "Setup", (objectSpan as Entity_DG).Handle(),
+				(iView as View_DG).Handle() );
 		}
 
 		/// <summary>

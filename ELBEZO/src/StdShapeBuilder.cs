@@ -19,7 +19,7 @@ namespace ELBEZO
 		/// Each access queries the model again for the shape interface.
 		/// </summary>
 		private IStdShape_DG Shape => m_model.As<IStdShape_DG>();
-		private IntPtr ShapePtr => (Shape as StdShape_DG).A();
+		private IntPtr ShapePtr => (Shape as StdShape_DG).Handle();
 
 		public StdShapeBuilder(IModel_DG model, bool useBSplines)
 		{
@@ -171,12 +171,12 @@ namespace ELBEZO
 		{
             // Both branches go through native calls; only the bspline branch also passes the model
             // pointer.
-            IntPtr piPointArray = (points as PointArray_DG).A();
+            IntPtr piPointArray = (points as PointArray_DG).Handle();
 
             IntPtr piEntity = m_useBSplines
 				? DgPi.DgPi_Ptr_Ptr2_123(s_iStdShapeDg, ShapePtr, "Polygon1",
 					piPointArray,
-					(m_model as Model_DG).A())
+					(m_model as Model_DG).Handle())
                 : DgPi.DgPi_Ptr_Ptr1_36(s_iStdShapeDg, ShapePtr, "SORPolygon",
 					piPointArray);
 

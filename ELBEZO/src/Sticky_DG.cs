@@ -20,7 +20,7 @@ namespace ELBEZO
 		public void StickTo ( IEntity_DG surface )
 		{
 			if ( surface == null ) { throw new ArgumentNullException ( nameof ( surface ) ); }
-			DgPi.DgPi_Voi_Ptr1_32 ( "ISticky_DG", m_iNative, "StickTo", (surface as Entity_DG).A() );
+			DgPi.DgPi_Voi_Ptr1_32 ( "ISticky_DG", m_iNative, "StickTo", (surface as Entity_DG).Handle() );
 		}
 
 		public void Detach () { DgPi.DgPi_Voi_Voi1_15 ( "ISticky_DG", m_iNative, "Detach" ); }

@@ -27,7 +27,7 @@ namespace ELBEZO
             }
             set
             {
-                DgPi.DgPi_Voi_Ptr1_32("ISurfaceOfRevolution_DG", m_iNative, "SetGeneratrix", (value as Curve_DG).A());
+                DgPi.DgPi_Voi_Ptr1_32("ISurfaceOfRevolution_DG", m_iNative, "SetGeneratrix", (value as Curve_DG).Handle());
             }
         }
 
@@ -53,7 +53,7 @@ namespace ELBEZO
         {
             if (generatrix == null) { throw new ArgumentNullException(nameof(generatrix)); }
             DgPi.DgPi_Voi_Ptr2_50("ISurfaceOfRevolution_DG", m_iNative, "Init",
-                (generatrix as Curve_DG).A(), SerialiserDouble.Serialise(axis));
+                (generatrix as Curve_DG).Handle(), SerialiserDouble.Serialise(axis));
         }
 
         public IFrame_DG GetLocation()
@@ -128,7 +128,7 @@ namespace ELBEZO
         public void Transform(IFrame_DG transform)
         {
             if (transform == null) { throw new ArgumentNullException(nameof(transform)); }
-            DgPi.DgPi_Voi_Ptr1_32("ISurfaceOfRevolution_DG", m_iNative, "Transform", (transform as Frame_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("ISurfaceOfRevolution_DG", m_iNative, "Transform", (transform as Frame_DG).Handle());
         }
 
         public ISurfaceOfRevolution_DG Clone()

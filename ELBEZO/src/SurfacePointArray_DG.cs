@@ -28,7 +28,7 @@ namespace ELBEZO
         public void Extend(ISurfacePointArray_DG extension)
         {
             if (extension == null) { throw new ArgumentNullException(nameof(extension)); }
-            DgPi.DgPi_Voi_Ptr1_32("ISurfacePointArray_DG", m_iNative, "Extend", (extension as SurfacePointArray_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("ISurfacePointArray_DG", m_iNative, "Extend", (extension as SurfacePointArray_DG).Handle());
         }
 
         public void Offset(double offset) =>

@@ -41,7 +41,7 @@ namespace ELBEZO
         public void UseTexture(ITexture_DG texture)
         {
             if (texture == null) { throw new ArgumentNullException(nameof(texture)); }
-            DgPi.DgPi_Voi_Ptr1_32("ITexture_DG", m_iNative, "UseTexture", (texture as Texture_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("ITexture_DG", m_iNative, "UseTexture", (texture as Texture_DG).Handle());
         }
 
         /// <summary>

@@ -39,7 +39,7 @@ namespace ELBEZO
             }
             set
             {
-                DgPi.DgPi_Voi_Ptr1_32("ITorus_DG", m_iNative, "SetLocation", (value as Frame_DG).A());
+                DgPi.DgPi_Voi_Ptr1_32("ITorus_DG", m_iNative, "SetLocation", (value as Frame_DG).Handle());
             }
         }
 
@@ -52,7 +52,7 @@ namespace ELBEZO
             }
             set
             {
-                DgPi.DgPi_Voi_Ptr1_32("ITorus_DG", m_iNative, "SetAxis", (value as Line_DG).A());
+                DgPi.DgPi_Voi_Ptr1_32("ITorus_DG", m_iNative, "SetAxis", (value as Line_DG).Handle());
             }
         }
 
@@ -74,7 +74,7 @@ namespace ELBEZO
         public void Init(IFrame_DG frame, double majorRadius, double minorRadius)
         {
             if (frame == null) { throw new ArgumentNullException(nameof(frame)); }
-            DgPi.DgPi_Voi_Dbl2Ptr1_128("ITorus_DG", m_iNative, "Init", majorRadius, minorRadius, (frame as Frame_DG).A());
+            DgPi.DgPi_Voi_Dbl2Ptr1_128("ITorus_DG", m_iNative, "Init", majorRadius, minorRadius, (frame as Frame_DG).Handle());
         }
 
         public double GetArea() => DgPi.DgPi_Dbl_Voi1_41("ITorus_DG", m_iNative, "GetArea");
@@ -84,7 +84,7 @@ namespace ELBEZO
         public void Copy(ITorus_DG torus)
         {
             if (torus == null) { throw new ArgumentNullException(nameof(torus)); }
-            DgPi.DgPi_Voi_Ptr1_32("ITorus_DG", m_iNative, "Copy", (torus as Torus_DG).A());
+            DgPi.DgPi_Voi_Ptr1_32("ITorus_DG", m_iNative, "Copy", (torus as Torus_DG).Handle());
         }
 
         public ITorus_DG Clone()

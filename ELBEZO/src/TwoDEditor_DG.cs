@@ -21,7 +21,7 @@ namespace ELBEZO
             }
             // The value must be an Entity_DG instance; null or another implementation fails the
             // cast.
-            set { DgPi.DgPi_Voi_Ptr1_32("I2DEditor_DG", m_iNative, "SetEditableObject", ((Entity_DG)value).A()); }
+            set { DgPi.DgPi_Voi_Ptr1_32("I2DEditor_DG", m_iNative, "SetEditableObject", ((Entity_DG)value).Handle()); }
         }
 
         public void Activate(bool activate)

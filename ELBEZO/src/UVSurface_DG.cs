@@ -135,7 +135,7 @@ namespace ELBEZO
         public ICurve2d_DG GetCurveUV(ICurve_DG curve)
         {
             if (curve == null) { throw new ArgumentNullException(nameof(curve)); }
-            IntPtr p = DgPi.DgPi_Ptr_Ptr1_36("IUVSurface_DG", m_iNative, "GetCurveUV", (curve as Curve_DG).A());
+            IntPtr p = DgPi.DgPi_Ptr_Ptr1_36("IUVSurface_DG", m_iNative, "GetCurveUV", (curve as Curve_DG).Handle());
             return p == IntPtr.Zero ? null : new Curve2d_DG(p);
         }
 
@@ -146,14 +146,14 @@ namespace ELBEZO
         {
             if (curve == null) { throw new ArgumentNullException(nameof(curve)); }
             IntPtr p = DgPi.DgPi_Ptr_Dbl2Ptr1_105("IUVSurface_DG", m_iNative, "GetCurveUV1",
-                parameterFrom, parameterTo, (curve as Curve_DG).A());
+                parameterFrom, parameterTo, (curve as Curve_DG).Handle());
             return p == IntPtr.Zero ? null : new Curve2d_DG(p);
         }
 
         public ICurveArray_DG GetSurfaceIntersection(IUVSurface_DG surface)
         {
             if (surface == null) { throw new ArgumentNullException(nameof(surface)); }
-            IntPtr p = DgPi.DgPi_Ptr_Ptr1_36("IUVSurface_DG", m_iNative, "GetSurfaceIntersection", (surface as UVSurface_DG).A());
+            IntPtr p = DgPi.DgPi_Ptr_Ptr1_36("IUVSurface_DG", m_iNative, "GetSurfaceIntersection", (surface as UVSurface_DG).Handle());
             return p == IntPtr.Zero ? null : new CurveArray_DG(p);
         }
 
@@ -166,7 +166,7 @@ namespace ELBEZO
         {
             if (curve == null) { throw new ArgumentNullException(nameof(curve)); }
             IntPtr pOut = SerialiserDouble.Serialise(new IntPtr[4]);
-            DgPi.DgPi_Voi_Ptr2_50("IUVSurface_DG", m_iNative, "GetCurveIntersection", (curve as Curve_DG).A(), pOut);
+            DgPi.DgPi_Voi_Ptr2_50("IUVSurface_DG", m_iNative, "GetCurveIntersection", (curve as Curve_DG).Handle(), pOut);
             IntPtr[] res = SerialiserDouble.DeSerialiseIntPtr<IntPtr>(pOut, 4, true);
             points = res[0] == IntPtr.Zero ? null : new PointArray_DG(res[0]);
             pars = res[1] == IntPtr.Zero ? null : new PointArray_DG(res[1]);
@@ -177,14 +177,14 @@ namespace ELBEZO
         public ICurve_DG GetCurveProjection(ICurve_DG curve)
         {
             if (curve == null) { throw new ArgumentNullException(nameof(curve)); }
-            IntPtr p = DgPi.DgPi_Ptr_Ptr1_36("IUVSurface_DG", m_iNative, "GetCurveProjection", (curve as Curve_DG).A());
+            IntPtr p = DgPi.DgPi_Ptr_Ptr1_36("IUVSurface_DG", m_iNative, "GetCurveProjection", (curve as Curve_DG).Handle());
             return p == IntPtr.Zero ? null : new Curve_DG(p);
         }
 
         public ICurve2d_DG GetCurveUVProjection(ICurve_DG curve)
         {
             if (curve == null) { throw new ArgumentNullException(nameof(curve)); }
-            IntPtr p = DgPi.DgPi_Ptr_Ptr1_36("IUVSurface_DG", m_iNative, "GetCurveUVProjection", (curve as Curve_DG).A());
+            IntPtr p = DgPi.DgPi_Ptr_Ptr1_36("IUVSurface_DG", m_iNative, "GetCurveUVProjection", (curve as Curve_DG).Handle());
             return p == IntPtr.Zero ? null : new Curve2d_DG(p);
         }
 
@@ -210,7 +210,7 @@ namespace ELBEZO
         {
             if (curve == null) { throw new ArgumentNullException(nameof(curve)); }
             return (CurveVsSurfaceLocation_DG)(int)DgPi.DgPi_Int_Int1Dbl1Ptr1_107("IUVSurface_DG", m_iNative, "GetCurveLocation",
-                algorithm, tolerance, (curve as Curve_DG).A());
+                algorithm, tolerance, (curve as Curve_DG).Handle());
         }
 
         /// <summary>
@@ -220,7 +220,7 @@ namespace ELBEZO
         {
             if (surface == null) { throw new ArgumentNullException(nameof(surface)); }
             return (SurfaceVsSurfaceLocation_DG)(int)DgPi.DgPi_Int_Int1Dbl1Ptr1_107("IUVSurface_DG", m_iNative, "GetSurfaceLocation",
-                algorithm, tolerance, (surface as UVSurface_DG).A());
+                algorithm, tolerance, (surface as UVSurface_DG).Handle());
         }
 
         #endregion

@@ -70,7 +70,7 @@ namespace ELBEZO
         /// Returns the raw handle without adding a reference; it stays valid only while this
         /// wrapper has not been released.
         /// </summary>
-        public IntPtr A()
+        public IntPtr Handle()
         {
             return m_iNative;
         }

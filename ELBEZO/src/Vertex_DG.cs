@@ -117,7 +117,7 @@ namespace ELBEZO
             // argument that is not a Vertex_DG would give a null reference there instead.
             if (vertex == null)
                 throw new ArgumentNullException(nameof(vertex));
-            var pointer = DgPi.DgPi_Ptr_Ptr1_36(nameof(IVertex_DG), m_iNative, nameof(IVertex_DG.GetLinkingSegment),((vertex as Vertex_DG)!).A());
+            var pointer = DgPi.DgPi_Ptr_Ptr1_36(nameof(IVertex_DG), m_iNative, nameof(IVertex_DG.GetLinkingSegment),((vertex as Vertex_DG)!).Handle());
             // A zero pointer means the two vertices share no segment.
             if (pointer == IntPtr.Zero)
                 return null;
@@ -128,19 +128,19 @@ namespace ELBEZO
             if (vertex == null)
                 throw new ArgumentNullException(nameof(vertex));
             // The result is an index into this vertex's star, as returned by the native lookup.
-            return (int)DgPi.DgPi_Int_Ptr1_39(nameof(IVertex_DG), m_iNative, nameof(IVertex_DG.FindStarVertex),((vertex as Vertex_DG)!).A());
+            return (int)DgPi.DgPi_Int_Ptr1_39(nameof(IVertex_DG), m_iNative, nameof(IVertex_DG.FindStarVertex),((vertex as Vertex_DG)!).Handle());
         }
         public int FindStarSegment(IVertexSegment_DG segment)
         {
             if (segment == null)
                 throw new ArgumentNullException(nameof(segment));
-            return (int)DgPi.DgPi_Int_Ptr1_39(nameof(IVertex_DG), m_iNative, nameof(IVertex_DG.FindStarSegment),((segment as VertexSegment_DG)!).A());
+            return (int)DgPi.DgPi_Int_Ptr1_39(nameof(IVertex_DG), m_iNative, nameof(IVertex_DG.FindStarSegment),((segment as VertexSegment_DG)!).Handle());
         }
         public int FindStarSimplex(ISimplex_DG simplex)
         {
             if (simplex == null)
                 throw new ArgumentNullException(nameof(simplex));
-            return (int)DgPi.DgPi_Int_Ptr1_39(nameof(IVertex_DG), m_iNative, nameof(IVertex_DG.FindStarSimplex),((simplex as Simplex_DG)!).A());
+            return (int)DgPi.DgPi_Int_Ptr1_39(nameof(IVertex_DG), m_iNative, nameof(IVertex_DG.FindStarSimplex),((simplex as Simplex_DG)!).Handle());
         }
     }
 }

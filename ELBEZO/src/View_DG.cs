@@ -147,7 +147,7 @@ namespace ELBEZO
         {
             if (entity == null)
                 throw new ArgumentNullException(nameof(entity));
-            DgPi.DgPi_Voi_Ptr1_32(nameof(IView_DG), m_iNative, nameof(IView_DG.GoTo),((entity as Entity_DG)!).A());
+            DgPi.DgPi_Voi_Ptr1_32(nameof(IView_DG), m_iNative, nameof(IView_DG.GoTo),((entity as Entity_DG)!).Handle());
         }
         public void LookAt(PointDg point, VectDg directionUp)
         {
@@ -253,13 +253,13 @@ namespace ELBEZO
         {
             if (entity == null)
                 throw new ArgumentNullException(nameof(entity));
-            DgPi.DgPi_Voi_Ptr2_50(nameof(IView_DG), m_iNative, nameof(IView_DG.LookAtEntity),((entity as Entity_DG)!).A(),SerialiserDouble.Serialise(directionUp));
+            DgPi.DgPi_Voi_Ptr2_50(nameof(IView_DG), m_iNative, nameof(IView_DG.LookAtEntity),((entity as Entity_DG)!).Handle(),SerialiserDouble.Serialise(directionUp));
         }
         public void LookAtEntities(IEntityArray_DG entities, VectDg directionUp)
         {
             if (entities == null)
                 throw new ArgumentNullException(nameof(entities));
-            DgPi.DgPi_Voi_Ptr2_50(nameof(IView_DG), m_iNative, nameof(IView_DG.LookAtEntities),((entities as EntityArray_DG)!).A(),SerialiserDouble.Serialise(directionUp));
+            DgPi.DgPi_Voi_Ptr2_50(nameof(IView_DG), m_iNative, nameof(IView_DG.LookAtEntities),((entities as EntityArray_DG)!).Handle(),SerialiserDouble.Serialise(directionUp));
         }
         public void ResetState()
         {
@@ -273,13 +273,13 @@ namespace ELBEZO
         {
             if (entity == null)
                 throw new ArgumentNullException(nameof(entity));
-            return DgPi.DgPi_Int_Ptr1_39(nameof(IView_DG), m_iNative, nameof(IView_DG.IsCurrent), ((entity as Entity_DG)!).A()) != 0;
+            return DgPi.DgPi_Int_Ptr1_39(nameof(IView_DG), m_iNative, nameof(IView_DG.IsCurrent), ((entity as Entity_DG)!).Handle()) != 0;
         }
         public void SetCurrent(IEntity_DG entity, bool current)
         {
             if (entity == null)
                 throw new ArgumentNullException(nameof(entity));
-            DgPi.DgPi_Voi_Int1Ptr1_35(nameof(IView_DG), m_iNative, nameof(IView_DG.SetCurrent), current ? 1 : 0, ((entity as Entity_DG)!).A());
+            DgPi.DgPi_Voi_Int1Ptr1_35(nameof(IView_DG), m_iNative, nameof(IView_DG.SetCurrent), current ? 1 : 0, ((entity as Entity_DG)!).Handle());
         }
         public IEntity_DG? GetCurrentEntity()
         {
@@ -292,7 +292,7 @@ namespace ELBEZO
         {
             if (selected == null)
                 throw new ArgumentNullException(nameof(selected));
-            DgPi.DgPi_Voi_Ptr1_32(nameof(IView_DG), m_iNative, nameof(IView_DG.OnNotifySelectionChanged), ((selected as EntityArray_DG)!).A());
+            DgPi.DgPi_Voi_Ptr1_32(nameof(IView_DG), m_iNative, nameof(IView_DG.OnNotifySelectionChanged), ((selected as EntityArray_DG)!).Handle());
         }
         public void ResetViewPoint(bool redraw, bool includeOrientation)
         {

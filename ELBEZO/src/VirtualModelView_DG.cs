@@ -16,7 +16,7 @@ namespace ELBEZO
                 throw new ArgumentNullException(nameof(model));
             // A null size becomes a zero pointer, leaving the size to the native side; otherwise
             // the width and height are passed as two ints.
-            var pointer = DgPi.DgPi_Ptr_Ptr2_123(nameof(IVirtualModelView_DG), m_iNative, nameof(IVirtualModelView_DG.Create),((model as Model_DG)!).A(),size == null ? IntPtr.Zero : SerialiserDouble.Serialise(new int[] { size.first, size.second }));
+            var pointer = DgPi.DgPi_Ptr_Ptr2_123(nameof(IVirtualModelView_DG), m_iNative, nameof(IVirtualModelView_DG.Create),((model as Model_DG)!).Handle(),size == null ? IntPtr.Zero : SerialiserDouble.Serialise(new int[] { size.first, size.second }));
             if (pointer == IntPtr.Zero)
                 return null;
             // The returned view has no control attached, so querying it for the menu gives null.

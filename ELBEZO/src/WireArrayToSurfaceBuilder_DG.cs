@@ -19,7 +19,7 @@ namespace ELBEZO
             if (wire == null)
                 throw new ArgumentNullException(nameof(wire));
             // The handle is taken from the argument, so only a BRepWire_DG can be passed in.
-            DgPi.DgPi_Voi_Ptr1_32(nameof(IWireArrayToSurfaceBuilder_DG), m_iNative, nameof(IWireArrayToSurfaceBuilder_DG.AddWire),((wire as BRepWire_DG)!).A());
+            DgPi.DgPi_Voi_Ptr1_32(nameof(IWireArrayToSurfaceBuilder_DG), m_iNative, nameof(IWireArrayToSurfaceBuilder_DG.AddWire),((wire as BRepWire_DG)!).Handle());
         }
         public IBRepShape_DG? Build(bool solid)
         {

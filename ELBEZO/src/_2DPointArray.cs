@@ -54,17 +54,17 @@ namespace ELBEZO
             if (iArray == null) throw new ArgumentNullException("iArray");
             // The argument must be this concrete wrapper type; any other I2DPointArray_DG fails
             // the cast.
-            DgPi.DgPi_Voi_Ptr1_32("I2DPointArray_DG", m_iNative, "Copy", ((_2DPointArray_DG)iArray).A());
+            DgPi.DgPi_Voi_Ptr1_32("I2DPointArray_DG", m_iNative, "Copy", ((_2DPointArray_DG)iArray).Handle());
         }
         public void Append(I2DPointArray_DG iArray)
         {
             if (iArray == null) throw new ArgumentNullException("iArray");
-            DgPi.DgPi_Voi_Ptr1_32("I2DPointArray_DG", m_iNative, "Append", ((_2DPointArray_DG)iArray).A());
+            DgPi.DgPi_Voi_Ptr1_32("I2DPointArray_DG", m_iNative, "Append", ((_2DPointArray_DG)iArray).Handle());
         }
         public void InsertArrayAt(int indexAt, I2DPointArray_DG iArray)
         {
             if (iArray == null) throw new ArgumentNullException("iArray");
-            DgPi.DgPi_Voi_Int1Ptr1_35("I2DPointArray_DG", m_iNative, "InsertArrayAt", indexAt, ((_2DPointArray_DG)iArray).A());
+            DgPi.DgPi_Voi_Int1Ptr1_35("I2DPointArray_DG", m_iNative, "InsertArrayAt", indexAt, ((_2DPointArray_DG)iArray).Handle());
         }
 
         public IEnumerator GetEnumerator()

@@ -132,7 +132,7 @@ namespace ELBEZO.Tests
 
             IModel_DG other = new ObjGeneratorDg().Create("IModel_DG") as IModel_DG;
             control.AttachModel(other);
-            Assert.Equal(((UnkPi)other).A(), ((UnkPi)control.GetModel()).A());
+            Assert.Equal(((UnkPi)other).Handle(), ((UnkPi)control.GetModel()).Handle());
             control.AttachModel(null);
             Assert.True(((UnkPi)control.GetModel()).IsNull());
         }

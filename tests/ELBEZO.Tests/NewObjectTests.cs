@@ -17,7 +17,7 @@ namespace ELBEZO.Tests
         public void ExplorerNewObjectOkBuildsTheDefaultCylinderScaledToTheModelUnit()
         {
             using ControlHost host = new ControlHost();
-            DgPi.DgPi_Voi_Dbl1_44("IModel_DG", ((UnkPi)host.Model).A(), "SetModelUnitSize", 1.5);
+            DgPi.DgPi_Voi_Dbl1_44("IModel_DG", ((UnkPi)host.Model).Handle(), "SetModelUnitSize", 1.5);
             NewObject(host, f =>
             {
                 Assert.Equal("New cylinder", F<TextBox>(f, "tbName").Text);
@@ -271,7 +271,7 @@ namespace ELBEZO.Tests
         /// A shape parameter as the engine was given it, read from the entity's geometry.
         /// </summary>
         static T Get<T>(IEntity_DG e, string name, Func<string, IntPtr, string, T> read) =>
-            read("IGeometry_DG", ((UnkPi)e.GetGeometry()).A(), "Get" + name);
+            read("IGeometry_DG", ((UnkPi)e.GetGeometry()).Handle(), "Get" + name);
         static readonly Func<string, IntPtr, string, double> Dbl = DgPi.DgPi_Dbl_Voi1_41;
         static readonly Func<string, IntPtr, string, IntPtr> Ptr = DgPi.DgPi_Ptr_Voi1_0;
 
